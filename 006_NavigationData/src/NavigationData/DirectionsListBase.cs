@@ -1,0 +1,81 @@
+using System;
+
+namespace NavigationData
+{
+
+public partial class DirectionsListBase : IDisposable
+{
+    /// <summary>
+    /// Native collection owned by this object; ReleaseNative frees it and sets it back to null.
+    /// </summary>
+    protected unsafe CollectionSlot07* m_pColl;
+
+    private void Destroy()
+    {
+        ReleaseNative();
+    }
+
+    private unsafe void ReleaseNative()
+    {
+        // Setting the pointer to null after destroying makes a second Dispose a no-op instead of a
+        // double free.
+        if (m_pColl != null)
+        {
+            CollectionSlot07* coll = m_pColl;
+            if (coll != null)
+            {
+                Module1.DestroyEmObject(coll, 1u);
+            }
+            m_pColl = null;
+        }
+    }
+
+    public unsafe void Create(pelneRaContextBase ctxt, pelneRaQuery query)
+    {
+        // The native context pointer is read from 4 bytes past the start of the context's UDS
+        // block.
+        Module1.InitDirectionsCollection(m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), (belnotiaBCUdsQuery*)query.UDS());
+    }
+
+    public unsafe void Create(pelneRaContextBase ctxt)
+    {
+        // Passes null in place of a query, so the collection is built from the context alone.
+        Module1.InitDirectionsCollection(m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), null);
+    }
+
+    public unsafe void ResetEnum()
+    {
+        Module1.ResetCollectionEnum((belnotiaBCUdsCollectionRW*)m_pColl);
+    }
+
+    public unsafe bool Next()
+    {
+        // Negative codes throw, zero means an item is current, and any positive code ends
+        // enumeration.
+        int result = Module1.NextCollectionItem((belnotiaBCUdsCollectionRW*)m_pColl);
+        if (result < 0)
+        {
+            Module1.ThrowOnUdsError(result);
+        }
+        return result == 0;
+    }
+
+    protected virtual void Dispose(bool disposing)
+    {
+        if (disposing)
+        {
+            Destroy();
+        }
+        else
+        {
+            ReleaseNative();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+    }
+}
+}

@@ -1,0 +1,129 @@
+using System;
+using System.Runtime.InteropServices;
+
+#nullable enable
+
+namespace NavigationData;
+
+public partial class DoubleHandle : pelneRaObjectBaseRoot, IDisposable
+{
+	public uint m_dwFinThreadID;
+
+	public bool m_bDisposedSuperClass;
+
+	public bool m_bDisposed;
+
+	public bool m_bFinalized;
+
+	/// <summary>
+	/// Owned native object; Destroy frees it once and clears it.
+	/// </summary>
+	public unsafe ChainSlotA *m_pT;
+
+	/// <summary>
+	/// Safe to call repeatedly: m_pT is nulled after the first free.
+	/// </summary>
+	public unsafe void Destroy()
+	{
+		ChainSlotA *ptr = m_pT;
+		if (ptr != null)
+		{
+			// The 1 makes the native side release the memory too.
+			Module1.DestroyDw(ptr, 1u);
+			m_pT = null;
+			m_bFinalized = true;
+		}
+	}
+
+	public override int GetObjectType()
+	{
+		int cCUdsDoubleTypeCode = Module1.GetZeroValue1();
+		return cCUdsDoubleTypeCode;
+	}
+
+	/// <summary>
+	/// m_pT must be set; a null pointer is passed on unchecked.
+	/// </summary>
+	public override unsafe belnotiaCUDSRecord* GetRecord()
+	{
+		belnotiaBCObject* ptr = (belnotiaBCObject*)m_pT;
+		belnotiaCUDSRecord* ptr2 = Module1.GetUdsRecord(ptr);
+		return ptr2;
+	}
+
+	/// <summary>
+	/// Adopts refT through Assign instead of storing it directly.
+	/// </summary>
+	public unsafe DoubleHandle(ChainSlotA *refT)
+	{
+		m_bDisposedSuperClass = false;
+		m_bDisposed = false;
+		m_bFinalized = false;
+		m_dwFinThreadID = 0u;
+		Assign((belnotiaCUDSRecord*)refT);
+	}
+
+	public unsafe DoubleHandle()
+	{
+		m_pT = null;
+		m_bDisposedSuperClass = false;
+		m_bDisposed = false;
+		m_bFinalized = false;
+		m_dwFinThreadID = 0u;
+	}
+
+	private void DisposeHandle()
+	{
+		FinalizeHandle();
+		m_bDisposed = true;
+	}
+
+	/// <summary>
+	/// The thread id is kept only when the thread priority is not 2; the native object is then
+	/// freed.
+	/// </summary>
+	private unsafe void FinalizeHandle()
+	{
+		if (Module1.GetThreadPriority(Module1.GetCurrentThread()) != 2)
+		{
+			m_dwFinThreadID = Module1.GetCurrentThreadId();
+		}
+		Destroy();
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	public unsafe bool IsNull()
+	{
+		ChainSlotA *ptr = m_pT;
+		bool result;
+		if (ptr == null)
+		{
+			result = true;
+		}
+		else
+		{
+			result = Module1.IsObjectNull((belnotiaBCObject*)ptr);
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// true from Dispose also sets m_bDisposed; false only frees the native object.
+	/// </summary>
+	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool b)
+	{
+		if (b)
+		{
+			DisposeHandle();
+			return;
+		}
+		FinalizeHandle();
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		// Nothing remains to finalize after Dispose(true).
+		GC.SuppressFinalize(this);
+	}
+}

@@ -1,0 +1,117 @@
+using System;
+
+namespace NavigationData
+{
+	/// <summary>
+	/// Holds the native track segment object behind a Track Segment UDS object.
+	/// </summary>
+	public partial class TrackSegmentBase:
+		pelneRaObjectBaseRoot, IDisposable
+	{
+		/// <summary>
+		/// Id of the thread that released the native object; it stays 0 when the release ran at
+		/// thread priority 2.
+		/// </summary>
+		public uint m_dwFinThreadID;
+		public bool m_bDisposedSuperClass;
+		public bool m_bDisposed;
+		public bool m_bFinalized;
+		/// <summary>
+		/// Owned native track segment; it is null before creation, after Destroy, or after a failed
+		/// creation.
+		/// </summary>
+		public unsafe global::mgnCUdsTrackSegment* NativePointer;
+
+		/// <summary>
+		/// Release the native object.
+		/// </summary>
+		public unsafe void Destroy()
+		{
+			// The null check keeps repeated Destroy calls from freeing the native object twice.
+			if (NativePointer != null)
+			{
+				Module1.DestroyTrackSegment(NativePointer, 1u);
+				// Cleared right after freeing so later calls see no dangling pointer.
+				NativePointer = null;
+				m_bFinalized = true;
+			}
+		}
+
+		public override int GetObjectType()
+		{
+			return Module1.GetErrorCode1018();
+		}
+
+		public override unsafe global::mgnCUDSRecord* GetRecord()
+		{
+			return global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)NativePointer);
+		}
+
+		unsafe public TrackSegmentBase(global::mgnCUdsTrackSegment* refT)
+		{
+			m_bDisposedSuperClass = false;
+			m_bDisposed = false;
+			m_bFinalized = false;
+			m_dwFinThreadID = 0u;
+			// Binds this wrapper to an existing native track segment.
+			Assign(refT);
+		}
+
+		unsafe public TrackSegmentBase()
+		{
+			NativePointer = null;
+			m_bDisposedSuperClass = false;
+			m_bDisposed = false;
+			m_bFinalized = false;
+			m_dwFinThreadID = 0u;
+		}
+
+		void DisposeManaged()
+		{
+			ReleaseNative();
+			m_bDisposed = true;
+		}
+
+		unsafe void ReleaseNative()
+		{
+			// The thread id is recorded only when the current priority is not 2.
+			if (Module1.GetThreadPriority(Module1.GetCurrentThread()) != 2)
+				m_dwFinThreadID = Module1.GetCurrentThreadId();
+			Destroy();
+		}
+
+		/// <summary>
+		/// Check if the handle on the UDS object is null.
+		/// </summary>
+		public unsafe bool IsNull()
+		{
+			// A missing native pointer counts as a null handle without a native call.
+			return NativePointer == null? true: global::mgnBCObject.udrIsNull((global::mgnBCObject*)NativePointer);
+		}
+
+		/// <summary>
+		/// Returns the native track segment object.
+		/// </summary>
+		public unsafe global::mgnCUdsTrackSegment* NativeTrackSegmentPointer()
+		{
+			return NativePointer;
+		}
+
+		protected virtual void Dispose(bool b)
+		{
+			if (b)
+				DisposeManaged();
+			else
+				ReleaseNative();
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			// The native object is already released, so finalization would have nothing left to
+			// do.
+			GC.SuppressFinalize(this);
+		}
+	}
+
+}

@@ -1,0 +1,173 @@
+using System;
+using System.Collections;
+using System.Runtime.InteropServices;
+
+namespace NavigationData
+{
+  public partial class ViaPointListBase : IDisposable
+  {
+    /// <summary>
+    /// Owned pointer to the native collection; null means none is held, and every member below
+    /// passes it straight to the native side.
+    /// </summary>
+    protected unsafe CollectionSlot27* m_pColl;
+
+    void DisposeManaged()
+    {
+      this.ReleaseCollection();
+    }
+
+    /// <summary>
+    /// Destroys the native collection once and nulls the field, so repeated Dispose calls do
+    /// nothing further.
+    /// </summary>
+    unsafe void ReleaseCollection()
+    {
+      if (this.m_pColl != null)
+      {
+        CollectionSlot27* coll = this.m_pColl;
+        void* released;
+        if (coll != null)
+        {
+          released = Module1.DestroyFhObject(coll, 1U);
+        }
+        else
+        {
+          released = null;
+        }
+
+        this.m_pColl = null;
+      }
+    }
+
+    public unsafe void Create(pelneRaContextBase ctxt, pelneRaQuery query)
+    {
+      // The native context pointer is read at byte offset 4 of the block returned by UDS(), not at
+      // its start.
+      Module1.CreateViaPointCollection(this.m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), (belnotiaBCUdsQuery*)query.UDS());
+    }
+
+    public unsafe void Create(pelneRaContextBase ctxt)
+    {
+      // A null query pointer asks for the whole collection with no filter.
+      Module1.CreateViaPointCollection(this.m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), (belnotiaBCUdsQuery*)((void*)null));
+    }
+
+    public unsafe void ResetEnum()
+    {
+      Module1.CollectionReset((belnotiaBCUdsCollectionRW*)this.m_pColl);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    public unsafe bool Next()
+    {
+      // Negative results are errors and throw; zero means a record was reached; any positive value
+      // means the end.
+      int num = Module1.CollectionNext((belnotiaBCUdsCollectionRW*)this.m_pColl);
+      if (num < 0)
+      {
+        Module1.ThrowOnError(num);
+      }
+
+      bool isOk;
+      if (num == 0)
+      {
+        isOk = true;
+      }
+      else
+      {
+        isOk = false;
+      }
+
+      bool result = isOk;
+      return result;
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      if (disposing)
+      {
+        this.DisposeManaged();
+        return;
+      }
+      this.ReleaseCollection();
+    }
+
+    public void Dispose()
+    {
+      this.Dispose(true);
+      GC.SuppressFinalize(this);
+    }
+  }
+
+  public partial class belnotiaCUdsViaPointList : ViaPointListBase, IEnumerable, IEnumerator
+  {
+    public belnotiaCUdsViaPointList(pelneRaContextBase ctxt, pelneRaQuery query)
+    {
+      // If Create throws, the partly built object is disposed here, because the caller never
+      // receives it to dispose.
+      bool created = false;
+      try
+      {
+        this.Create(ctxt, query);
+        created = true;
+      }
+      finally
+      {
+        if (!created)
+        {
+          base.Dispose(true);
+        }
+      }
+    }
+
+    public belnotiaCUdsViaPointList(pelneRaContextBase ctxt)
+    {
+      bool created = false;
+      try
+      {
+        this.Create(ctxt);
+        created = true;
+      }
+      finally
+      {
+        if (!created)
+        {
+          base.Dispose(true);
+        }
+      }
+    }
+
+    /// <summary>
+    /// Takes an existing native collection pointer, which this object then destroys when disposed.
+    /// </summary>
+    public unsafe belnotiaCUdsViaPointList(CollectionSlot27* coll) : base(coll)
+    {
+    }
+
+    public belnotiaCUdsViaPointList()
+    {
+    }
+
+    public virtual void Reset()
+    {
+      this.ResetEnum();
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    public virtual bool MoveNext()
+    {
+      bool moved = this.Next();
+      return moved;
+    }
+
+    public virtual object Current
+    {
+      get
+      {
+        object item = this.Get();
+        return item;
+      }
+    }
+  }
+}
