@@ -65,7 +65,7 @@ namespace RAPIWrapper
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
-		public bool BeginFirmwareUpdate(mgnFwUpdateType fwUpdateType)
+		public bool BeginFirmwareUpdate(belnotiaFwUpdateType fwUpdateType)
 		{
 			return true;
 		}
