@@ -45,6 +45,20 @@ internal static class RemoteApi
         return lastError;
     }
 
+    /// <summary>The device paths of the files matching a pattern such as \HDD\MAP_DATA\*.mgi.</summary>
+    public static string[] CeFindAllFiles(string pattern)
+    {
+        string unit = UnitFolder;
+        int slash = pattern.LastIndexOf('\\');
+        string dir = unit == null ? null : Path.Combine(unit, pattern.Substring(0, slash + 1).Replace('\\', '/').TrimStart('/'));
+        if (dir == null || !Directory.Exists(dir))
+            return new string[0];
+        string[] found = Directory.GetFiles(dir, pattern.Substring(slash + 1));
+        for (int i = 0; i < found.Length; i++)
+            found[i] = pattern.Substring(0, slash + 1) + Path.GetFileName(found[i]);
+        return found;
+    }
+
     /// <summary>access, share and mode are FileAccess, FileShare and FileMode values.</summary>
     public static uint CeCreateFile(string devicePath, uint access, uint share, uint mode, uint options)
     {

@@ -63,6 +63,14 @@ namespace RAPIWrapper
 			return RemoteApi.CeCloseHandle(p_hFile);
 		}
 
+		/// <summary>
+		/// The device paths of the files that match a pattern such as \HDD\MAP_DATA\*.mgi.
+		/// </summary>
+		public string[] FindAllFiles(string p_pattern)
+		{
+			return RemoteApi.CeFindAllFiles(p_pattern);
+		}
+
 		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool t)
 		{
 			if (this.m_pRapi != null)

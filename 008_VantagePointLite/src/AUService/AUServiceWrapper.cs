@@ -172,3 +172,12 @@ namespace VantagePointLite.AUService {
         }
     }
 }
+
+namespace VantagePointLite.AUService {
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.42")]
+    public delegate void IsLastVersionCompletedEventHandler(object sender, IsLastVersionCompletedEventArgs e);
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.42")]
+    public delegate void GetVersionInfosCompletedEventHandler(object sender, GetVersionInfosCompletedEventArgs e);
+}

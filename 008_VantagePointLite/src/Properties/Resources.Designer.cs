@@ -69,6 +69,18 @@ namespace VantagePointLite.Properties {
             }
         }
         
+        internal static string stringCheckAutomatically {
+            get {
+                return ResourceManager.GetString("stringCheckAutomatically", resourceCulture);
+            }
+        }
+        
+        internal static string stringClose {
+            get {
+                return ResourceManager.GetString("stringClose", resourceCulture);
+            }
+        }
+        
         internal static string stringConnectToServerFail {
             get {
                 return ResourceManager.GetString("stringConnectToServerFail", resourceCulture);
@@ -102,6 +114,12 @@ namespace VantagePointLite.Properties {
         internal static string stringDescrLicence {
             get {
                 return ResourceManager.GetString("stringDescrLicence", resourceCulture);
+            }
+        }
+        
+        internal static string stringDontRemind {
+            get {
+                return ResourceManager.GetString("stringDontRemind", resourceCulture);
             }
         }
         
@@ -162,6 +180,12 @@ namespace VantagePointLite.Properties {
         internal static string stringGPSErrPortBusyRetry {
             get {
                 return ResourceManager.GetString("stringGPSErrPortBusyRetry", resourceCulture);
+            }
+        }
+        
+        internal static string stringInstall {
+            get {
+                return ResourceManager.GetString("stringInstall", resourceCulture);
             }
         }
         
