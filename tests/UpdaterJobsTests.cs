@@ -1,0 +1,265 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using VantagePointLite;
+using VantagePointLite.Communication;
+using Xunit;
+
+/// <summary>
+/// The update service stand-in, running on 127.0.0.1 over a catalogue of the given products, with
+/// UrlSettings.xml beside the program pointing at it.
+/// </summary>
+public sealed class UpdateService : IDisposable
+{
+    public const int Port = 18731;
+    public readonly string Folder = Path.Combine(Path.GetTempPath(), "service-" + Guid.NewGuid().ToString("N"));
+    private readonly Process server;
+
+    public UpdateService(params string[] products)
+    {
+        Directory.CreateDirectory(Folder);
+        File.WriteAllText(Path.Combine(Folder, "catalogue.xml"), "<Catalogue>" + string.Join("", products) + "</Catalogue>");
+        ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(Application.StartupPath, "AUService.exe") + "\" \"" + Path.Combine(Folder, "catalogue.xml") + "\" " + Port);
+        start.UseShellExecute = false;
+        start.RedirectStandardOutput = true;
+        server = Process.Start(start);
+        server.StandardOutput.ReadLine();
+        PointTo(Port);
+    }
+
+    public static string Product(string id, string version, string type, string name, string file)
+    {
+        return "<Product id='" + id + "' version='" + version + "' file='" + file + "'><SoftwareType>" + type + "</SoftwareType><ProductName>" + name + "</ProductName></Product>";
+    }
+
+    public static void PointTo(int port)
+    {
+        File.WriteAllText(Path.Combine(Application.StartupPath, "UrlSettings.xml"), "<UrlSettings><AutoUpdate>http://127.0.0.1:" + port + "/Service.asmx</AutoUpdate></UrlSettings>");
+    }
+
+    /// <summary>A zip package served by the stand-in, of files given as name, text, name, text…</summary>
+    public void Package(string zip, params string[] files)
+    {
+        using (ZipArchive archive = ZipFile.Open(Path.Combine(Folder, zip), ZipArchiveMode.Create))
+            for (int i = 0; i < files.Length; i += 2)
+                using (StreamWriter writer = new StreamWriter(archive.CreateEntry(files[i]).Open()))
+                    writer.Write(files[i + 1]);
+    }
+
+    public void Dispose()
+    {
+        server.Kill();
+        server.WaitForExit();
+        Directory.Delete(Folder, true);
+    }
+}
+
+/// <summary>
+/// Answers the program's dialogs as a user would: each step is tried on the open forms until it
+/// takes one, then the next step waits for its form.
+/// </summary>
+public static class User
+{
+    public static void Will(params Func<Form, bool>[] steps)
+    {
+        Queue<Func<Form, bool>> queue = new Queue<Func<Form, bool>>(steps);
+        Timer timer = new Timer();
+        timer.Interval = 100;
+        timer.Tick += delegate
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+                if (queue.Count > 0 && queue.Peek()(form))
+                    queue.Dequeue();
+            if (queue.Count == 0)
+                timer.Dispose();
+        };
+        timer.Start();
+    }
+
+    /// <summary>In the list of updates, checks only the products whose text holds one of the names, then presses the button.</summary>
+    public static Func<Form, bool> Choose(string button, params string[] names)
+    {
+        return form =>
+        {
+            if (!(form is UpdatesListForm))
+                return false;
+            CheckedListBox list = form.Controls.OfType<CheckedListBox>().Single();
+            for (int i = 0; i < list.Items.Count; i++)
+                list.SetItemChecked(i, names.Any(n => list.Items[i].ToString().Contains(n)));
+            form.Controls.OfType<Button>().Single(b => b.Text == button).PerformClick();
+            return true;
+        };
+    }
+
+    /// <summary>Closes a message box whose text holds the given text.</summary>
+    public static Func<Form, bool> Dismiss(string text, List<string> seen)
+    {
+        return form =>
+        {
+            FieldInfo message = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            string shown = (message == null ? "" : message.GetValue(form)) + " " + form.Text;
+            if (form.GetType().Name != "MessageBoxForm" && !shown.Contains(text))
+                return false;
+            seen.Add(shown);
+            form.Close();
+            return true;
+        };
+    }
+
+    public static void WaitFor(Func<bool> done)
+    {
+        for (int i = 0; i < 300 && !done(); i++)
+        {
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(100);
+        }
+        Assert.True(done());
+    }
+}
+
+public class UpdaterJobsTests
+{
+    const string VPKey = @"Software\Microsoft\Windows\CurrentVersion\Uninstall\{1D21ED4F-3C5E-45C3-9795-8C8CB2AB31DC}";
+
+    static string Guid(string id, string major, string minor, string part = "Application")
+    {
+        return "<ValnotixGPS><ModelName>" + id + "</ModelName><ID>" + id + "</ID><" + part + "><Version><Major>" + major + "</Major><Minor>" + minor
+            + "</Minor><Internal>0</Internal><Build>0</Build></Version></" + part + "></ValnotixGPS>";
+    }
+
+    static void PlugUnit(UnitFolder unit, string mapVersion)
+    {
+        unit.Write(@"\HDD\APP_DATA\GUID.xml", Guid("UNIT-100", "1", "0", "FirmwarePackage"));
+        unit.Write(@"\HDD\MAP_DATA\BM_NA_MX.mgi", "map " + mapVersion);
+        unit.Write(@"\HDD\MAP_DATA\BM_NA_MX.mgi:cvg_map.msf", "PRODUCT_ID=2600108\nPRODUCT_VERSION=" + mapVersion + "\n");
+    }
+
+    static LookForUpdateResult CheckNow(UpdateManager manager)
+    {
+        ConnectionData data = ConnectHelper.Connect();
+        bool linked = data.status == ConnectionResult.GPSLinked;
+        return manager.CheckUpdatesAvailability(linked ? data.gpsGUID : null, linked ? data.mapsGUIDs : null);
+    }
+
+    [Fact]
+    public void CheckListsWhatTheCatalogueHasNewerForEachProduct()
+    {
+        string vp = Path.Combine(Path.GetTempPath(), "vp-" + System.Guid.NewGuid().ToString("N")) + "/";
+        Directory.CreateDirectory(vp + "Data");
+        File.WriteAllText(vp + "Data/GUID.xml", Guid("VP-1", "2", "0"));
+        File.WriteAllText(Path.Combine(Application.StartupPath, "VPLite.xml"), Guid("VPL-1", "1", "80"));
+        Registry.LocalMachine.CreateSubKey(VPKey).SetValue("InstallLocation", vp);
+        try
+        {
+            using (new CommonFolder())
+            using (UnitFolder unit = new UnitFolder())
+            using (new UpdateService(UpdateService.Product("UNIT-100", "1.1.0.0", "fw", "Firmware", "fw.zip"), UpdateService.Product("2600108", "1.1", "mp", "Basemap", "map.zip"),
+                UpdateService.Product("VP-1", "2.1", "sw", "VantagePoint", "vp.zip"), UpdateService.Product("VPL-1", "1.81", "sw", "Lite", "lite.zip")))
+            {
+                PlugUnit(unit, "1.0");
+                UpdateManager manager = new UpdateManager(false);
+                Assert.Equal(LookForUpdateResult.Available, CheckNow(manager));
+                UpdateAvailableInfo found = manager.AvailableUpdates;
+                Assert.Equal(new[] { "Firmware", "VantagePoint", "Lite", "Basemap" }, new[] { found.firmware.name, found.VantagePoint.name, found.VPLite.name, found.maps.Single().name });
+                Assert.Equal(ProductType.Map, found.maps[0].type);
+                Assert.Equal(@"\HDD\MAP_DATA\BM_NA_MX.mgi", found.maps[0].pathOfFileToBeUpdated);
+                Assert.StartsWith("http://127.0.0.1:18731/files/fw.zip", found.firmware.url);
+            }
+        }
+        finally
+        {
+            Registry.LocalMachine.DeleteSubKeyTree(VPKey);
+            File.Delete(Path.Combine(Application.StartupPath, "VPLite.xml"));
+            Directory.Delete(vp, true);
+        }
+    }
+
+    [Fact]
+    public void NothingNewerOrUnknownProductsGiveNoUpdates()
+    {
+        using (new CommonFolder())
+        using (UnitFolder unit = new UnitFolder())
+        using (new UpdateService(UpdateService.Product("UNIT-100", "1.0.0.0", "fw", "Firmware", "fw.zip")))
+        {
+            PlugUnit(unit, "1.0");
+            Assert.Equal(LookForUpdateResult.NotAvailable, CheckNow(new UpdateManager(false)));
+        }
+    }
+
+    [Fact]
+    public void ServiceDownIsAServerFailure()
+    {
+        using (new CommonFolder())
+        using (UnitFolder unit = new UnitFolder())
+        {
+            PlugUnit(unit, "1.0");
+            UpdateService.PointTo(UpdateService.Port + 1);
+            Assert.Equal(LookForUpdateResult.ServerFail, CheckNow(new UpdateManager(false)));
+        }
+    }
+
+    [Fact]
+    public void TimerTellsOfUpdatesForTheUnitConnectedLastTime()
+    {
+        using (CommonFolder common = new CommonFolder())
+        using (new UpdateService(UpdateService.Product("UNIT-100", "1.1.0.0", "fw", "Firmware", "fw.zip")))
+        {
+            File.WriteAllText(common.File("LastDeviceGUID.xml"), Guid("UNIT-100", "1", "0", "FirmwarePackage"));
+            Environment.SetEnvironmentVariable("RAPI_UNIT_DIR", null);
+            UpdateManager manager = new UpdateManager(true);
+            manager.LoadSettings();
+            List<bool> told = new List<bool>();
+            manager.UpdateAvailable += (sender, e) => told.Add(e.isAvailForLastConnectedDevice);
+            typeof(UpdateManager).GetMethod("timer_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(manager, new object[] { null, EventArgs.Empty });
+            Assert.Equal(new[] { true }, told);
+        }
+    }
+
+    [Fact]
+    public void MapChosenInTheListIsDownloadedAndInstalledOnTheUnit()
+    {
+        File.Copy(Path.Combine(Application.StartupPath, "Updater.exe"), Path.Combine(Application.StartupPath, "MapUpdate.exe"), true);
+        using (new CommonFolder())
+        using (UnitFolder unit = new UnitFolder())
+        using (UpdateService service = new UpdateService(UpdateService.Product("UNIT-100", "1.1.0.0", "fw", "Firmware", "fw.zip"), UpdateService.Product("2600108", "1.1", "mp", "Basemap", "map.zip")))
+        using (MainForm form = new MainForm())
+        {
+            PlugUnit(unit, "1.0");
+            service.Package("map.zip", "BM_NA_MX.mgi", "map 1.1", "BM_NA_MX.mgi:cvg_map.msf", "PRODUCT_ID=2600108\nPRODUCT_VERSION=1.1\n");
+            UpdateManager manager = new UpdateManager(false);
+            Assert.Equal(LookForUpdateResult.Available, CheckNow(manager));
+
+            User.Will(User.Choose("Install", "Basemap"));
+            manager.OfferToUpdate();
+
+            User.WaitFor(() => File.ReadAllText(Path.Combine(unit.Root, "HDD/MAP_DATA/BM_NA_MX.mgi")) == "map 1.1");
+            Assert.Equal(LookForUpdateResult.Available, CheckNow(manager));
+            Assert.Null(manager.AvailableUpdates.maps);
+        }
+    }
+
+    [Fact]
+    public void FailedDownloadIsShownAsAnError()
+    {
+        using (new CommonFolder())
+        using (UnitFolder unit = new UnitFolder())
+        using (new UpdateService(UpdateService.Product("UNIT-100", "1.1.0.0", "fw", "Firmware", "missing.zip")))
+        using (MainForm form = new MainForm())
+        {
+            PlugUnit(unit, "1.0");
+            UpdateManager manager = new UpdateManager(false);
+            Assert.Equal(LookForUpdateResult.Available, CheckNow(manager));
+            List<string> seen = new List<string>();
+            User.Will(User.Choose("Install", "Firmware"), User.Dismiss("downloaded", seen));
+            manager.OfferToUpdate();
+            Assert.Contains(seen, text => text.Contains("could not be downloaded"));
+        }
+    }
+}
