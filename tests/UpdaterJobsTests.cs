@@ -44,13 +44,16 @@ public sealed class UpdateService : IDisposable
         File.WriteAllText(Path.Combine(Application.StartupPath, "UrlSettings.xml"), "<UrlSettings><AutoUpdate>http://127.0.0.1:" + port + "/Service.asmx</AutoUpdate></UrlSettings>");
     }
 
-    /// <summary>A zip package served by the stand-in, of files given as name, text, name, text…</summary>
-    public void Package(string zip, params string[] files)
+    /// <summary>A zip package served by the stand-in, of files given as name, text or bytes, name, …</summary>
+    public void Package(string zip, params object[] files)
     {
         using (ZipArchive archive = ZipFile.Open(Path.Combine(Folder, zip), ZipArchiveMode.Create))
             for (int i = 0; i < files.Length; i += 2)
-                using (StreamWriter writer = new StreamWriter(archive.CreateEntry(files[i]).Open()))
-                    writer.Write(files[i + 1]);
+                using (Stream entry = archive.CreateEntry((string)files[i]).Open())
+                {
+                    byte[] data = files[i + 1] as byte[] ?? Encoding.UTF8.GetBytes((string)files[i + 1]);
+                    entry.Write(data, 0, data.Length);
+                }
     }
 
     public void Dispose()
@@ -74,7 +77,7 @@ public static class User
         timer.Interval = 100;
         timer.Tick += delegate
         {
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 if (queue.Count > 0 && queue.Peek()(form))
                     queue.Dequeue();
             if (queue.Count == 0)
@@ -88,7 +91,7 @@ public static class User
     {
         return form =>
         {
-            if (!(form is UpdatesListForm))
+            if (!(form is UpdatesListForm) || !form.Visible)
                 return false;
             CheckedListBox list = form.Controls.OfType<CheckedListBox>().Single();
             for (int i = 0; i < list.Items.Count; i++)
@@ -98,17 +101,19 @@ public static class User
         };
     }
 
-    /// <summary>Closes a message box whose text holds the given text.</summary>
-    public static Func<Form, bool> Dismiss(string text, List<string> seen)
+    /// <summary>Presses a button of a form, a message box among them, that shows the given text.</summary>
+    public static Func<Form, bool> Press(string button, string text, List<string> seen = null)
     {
         return form =>
         {
             FieldInfo message = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
             string shown = (message == null ? "" : message.GetValue(form)) + " " + form.Text;
-            if (form.GetType().Name != "MessageBoxForm" && !shown.Contains(text))
+            Button found = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text == button && b.Visible);
+            if (found == null || !shown.Contains(text))
                 return false;
-            seen.Add(shown);
-            form.Close();
+            if (seen != null)
+                seen.Add(shown);
+            found.PerformClick();
             return true;
         };
     }
@@ -246,20 +251,131 @@ public class UpdaterJobsTests
     }
 
     [Fact]
-    public void FailedDownloadIsShownAsAnError()
+    public void FailedDownloadIsShownAndTheOtherUpdatesGoOn()
+    {
+        File.Copy(Path.Combine(Application.StartupPath, "Updater.exe"), Path.Combine(Application.StartupPath, "MapUpdate.exe"), true);
+        using (new CommonFolder())
+        using (UnitFolder unit = new UnitFolder())
+        using (UpdateService service = new UpdateService(UpdateService.Product("UNIT-100", "1.1.0.0", "fw", "Firmware", "missing.zip"), UpdateService.Product("2600108", "1.1", "mp", "Basemap", "map.zip")))
+        using (MainForm form = new MainForm())
+        {
+            PlugUnit(unit, "1.0");
+            service.Package("map.zip", "BM_NA_MX.mgi", "map 1.1");
+            UpdateManager manager = new UpdateManager(false);
+            Assert.Equal(LookForUpdateResult.Available, CheckNow(manager));
+            List<string> seen = new List<string>();
+            User.Will(User.Choose("Install", "Firmware", "Basemap"), User.Press("Yes", "could not be downloaded", seen));
+            manager.OfferToUpdate();
+            User.WaitFor(() => File.ReadAllText(Path.Combine(unit.Root, "HDD/MAP_DATA/BM_NA_MX.mgi")) == "map 1.1");
+            Assert.Contains("continue", seen.Single());
+        }
+    }
+
+    [Fact]
+    public void CloseKeepsRemindingAndDontRemindStopsTheAutomaticCheck()
     {
         using (new CommonFolder())
         using (UnitFolder unit = new UnitFolder())
-        using (new UpdateService(UpdateService.Product("UNIT-100", "1.1.0.0", "fw", "Firmware", "missing.zip")))
+        using (new UpdateService(UpdateService.Product("UNIT-100", "1.1.0.0", "fw", "Firmware", "fw.zip")))
+        using (MainForm form = new MainForm())
+        {
+            PlugUnit(unit, "1.0");
+            UpdateManager manager = new UpdateManager(true);
+            Assert.Equal(LookForUpdateResult.Available, CheckNow(manager));
+            User.Will(User.Choose("Close"));
+            manager.OfferToUpdate();
+            Assert.True(manager.CheckAutomatically);
+            User.Will(User.Choose("Don't remind me"));
+            manager.OfferToUpdate();
+            Assert.False(manager.CheckAutomatically);
+        }
+    }
+
+    [Fact]
+    public void DownloadHiddenToTheTrayComesBackOnATrayClickAndCancels()
+    {
+        System.Net.Sockets.TcpListener stalled = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        stalled.Start();
+        string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)stalled.LocalEndpoint).Port + "/fw.zip";
+        using (new CommonFolder())
+        using (UnitFolder unit = new UnitFolder())
+        using (new UpdateService(UpdateService.Product("UNIT-100", "1.1.0.0", "fw", "Firmware", "fw.zip").Replace("</Product>", "<FilePath>" + url + "</FilePath></Product>")))
         using (MainForm form = new MainForm())
         {
             PlugUnit(unit, "1.0");
             UpdateManager manager = new UpdateManager(false);
             Assert.Equal(LookForUpdateResult.Available, CheckNow(manager));
-            List<string> seen = new List<string>();
-            User.Will(User.Choose("Install", "Firmware"), User.Dismiss("downloaded", seen));
+            DownloadForm download = null;
+            User.Will(User.Choose("Install", "Firmware"), f => (download = f as DownloadForm) != null && User.Press("Minimize", "")(f));
             manager.OfferToUpdate();
-            Assert.Contains(seen, text => text.Contains("could not be downloaded"));
+            Assert.False(download.Visible);
+            typeof(MainForm).GetMethod("trayIcon_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
+            Assert.True(download.Visible);
+            download.Controls.OfType<Button>().Single(b => b.Text == "Cancel").PerformClick();
+            Assert.Equal(DownloadResult.Cancel, download.Result);
+            Assert.True(download.IsDisposed);
+            Assert.Contains("<Major>1</Major><Minor>0</Minor>", File.ReadAllText(Path.Combine(unit.Root, "HDD/APP_DATA/GUID.xml")));
         }
+        stalled.Stop();
+    }
+
+    [Fact]
+    public void FirmwareAfterABasemapBackupAndTheDesktopProgramAreInstalled()
+    {
+        File.Copy(Path.Combine(Application.StartupPath, "Updater.exe"), Path.Combine(Application.StartupPath, "MapUpdate.exe"), true);
+        File.Copy(Path.Combine(Application.StartupPath, "Updater.exe"), Path.Combine(Application.StartupPath, "Update.exe"), true);
+        string vp = Path.Combine(Path.GetTempPath(), "vp-" + System.Guid.NewGuid().ToString("N")) + "/";
+        Directory.CreateDirectory(vp + "Data");
+        File.WriteAllText(vp + "Data/GUID.xml", Guid("VP-1", "2", "0"));
+        Registry.LocalMachine.CreateSubKey(VPKey).SetValue("InstallLocation", vp);
+        try
+        {
+            using (new CommonFolder())
+            using (UnitFolder unit = new UnitFolder())
+            using (UpdateService service = new UpdateService(UpdateService.Product("UNIT-100", "1.1.0.0", "fw", "Firmware", "fw.zip"), UpdateService.Product("VP-1", "2.1", "sw", "VantagePoint", "vp.zip")))
+            using (MainForm form = new MainForm())
+            {
+                PlugUnit(unit, "1.0");
+                service.Package("fw.zip", "mgnfwupd.exe", File.ReadAllBytes(Path.Combine(Application.StartupPath, "Updater.exe")), "GUID.xml", Guid("UNIT-100", "1", "1", "FirmwarePackage"));
+                service.Package("vp.zip", "Data/GUID.xml", Guid("VP-1", "2", "1"));
+                UpdateManager manager = new UpdateManager(false);
+                Assert.Equal(LookForUpdateResult.Available, CheckNow(manager));
+                User.Will(User.Choose("Install", "Firmware", "VantagePoint"), User.Press("Yes", "back it up"));
+                manager.OfferToUpdate();
+                User.WaitFor(() => File.ReadAllText(vp + "Data/GUID.xml").Contains("<Minor>1</Minor>"));
+                Assert.True(File.Exists(Path.Combine(Application.StartupPath, "Backup", "BM_NA_MX.mgi")));
+                Assert.Equal(LookForUpdateResult.NotAvailable, CheckNow(manager));
+            }
+        }
+        finally
+        {
+            Registry.LocalMachine.DeleteSubKeyTree(VPKey);
+            Directory.Delete(vp, true);
+        }
+    }
+
+    [Fact]
+    public void TheUpdaterUpdatesItselfAndTellsSoAtTheNextStart()
+    {
+        File.Copy(Path.Combine(Application.StartupPath, "Updater.exe"), Path.Combine(Application.StartupPath, "Update.exe"), true);
+        File.WriteAllText(Path.Combine(Application.StartupPath, "VPLite.xml"), Guid("VPL-1", "1", "80"));
+        using (CommonFolder common = new CommonFolder())
+        using (UpdateService service = new UpdateService(UpdateService.Product("VPL-1", "1.81", "sw", "Lite", "lite.zip")))
+        {
+            service.Package("lite.zip", "VPLite.xml", Guid("VPL-1", "1", "81"));
+            using (MainForm form = new MainForm())
+            {
+                UpdateManager manager = new UpdateManager(false);
+                Assert.Equal(LookForUpdateResult.Available, CheckNow(manager));
+                User.Will(User.Choose("Install", "Lite"));
+                manager.OfferToUpdate();
+                User.WaitFor(() => File.ReadAllText(Path.Combine(Application.StartupPath, "VPLite.xml")).Contains("<Minor>81</Minor>"));
+            }
+            List<string> seen = new List<string>();
+            User.Will(User.Press("OK", "updated", seen));
+            new MainForm().Dispose();
+            Assert.Contains("1.80", seen.Single());
+        }
+        File.Delete(Path.Combine(Application.StartupPath, "VPLite.xml"));
     }
 }

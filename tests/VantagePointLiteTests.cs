@@ -37,7 +37,7 @@ public sealed class CommonFolder : IDisposable
 public class VantagePointLiteTests
 {
     [Fact]
-    public void MainFormReadsBackAndSavesTheAutomaticCheck()
+    public void AutomaticCheckIsReadBackSavedAndReadAtTheNextStart()
     {
         using (CommonFolder common = new CommonFolder())
         {
@@ -45,12 +45,22 @@ public class VantagePointLiteTests
             using (MainForm form = new MainForm())
             {
                 Assert.Same(form, MainForm.Instance);
-                Assert.True(form.Controls.OfType<CheckBox>().Single().Checked);
+                CheckBox automatically = form.Controls.OfType<CheckBox>().Single();
+                Assert.True(automatically.Checked);
+                Assert.Equal("<Settings><CheckAutomatically>True</CheckAutomatically></Settings>", Saved(common));
+                typeof(CheckBox).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(automatically, new object[] { EventArgs.Empty });
             }
-            XmlDocument saved = new XmlDocument();
-            saved.Load(common.File("VPLiteSettings.xml"));
-            Assert.Equal("<Settings><CheckAutomatically>True</CheckAutomatically></Settings>", saved.DocumentElement.OuterXml);
+            Assert.Equal("<Settings><CheckAutomatically>False</CheckAutomatically></Settings>", Saved(common));
+            using (MainForm form = new MainForm())
+                Assert.False(form.Controls.OfType<CheckBox>().Single().Checked);
         }
+    }
+
+    static string Saved(CommonFolder common)
+    {
+        XmlDocument saved = new XmlDocument();
+        saved.Load(common.File("VPLiteSettings.xml"));
+        return saved.DocumentElement.OuterXml;
     }
 
     [Fact]

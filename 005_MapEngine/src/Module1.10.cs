@@ -4,16 +4,7 @@ using System.Security;
 
 internal partial class Module1
 {
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
-	public extern static void _invalid_parameter_noinfo();
-
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
-	public extern unsafe static void ght(void* p0);
-
-	[DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
-	public extern unsafe static void delete(void* p0);
-
-	[SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[DllImport(NativeEngine, CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
 	public extern unsafe static int FillRecordRange(CAttrDBRecGroupAddress* p0, uint p1, LRange* p2, ZipInfoManager* p3);
 
 	internal unsafe static StandardLib.VectorIterator* MakeBeginIterator(StandardLib.RawVector* _This, StandardLib.VectorIterator* _Result)

@@ -45,7 +45,7 @@ internal partial class Module1
 		return null;
 	}
 
-	internal unsafe static global::NativeHandle* ZeroNativeHandle(global::NativeHandle* handle)
+	internal unsafe static NativeBindings.NativeHandle* ZeroNativeHandle(NativeBindings.NativeHandle* handle)
 	{
 		*(int*)handle = 0;
 		return handle;

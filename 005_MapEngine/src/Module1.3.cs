@@ -1,4 +1,4 @@
-using MapInfo;
+using MapEngine;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;

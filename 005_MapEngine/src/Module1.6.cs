@@ -1083,7 +1083,7 @@ internal partial class Module1
 		return (NativeBindings.NativeHandle*)((int)(_Pos * 4u) + *(int*)((byte*)queue + 4));
 	}
 
-	internal static unsafe StandardLib.adv* InitAdvVec(StandardLib.adv* vec)
+	internal static unsafe StandardLib.AddressInfoVec* InitAdvVec(StandardLib.AddressInfoVec* vec)
 	{
 		*(int*)((byte*)vec + 4) = 0;
 		*(int*)((byte*)vec + 8) = 0;
@@ -1091,7 +1091,7 @@ internal partial class Module1
 		return vec;
 	}
 
-	internal static unsafe void ReleaseAdvVec(StandardLib.adv* vec)
+	internal static unsafe void ReleaseAdvVec(StandardLib.AddressInfoVec* vec)
 	{
 		fcw(vec);
 	}
@@ -1100,7 +1100,7 @@ internal partial class Module1
 	/// If begin lies past end, _invalid_parameter_noinfo is called. The iterator holds the owning
 	/// vector in its first word and the position in its second.
 	/// </summary>
-	internal static unsafe StandardLib.adr* GetAdvVecIterator(StandardLib.adv* vec, StandardLib.adr* iterator)
+	internal static unsafe StandardLib.adr* GetAdvVecIterator(StandardLib.AddressInfoVec* vec, StandardLib.adr* iterator)
 	{
 		AddressSearcherImpl.AddressInfo* first = (AddressSearcherImpl.AddressInfo*)(*(int*)((byte*)vec + 4));
 		*(int*)iterator = 0;
@@ -1113,7 +1113,7 @@ internal partial class Module1
 		return iterator;
 	}
 
-	internal static unsafe uint GetAdvVecCount(StandardLib.adv* vec)
+	internal static unsafe uint GetAdvVecCount(StandardLib.AddressInfoVec* vec)
 	{
 		uint begin = (uint)(*(int*)((byte*)vec + 4));
 		int result;
@@ -1130,7 +1130,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsAdvVecEmpty(StandardLib.adv* vec)
+	internal static unsafe bool IsAdvVecEmpty(StandardLib.AddressInfoVec* vec)
 	{
 		uint begin = (uint)(*(int*)((byte*)vec + 4));
 		return begin == 0u || (int)(*(int*)((byte*)vec + 8) - (long)((ulong)begin)) / 72 == 0;
@@ -1139,7 +1139,7 @@ internal partial class Module1
 	/// <summary>
 	/// The range check uses the same 72-byte element size as GetAdvVecCount. Change both together.
 	/// </summary>
-	internal static unsafe AddressSearcherImpl.AddressInfo* GetAdvVecItemAt(StandardLib.adv* vec, uint _Pos)
+	internal static unsafe AddressSearcherImpl.AddressInfo* GetAdvVecItemAt(StandardLib.AddressInfoVec* vec, uint _Pos)
 	{
 		uint begin = (uint)(*(int*)((byte*)vec + 4));
 		bool inRange = false;

@@ -21,7 +21,7 @@ internal partial class Module1
     /// not be zero here.
     /// </summary>
     [DebuggerStepThrough]
-    internal static unsafe UdsContextHandle* SetJiHandleTarget(UdsContextHandle* p, belnotiaUdsContextBase x)
+    internal static unsafe UdsContextHandle* SetJiHandleTarget(UdsContextHandle* p, pelneRaContextBase x)
     {
         UdsContextHandle* result;
         IntPtr intPtrl = new IntPtr(*((int*) p));
@@ -89,10 +89,10 @@ internal partial class Module1
     internal static unsafe int ApplyRecordFilter(dv* pThis, belnotiaCUDSRecord* pObj)
     {
         int result;
-        belnotiaUdsObjectBaseRoot recordObject = null;
+        pelneRaObjectBaseRoot recordObject = null;
         // A new managed wrapper is created for every record, so the record type needs a public
         // parameterless constructor. The wrapper is not kept after the call.
-        recordObject = (belnotiaUdsObjectBaseRoot) Activator.CreateInstance(GetTypeHandleTarget((lb*)((IntPtr)pThis + 12)));
+        recordObject = (pelneRaObjectBaseRoot) Activator.CreateInstance(GetTypeHandleTarget((lb*)((IntPtr)pThis + 12)));
         recordObject.Assign(pObj);
         FilterStatus filterStatus = GetFilterHandleTarget((jk*)((IntPtr)pThis + 8)).ApplyFilter(recordObject);
         // FilterStatus is turned into the native result code: Stop gives 100021, Skip gives
@@ -143,7 +143,7 @@ internal partial class Module1
     /// this slot first.
     /// </summary>
     [DebuggerStepThrough]
-    internal static unsafe jk* SetFilterHandleTarget(jk* p, belnotiaUdsFilterBase x)
+    internal static unsafe jk* SetFilterHandleTarget(jk* p, pelneRaFilterBase x)
     {
         jk* result;
         IntPtr intPtrl = new IntPtr(*((int*) p));
@@ -154,15 +154,15 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The cast throws if the target is not a belnotiaUdsFilterBase, and the result is null if no
+    /// The cast throws if the target is not a pelneRaFilterBase, and the result is null if no
     /// target was ever set.
     /// </summary>
-    internal static unsafe belnotiaUdsFilterBase GetFilterHandleTarget(jk* p)
+    internal static unsafe pelneRaFilterBase GetFilterHandleTarget(jk* p)
     {
-        belnotiaUdsFilterBase result;
+        pelneRaFilterBase result;
         IntPtr intPtrl = new IntPtr(*((int*) p));
         GCHandle gCHandle = (GCHandle) intPtrl;
-        result = (belnotiaUdsFilterBase) gCHandle.Target;
+        result = (pelneRaFilterBase) gCHandle.Target;
         return result;
     }
 

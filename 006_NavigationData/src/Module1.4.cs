@@ -832,11 +832,11 @@ internal static unsafe std._Iterator_base* ClearIteratorBase(std._Iterator_base*
     *(int*)b = 0;
     return b;
 }
-internal static unsafe NavigationData.belnotiaUdsContextBase GetUdsContext(UdsContextHandle* b) {
-    NavigationData.belnotiaUdsContextBase d;
+internal static unsafe NavigationData.pelneRaContextBase GetUdsContext(UdsContextHandle* b) {
+    NavigationData.pelneRaContextBase d;
     IntPtr e = new IntPtr(*(int*)b);
     System.Runtime.InteropServices.GCHandle i = (System.Runtime.InteropServices.GCHandle)e;
-    d = (NavigationData.belnotiaUdsContextBase)i.Target;
+    d = (NavigationData.pelneRaContextBase)i.Target;
     return d;
 }
 internal static unsafe void ReleaseTupleAccess(tuple_access_exception* b) {

@@ -8,15 +8,17 @@ internal partial class Module1
 	/// Both overloads append a second string onto the first in place and return the first, so calls
 	/// can be chained.
 	/// </summary>
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe mgnstring_t* AppendString(mgnstring_t* p0, mgnstring_t* p1);
+	public static unsafe mgnstring_t* AppendString(mgnstring_t* p0, mgnstring_t* p1)
+	{
+		UdsString(p0).Append(UdsString(p1));
+		return p0;
+	}
 
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
-	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe mgnstring_t* AppendString(mgnstring_t* p0, ushort* p1);
+	public static unsafe mgnstring_t* AppendString(mgnstring_t* p0, ushort* p1)
+	{
+		UdsString(p0).Append(new string((char*)p1));
+		return p0;
+	}
 
 	/// <summary>
 	/// Copies only the shared geo base part; fields beyond the base are left as they were in b.

@@ -627,7 +627,7 @@ internal partial class Module1
     /// only bdz runs, for objects whose memory is owned elsewhere. Either way the pointer is
     /// returned.
     /// </summary>
-    internal static unsafe void* DeleteEventHandler(NavigationData.belnotiaUdsEventHandler* t, UInt32 v)
+    internal static unsafe void* DeleteEventHandler(pelneRaEventHandler* t, UInt32 v)
     {
         //NavigationData::belnotiaUdsEventHandler::~belnotiaUdsEventHandler(void)
         bdz(t);

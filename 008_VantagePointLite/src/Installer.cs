@@ -158,7 +158,7 @@ namespace VantagePointLite
                 {
                     // run "MapUpdate.exe ru-RU BACKUP_ONLY \HDD\MAP_DATA\BM_NA_MX.mgi"
                     string fileName = Application.StartupPath + "\\MapUpdate.exe";
-                    string args = System.Threading.Thread.CurrentThread.CurrentUICulture + " BACKUP_ONLY \\HDD\\MAP_DATA\\BM_NA_MX.mgi";
+                    string args = System.Threading.Thread.CurrentThread.CurrentUICulture + " BACKUP_ONLY \"\\HDD\\MAP_DATA\\BM_NA_MX.mgi\"";
                     System.Diagnostics.Process backup = System.Diagnostics.Process.Start(fileName, args);
 
                     // wait until it's finished

@@ -70,12 +70,14 @@ namespace VantagePointLite
 			checkBoxAutomatically.Checked = manager.CheckAutomatically;
 		}
 
-		protected override void OnFormClosed(FormClosedEventArgs e)
+		protected override void Dispose(bool disposing)
 		{
-			DownloadForm.DownloadIsHidden -= DownloadForm_DownloadIsHidden;
-			trayIcon.Visible = false;
-			trayIcon.Dispose();
-			base.OnFormClosed(e);
+			if (disposing)
+			{
+				DownloadForm.DownloadIsHidden -= DownloadForm_DownloadIsHidden;
+				trayIcon.Dispose();
+			}
+			base.Dispose(disposing);
 		}
 
 		private void buttonCheck_Click(object sender, EventArgs e)

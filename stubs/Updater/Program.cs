@@ -2,7 +2,7 @@
 // their names (mgnfwupd.exe, VPUpdate.exe, Update.exe, SpecMapUpdate.exe, MapUpdate.exe). It does
 // the update's visible effect:
 //   (no arguments)                       firmware: the package's GUID.xml becomes the unit's GUID
-//   <lang> BACKUP_ONLY <map on the unit> copies the map image from the unit into Backup/ beside it
+//   [lang] BACKUP_ONLY <map on the unit> copies the map image from the unit into Backup/ beside it
 //   <lang> <package folder> <map on unit> copies the package's map image and its members to the unit
 //   <lang> <package folder> <program>    copies the package over the program's folder, then
 //                                        starts the program again if it is there
@@ -20,15 +20,16 @@ static class Program
 
     static void Main(string[] args)
     {
-        string self = AppDomain.CurrentDomain.BaseDirectory;
+        string self = Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location.Replace('\\', '/'));
+        int backup = Array.IndexOf(args, "BACKUP_ONLY");
         if (args.Length == 0)
         {
             File.Copy(Path.Combine(self, "GUID.xml"), OnUnit(@"\HDD\APP_DATA\GUID.xml"), true);
         }
-        else if (args[1] == "BACKUP_ONLY")
+        else if (backup >= 0)
         {
             Directory.CreateDirectory(Path.Combine(self, "Backup"));
-            File.Copy(OnUnit(args[2]), Path.Combine(self, "Backup", Path.GetFileName(OnUnit(args[2]))), true);
+            File.Copy(OnUnit(args[backup + 1]), Path.Combine(self, "Backup", Path.GetFileName(OnUnit(args[backup + 1]))), true);
         }
         else if (args[2].StartsWith("\\"))
         {

@@ -107,17 +107,17 @@ namespace MapEngine
 			}
 			yPositionNode.InnerText = m_coord_system->y.ToString();
 
-			XmlNode elevationNode = CreateChildXmlNode(xml_doc, mapCenterNode, "Elevation");
+			XmlNode elevationNode = Module1.GetOrCreateXmlElement(xml_doc, mapCenterNode, "Elevation");
 			elevationNode.InnerText = m_coord_system->elevation.ToString();
 
-			XmlNode cameraParamsNode = CreateChildXmlNode(xml_doc, coordSysNode, "CameraParams");
-			XmlNode ThetaNode = CreateChildXmlNode(xml_doc, cameraParamsNode, "Theta");
+			XmlNode cameraParamsNode = Module1.GetOrCreateXmlElement(xml_doc, coordSysNode, "CameraParams");
+			XmlNode ThetaNode = Module1.GetOrCreateXmlElement(xml_doc, cameraParamsNode, "Theta");
 			ThetaNode.InnerText = m_coord_system->theta.ToString();
 
-			XmlNode PhiNode = CreateChildXmlNode(xml_doc, cameraParamsNode, "Phi");
+			XmlNode PhiNode = Module1.GetOrCreateXmlElement(xml_doc, cameraParamsNode, "Phi");
 			PhiNode.InnerText = m_coord_system->phi.ToString();
 
-			XmlNode AngleNode = CreateChildXmlNode(xml_doc, cameraParamsNode, "Angle");
+			XmlNode AngleNode = Module1.GetOrCreateXmlElement(xml_doc, cameraParamsNode, "Angle");
 			// The "Angle" element stores the alpha field, which corresponds to
 			// MCameraParams.angle.
 			AngleNode.InnerText = m_coord_system->alpha.ToString();

@@ -425,7 +425,7 @@ namespace MapEngine
 
             for (int map = 0; map < maps.Size; map++)
             { 
-                MapInfo current = maps[map];
+                MapInfo current = maps.At(map);
                 if (!current.active)
                     continue;
 
@@ -576,7 +576,7 @@ namespace MapEngine
             int cur_map_region_offset = 0;
             for (int map = 0; map < maps.Size; ++map)
             {
-                MapInfo current = maps[map];
+                MapInfo current = maps.At(map);
                 if (current.active == false)
                     continue;
 

@@ -98,7 +98,7 @@ namespace MapEngine
 
             // This is a static event, so it holds a reference to this view until the handler is
             // removed.
-            Measure.CurrentMeasureSystemChanged += m_measure_changed_handler;
+            MeasureSystem.CurrentMeasureSystemChanged += m_measure_changed_handler;
         }
 
         #endregion

@@ -466,13 +466,13 @@ namespace MapEngine
             // The text is "True" when bit 25 is clear, which matches the GeocacheLabelsVisible
             // getter.
             xmlNode5.InnerText = (1 == num3).ToString();
-            Module1.ebw(savedDocument, xmlNode3, "WayPointsVisible").InnerText = this.wayPointsVisible.ToString();
+            Module1.GetOrCreateXmlElement(savedDocument, xmlNode3, "WayPointsVisible").InnerText = this.wayPointsVisible.ToString();
             // Bit 24 is read again through the same pointer, with the same inverted sense as the
             // WaypointLabelsVisible getter.
-            Module1.ebw(savedDocument, xmlNode3, "WaypointLabelsVisible").InnerText = (((uint)(*(int*)ptr2) >> 24 & 1U) == 0U).ToString();
-            Module1.ebw(savedDocument, xmlNode3, "UserPOIsVisible").InnerText = this.userPOIsVisible.ToString();
-            Module1.ebw(savedDocument, xmlNode3, "RoutesVisible").InnerText = this.routesVisible.ToString();
-            Module1.ebw(savedDocument, xmlNode3, "TracksVisible").InnerText = this.tracksVisible.ToString();
+            Module1.GetOrCreateXmlElement(savedDocument, xmlNode3, "WaypointLabelsVisible").InnerText = (((uint)(*(int*)ptr2) >> 24 & 1U) == 0U).ToString();
+            Module1.GetOrCreateXmlElement(savedDocument, xmlNode3, "UserPOIsVisible").InnerText = this.userPOIsVisible.ToString();
+            Module1.GetOrCreateXmlElement(savedDocument, xmlNode3, "RoutesVisible").InnerText = this.routesVisible.ToString();
+            Module1.GetOrCreateXmlElement(savedDocument, xmlNode3, "TracksVisible").InnerText = this.tracksVisible.ToString();
             // Overwrites the whole file. An I/O failure here throws out of Dispose.
             savedDocument.Save(path);
         }

@@ -3,7 +3,7 @@ namespace NavigationData
 {
 	public partial class AddressBookCursor : IDisposable
 	{
-		protected unsafe NativeAddressBookList* m_pColl;
+		protected unsafe ea* m_pColl;
 		private void OnDispose()
 		{
 			OnFinalize();
@@ -16,20 +16,20 @@ namespace NavigationData
 			bool flag = this.m_pColl != null;
 			if (flag)
 			{
-				NativeAddressBookList* pColl = this.m_pColl;
+				ea* pColl = this.m_pColl;
 				void* ptr = (pColl != null) ? Module1.DestroyEaObject(pColl, 1U) : null;
 				this.m_pColl = null;
 			}
 		}
 		public unsafe void Create(pelneRaContextBase ctxt, pelneRaQuery query)
 		{
-			// The native context sits four bytes into the context object; that offset must match
+			// The native context sits one pointer into the context object; that offset must match
 			// the native layout.
-			Module1.CreateAddressBookList(this.m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), (belnotiaBCUdsQuery*)query.UDS());
+			Module1.CreateAddressBookList(this.m_pColl = Module1.New<ea>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), (belnotiaBCUdsQuery*)query.UDS());
 		}
 		public unsafe void Create(pelneRaContextBase ctxt)
 		{
-			Module1.CreateAddressBookList(this.m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), null);
+			Module1.CreateAddressBookList(this.m_pColl = Module1.New<ea>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), null);
 		}
 		public unsafe void ResetEnum()
 		{

@@ -3,7 +3,7 @@ namespace NavigationData
 {
 	public partial class AddressCursor : IDisposable
 	{
-		protected unsafe NativeAddressList* m_pColl;
+		protected unsafe dz* m_pColl;
 		private void OnDispose()
 		{
 			OnFinalize();
@@ -16,20 +16,20 @@ namespace NavigationData
 			bool flag = this.m_pColl != null;
 			if (flag)
 			{
-				NativeAddressList* pColl = this.m_pColl;
+				dz* pColl = this.m_pColl;
 				void* ptr = (pColl != null) ? Module1.DestroyDzObject(pColl, 1U) : null;
 				this.m_pColl = null;
 			}
 		}
 		public unsafe void Create(pelneRaContextBase ctxt, pelneRaQuery query)
 		{
-			// The native context is read four bytes past the start of the context object; this
+			// The native context is read one pointer past the start of the context object; this
 			// offset must match the native layout.
-			Module1.CreateAddressList(this.m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), (belnotiaBCUdsQuery*)query.UDS());
+			Module1.CreateAddressList(this.m_pColl = Module1.New<dz>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), (belnotiaBCUdsQuery*)query.UDS());
 		}
 		public unsafe void Create(pelneRaContextBase ctxt)
 		{
-			Module1.CreateAddressList(this.m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), null);
+			Module1.CreateAddressList(this.m_pColl = Module1.New<dz>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), null);
 		}
 		public unsafe void ResetEnum()
 		{

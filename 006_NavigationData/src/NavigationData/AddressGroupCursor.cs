@@ -3,7 +3,7 @@ namespace NavigationData
 {
 	public partial class AddressGroupCursor : IDisposable
 	{
-		protected unsafe NativeAddressGroupList* m_pColl;
+		protected unsafe eb* m_pColl;
 		private void OnDispose()
 		{
 			OnFinalize();
@@ -16,20 +16,20 @@ namespace NavigationData
 			bool flag = this.m_pColl != null;
 			if (flag)
 			{
-				NativeAddressGroupList* pColl = this.m_pColl;
+				eb* pColl = this.m_pColl;
 				void* ptr = (pColl != null) ? Module1.DestroyEbObject(pColl, 1U) : null;
 				this.m_pColl = null;
 			}
 		}
 		public unsafe void Create(pelneRaContextBase ctxt, pelneRaQuery query)
 		{
-			// The native context is read four bytes into the context object; this offset must
+			// The native context is read one pointer into the context object; this offset must
 			// match the native layout.
-			Module1.CreateAddressGroupList(this.m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), (belnotiaBCUdsQuery*)query.UDS());
+			Module1.CreateAddressGroupList(this.m_pColl = Module1.New<eb>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), (belnotiaBCUdsQuery*)query.UDS());
 		}
 		public unsafe void Create(pelneRaContextBase ctxt)
 		{
-			Module1.CreateAddressGroupList(this.m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), null);
+			Module1.CreateAddressGroupList(this.m_pColl = Module1.New<eb>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), null);
 		}
 		public unsafe void ResetEnum()
 		{

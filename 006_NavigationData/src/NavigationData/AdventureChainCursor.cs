@@ -3,7 +3,7 @@ namespace NavigationData
 {
 	public partial class AdventureChainCursor : IDisposable
 	{
-		protected unsafe NativeAdventureChainList* m_pColl;
+		protected unsafe ed* m_pColl;
 		private void OnDispose()
 		{
 			OnFinalize();
@@ -17,20 +17,20 @@ namespace NavigationData
 			bool flag = this.m_pColl != null;
 			if (flag)
 			{
-				NativeAdventureChainList* pColl = this.m_pColl;
+				ed* pColl = this.m_pColl;
 				void* ptr = (pColl != null) ? Module1.DestroyEdObject(pColl, 1U) : null;
 				this.m_pColl = null;
 			}
 		}
 		public unsafe void Create(pelneRaContextBase ctxt, pelneRaQuery query)
 		{
-			// The native context is read four bytes into the context object; this offset must
+			// The native context is read one pointer into the context object; this offset must
 			// match the native layout.
-			Module1.CreateAdventureChainList(this.m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), (belnotiaBCUdsQuery*)query.UDS());
+			Module1.CreateAdventureChainList(this.m_pColl = Module1.New<ed>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), (belnotiaBCUdsQuery*)query.UDS());
 		}
 		public unsafe void Create(pelneRaContextBase ctxt)
 		{
-			Module1.CreateAdventureChainList(this.m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), null);
+			Module1.CreateAdventureChainList(this.m_pColl = Module1.New<ed>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), null);
 		}
 		public unsafe void ResetEnum()
 		{

@@ -7,7 +7,7 @@ namespace NavigationData
 		/// <summary>
 		/// Owned native list; it is freed when this object is disposed or finalized.
 		/// </summary>
-		protected unsafe NativeAdventureChainSingleList* m_pList;
+		protected unsafe AdventureChainList* m_pList;
 		private void OnDispose()
 		{
 			OnFinalize();
@@ -20,7 +20,7 @@ namespace NavigationData
 			bool flag = this.m_pList != null;
 			if (flag)
 			{
-				NativeAdventureChainSingleList* pList = this.m_pList;
+				AdventureChainList* pList = this.m_pList;
 				void* ptr = (pList != null) ? Module1.DestroyEfObject(pList, 1U) : null;
 				this.m_pList = null;
 			}

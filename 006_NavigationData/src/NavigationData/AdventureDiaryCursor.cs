@@ -3,7 +3,7 @@ namespace NavigationData
 {
 	public partial class AdventureDiaryCursor : IDisposable
 	{
-		protected unsafe NativeAdventureDiaryList* m_pColl;
+		protected unsafe CollectionSlot01* m_pColl;
 		private void OnDispose()
 		{
 			OnFinalize();
@@ -17,20 +17,20 @@ namespace NavigationData
 			bool flag = this.m_pColl != null;
 			if (flag)
 			{
-				NativeAdventureDiaryList* pColl = this.m_pColl;
+				CollectionSlot01* pColl = this.m_pColl;
 				void* ptr = (pColl != null) ? Module1.DestroyEeObject(pColl, 1U) : null;
 				this.m_pColl = null;
 			}
 		}
 		public unsafe void Create(pelneRaContextBase ctxt, pelneRaQuery query)
 		{
-			// The native context is read four bytes into the context object; this offset must
+			// The native context is read one pointer into the context object; this offset must
 			// match the native layout.
-			Module1.CreateAdventureDiaryList(this.m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), (belnotiaBCUdsQuery*)query.UDS());
+			Module1.CreateAdventureDiaryList(this.m_pColl = Module1.New<CollectionSlot01>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), (belnotiaBCUdsQuery*)query.UDS());
 		}
 		public unsafe void Create(pelneRaContextBase ctxt)
 		{
-			Module1.CreateAdventureDiaryList(this.m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), null);
+			Module1.CreateAdventureDiaryList(this.m_pColl = Module1.New<CollectionSlot01>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), null);
 		}
 		public unsafe void ResetEnum()
 		{

@@ -32,15 +32,15 @@ public partial class GeoCacheListBase : IDisposable
 
     public unsafe void Create(pelneRaContextBase ctxt, pelneRaQuery query)
     {
-        // The native context pointer is read from 4 bytes past the start of the context's UDS
+        // The native context pointer is read from one pointer past the start of the context's UDS
         // block.
-        Module1.InitGeoCacheCollection(m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), (belnotiaBCUdsQuery*)query.UDS());
+        Module1.InitGeoCacheCollection(m_pColl = Module1.New<CollectionSlot08>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), (belnotiaBCUdsQuery*)query.UDS());
     }
 
     public unsafe void Create(pelneRaContextBase ctxt)
     {
         // Passes null in place of a query, so the collection is built from the context alone.
-        Module1.InitGeoCacheCollection(m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), null);
+        Module1.InitGeoCacheCollection(m_pColl = Module1.New<CollectionSlot08>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), null);
     }
 
     public unsafe void ResetEnum()

@@ -149,11 +149,11 @@ namespace NavigationData
         /// Linked data is read and written through the base accessors on each access; no value is
         /// cached here.
         /// </summary>
-        public belnotiaCUdsTag Tag
+        public mgnCUdsTag Tag
         {
             get
             {
-                belnotiaCUdsTag bResult = _getTag();
+                mgnCUdsTag bResult = _getTag();
                 return bResult;
             }
             set
@@ -489,11 +489,11 @@ namespace NavigationData
             int nResult = Module1.GetErrorCode1015();
             return nResult;
         }
-        public belnotiaCUdsTag Tag
+        public mgnCUdsTag Tag
         {
             get
             {
-                belnotiaCUdsTag bResult = _getTag();
+                mgnCUdsTag bResult = _getTag();
                 return bResult;
             }
             set

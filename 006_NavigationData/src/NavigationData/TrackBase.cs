@@ -20,7 +20,7 @@ namespace NavigationData
 		/// Owned native track; it is null before creation, after Destroy, or after a failed
 		/// creation.
 		/// </summary>
-		public unsafe global::mgnCUdsTrack* NativePointer;
+		public unsafe global::belnotiaCUdsTrack* NativePointer;
 
 		/// <summary>
 		/// Release the native object.
@@ -42,12 +42,12 @@ namespace NavigationData
 			return Module1.GetErrorCode1017();
 		}
 
-		public override unsafe global::mgnCUDSRecord* GetRecord()
+		public override unsafe belnotiaCUDSRecord* GetRecord()
 		{
-			return global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)NativePointer);
+			return global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)NativePointer);
 		}
 
-		unsafe public TrackBase(global::mgnCUdsTrack* refT)
+		unsafe public TrackBase(global::belnotiaCUdsTrack* refT)
 		{
 			m_bDisposedSuperClass = false;
 			m_bDisposed = false;
@@ -86,13 +86,13 @@ namespace NavigationData
 		public unsafe bool IsNull()
 		{
 			// A missing native pointer counts as a null handle without a native call.
-			return NativePointer == null? true: global::mgnBCObject.udrIsNull((global::mgnBCObject*)NativePointer);
+			return NativePointer == null? true: global::belnotiaBCObject.udrIsNull((global::belnotiaBCObject*)NativePointer);
 		}
 
 		/// <summary>
 		/// Returns the native track object.
 		/// </summary>
-		public unsafe global::mgnCUdsTrack* NativeTrackPointer()
+		public unsafe global::belnotiaCUdsTrack* NativeTrackPointer()
 		{
 			return NativePointer;
 		}

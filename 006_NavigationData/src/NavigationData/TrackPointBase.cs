@@ -20,7 +20,7 @@ namespace NavigationData
 		/// Owned native track point; it is null before creation, after Destroy, or after a failed
 		/// creation.
 		/// </summary>
-		public unsafe global::mgnCUdsTrackPoint* NativePointer;
+		public unsafe global::belnotiaCUdsTrackPoint* NativePointer;
 
 		/// <summary>
 		/// Release the native object.
@@ -42,12 +42,12 @@ namespace NavigationData
 			return Module1.GetErrorCode1019();
 		}
 
-		public override unsafe global::mgnCUDSRecord* GetRecord()
+		public override unsafe belnotiaCUDSRecord* GetRecord()
 		{
-			return global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)NativePointer);
+			return global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)NativePointer);
 		}
 
-		unsafe public TrackPointBase(global::mgnCUdsTrackPoint* refT)
+		unsafe public TrackPointBase(global::belnotiaCUdsTrackPoint* refT)
 		{
 			m_bDisposedSuperClass = false;
 			m_bDisposed = false;
@@ -86,7 +86,7 @@ namespace NavigationData
 		public unsafe bool IsNull()
 		{
 			// A missing native pointer counts as a null handle without a native call.
-			return NativePointer == null? true: global::mgnBCObject.udrIsNull((global::mgnBCObject*)NativePointer);
+			return NativePointer == null? true: global::belnotiaBCObject.udrIsNull((global::belnotiaBCObject*)NativePointer);
 		}
 
 		protected virtual void Dispose(bool b)

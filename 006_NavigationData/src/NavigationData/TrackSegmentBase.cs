@@ -20,7 +20,7 @@ namespace NavigationData
 		/// Owned native track segment; it is null before creation, after Destroy, or after a failed
 		/// creation.
 		/// </summary>
-		public unsafe global::mgnCUdsTrackSegment* NativePointer;
+		public unsafe global::belnotiaCUdsTrackSegment* NativePointer;
 
 		/// <summary>
 		/// Release the native object.
@@ -42,12 +42,12 @@ namespace NavigationData
 			return Module1.GetErrorCode1018();
 		}
 
-		public override unsafe global::mgnCUDSRecord* GetRecord()
+		public override unsafe belnotiaCUDSRecord* GetRecord()
 		{
-			return global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)NativePointer);
+			return global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)NativePointer);
 		}
 
-		unsafe public TrackSegmentBase(global::mgnCUdsTrackSegment* refT)
+		unsafe public TrackSegmentBase(global::belnotiaCUdsTrackSegment* refT)
 		{
 			m_bDisposedSuperClass = false;
 			m_bDisposed = false;
@@ -86,13 +86,13 @@ namespace NavigationData
 		public unsafe bool IsNull()
 		{
 			// A missing native pointer counts as a null handle without a native call.
-			return NativePointer == null? true: global::mgnBCObject.udrIsNull((global::mgnBCObject*)NativePointer);
+			return NativePointer == null? true: global::belnotiaBCObject.udrIsNull((global::belnotiaBCObject*)NativePointer);
 		}
 
 		/// <summary>
 		/// Returns the native track segment object.
 		/// </summary>
-		public unsafe global::mgnCUdsTrackSegment* NativeTrackSegmentPointer()
+		public unsafe global::belnotiaCUdsTrackSegment* NativeTrackSegmentPointer()
 		{
 			return NativePointer;
 		}

@@ -20,7 +20,7 @@ namespace NavigationData
 		/// Owned native travel bug; it is null before creation, after Destroy, or after a failed
 		/// creation.
 		/// </summary>
-		public unsafe global::mgnCUdsTravelBug* NativePointer;
+		public unsafe global::belnotiaCUdsTravelBug* NativePointer;
 
 		/// <summary>
 		/// Release the native object.
@@ -42,12 +42,12 @@ namespace NavigationData
 			return Module1.GetErrorCode1013();
 		}
 
-		public override unsafe global::mgnCUDSRecord* GetRecord()
+		public override unsafe belnotiaCUDSRecord* GetRecord()
 		{
-			return global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)NativePointer);
+			return global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)NativePointer);
 		}
 
-		unsafe public TravelBugBase(global::mgnCUdsTravelBug* refT)
+		unsafe public TravelBugBase(global::belnotiaCUdsTravelBug* refT)
 		{
 			m_bDisposedSuperClass = false;
 			m_bDisposed = false;
@@ -86,7 +86,7 @@ namespace NavigationData
 		public unsafe bool IsNull()
 		{
 			// A missing native pointer counts as a null handle without a native call.
-			return NativePointer == null? true: global::mgnBCObject.udrIsNull((global::mgnBCObject*)NativePointer);
+			return NativePointer == null? true: global::belnotiaBCObject.udrIsNull((global::belnotiaBCObject*)NativePointer);
 		}
 
 		protected virtual void Dispose(bool b)

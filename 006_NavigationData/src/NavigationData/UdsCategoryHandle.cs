@@ -5,7 +5,7 @@ namespace NavigationData
     /// <summary>
     /// API class to manage a UdsCategory.
     /// </summary>
-    public class UdsCategoryHandle : pelneRaObjectBaseRoot, IDisposable
+    public partial class UdsCategoryHandle : pelneRaObjectBaseRoot, IDisposable
     {
         public uint m_dwFinThreadID;
         public bool m_bDisposedSuperClass;
@@ -96,8 +96,7 @@ namespace NavigationData
         }
 
         /// <summary>
-        /// With bDisposing false this is the finalizer path; base.Finalize runs even if release
-        /// throws.
+        /// With bDisposing false this is the finalizer path.
         /// </summary>
         protected virtual void Dispose(bool bDisposing)
         {
@@ -105,14 +104,7 @@ namespace NavigationData
                 DisposeDirect();
             else
             {
-                try
-                {
-                    ReleaseLeftover();
-                }
-                finally
-                {
-                    base.Finalize();
-                }
+                ReleaseLeftover();
             }
         }
 

@@ -5,7 +5,7 @@ namespace NavigationData
     /// <summary>
     /// API class to manage a UdsContact.
     /// </summary>
-    public class UdsContactHandle : pelneRaObjectBaseRoot, IDisposable
+    public partial class UdsContactHandle : pelneRaObjectBaseRoot, IDisposable
     {
         public uint m_dwFinThreadID;
         public bool m_bDisposedSuperClass;
@@ -96,7 +96,7 @@ namespace NavigationData
         }
 
         /// <summary>
-        /// bDisposing false means finalizer path; base.Finalize always runs after release.
+        /// bDisposing false means finalizer path.
         /// </summary>
         protected virtual void Dispose(bool bDisposing)
         {
@@ -104,14 +104,7 @@ namespace NavigationData
                 DisposeDirect();
             else
             {
-                try
-                {
-                    ReleaseLeftover();
-                }
-                finally
-                {
-                    base.Finalize();
-                }
+                ReleaseLeftover();
             }
         }
 

@@ -5,7 +5,7 @@ namespace NavigationData
     /// <summary>
     /// API class to manage a UdsDestinationHistory.
     /// </summary>
-    public class UdsDestinationHistoryHandle : pelneRaObjectBaseRoot, IDisposable
+    public partial class UdsDestinationHistoryHandle : pelneRaObjectBaseRoot, IDisposable
     {
         public uint m_dwFinThreadID;
         public bool m_bDisposedSuperClass;
@@ -96,7 +96,7 @@ namespace NavigationData
         }
 
         /// <summary>
-        /// Finalizer path when bDisposing is false; base.Finalize runs even if release throws.
+        /// Finalizer path when bDisposing is false.
         /// </summary>
         protected virtual void Dispose(bool bDisposing)
         {
@@ -104,14 +104,7 @@ namespace NavigationData
                 DisposeDirect();
             else
             {
-                try
-                {
-                    ReleaseLeftover();
-                }
-                finally
-                {
-                    base.Finalize();
-                }
+                ReleaseLeftover();
             }
         }
 

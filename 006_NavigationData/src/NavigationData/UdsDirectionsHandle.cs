@@ -5,7 +5,7 @@ namespace NavigationData
     /// <summary>
     /// API class to manage a UdsDirections.
     /// </summary>
-    public class UdsDirectionsHandle : pelneRaObjectBaseRoot, IDisposable
+    public partial class UdsDirectionsHandle : pelneRaObjectBaseRoot, IDisposable
     {
         public uint m_dwFinThreadID;
         public bool m_bDisposedSuperClass;
@@ -100,7 +100,7 @@ namespace NavigationData
         }
 
         /// <summary>
-        /// Finalizer path when bDisposing is false; base.Finalize runs even if release throws.
+        /// Finalizer path when bDisposing is false.
         /// </summary>
         protected virtual void Dispose(bool bDisposing)
         {
@@ -108,14 +108,7 @@ namespace NavigationData
                 DisposeDirect();
             else
             {
-                try
-                {
-                    ReleaseLeftover();
-                }
-                finally
-                {
-                    base.Finalize();
-                }
+                ReleaseLeftover();
             }
         }
 

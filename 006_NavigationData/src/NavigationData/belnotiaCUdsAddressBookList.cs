@@ -41,7 +41,7 @@ namespace NavigationData
 		/// <summary>
 		/// Wraps an existing native list instead of issuing a query.
 		/// </summary>
-		public unsafe belnotiaCUdsAddressBookList(NativeAddressBookList* coll) : base(coll)
+		public unsafe belnotiaCUdsAddressBookList(ea* coll) : base(coll)
 		{
 		}
 		public belnotiaCUdsAddressBookList()

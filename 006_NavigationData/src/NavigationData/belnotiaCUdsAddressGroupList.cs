@@ -41,7 +41,7 @@ namespace NavigationData
 		/// <summary>
 		/// Wraps an existing native list instead of running a query.
 		/// </summary>
-		public unsafe belnotiaCUdsAddressGroupList(NativeAddressGroupList* coll) : base(coll)
+		public unsafe belnotiaCUdsAddressGroupList(eb* coll) : base(coll)
 		{
 		}
 		public belnotiaCUdsAddressGroupList()

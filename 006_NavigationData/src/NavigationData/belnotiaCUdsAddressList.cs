@@ -41,7 +41,7 @@ namespace NavigationData
 		/// <summary>
 		/// Wraps an existing native list instead of running a query.
 		/// </summary>
-		public unsafe belnotiaCUdsAddressList(NativeAddressList* coll) : base(coll)
+		public unsafe belnotiaCUdsAddressList(dz* coll) : base(coll)
 		{
 		}
 		public belnotiaCUdsAddressList()

@@ -41,7 +41,7 @@ namespace NavigationData
 		/// <summary>
 		/// Wraps an existing native chain list instead of running a query.
 		/// </summary>
-		public unsafe belnotiaCUdsAdventureChainList(NativeAdventureChainList* coll) : base(coll)
+		public unsafe belnotiaCUdsAdventureChainList(ed* coll) : base(coll)
 		{
 		}
 		public belnotiaCUdsAdventureChainList()

@@ -8,7 +8,7 @@ namespace NavigationData
 /// </summary>
 public class belnotiaCUdsAdventureChainSequence : AdventureChainLinkedList
 {
-	public unsafe belnotiaCUdsAdventureChainSequence(NativeAdventureChainSingleList* lst) : base(lst)
+	public unsafe belnotiaCUdsAdventureChainSequence(AdventureChainList* lst) : base(lst)
 	{
 	}
 

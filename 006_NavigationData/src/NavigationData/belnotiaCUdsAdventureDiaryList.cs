@@ -41,7 +41,7 @@ namespace NavigationData
 		/// <summary>
 		/// Wraps an existing native diary list instead of querying.
 		/// </summary>
-		public unsafe belnotiaCUdsAdventureDiaryList(NativeAdventureDiaryList* coll) : base(coll)
+		public unsafe belnotiaCUdsAdventureDiaryList(CollectionSlot01* coll) : base(coll)
 		{
 		}
 		public belnotiaCUdsAdventureDiaryList()

@@ -41,7 +41,7 @@ namespace NavigationData
 		/// <summary>
 		/// Wraps an existing native list instead of issuing a query.
 		/// </summary>
-		public unsafe belnotiaCUdsAdventureList(NativeAdventureList* coll) : base(coll)
+		public unsafe belnotiaCUdsAdventureList(ec* coll) : base(coll)
 		{
 		}
 		public belnotiaCUdsAdventureList()

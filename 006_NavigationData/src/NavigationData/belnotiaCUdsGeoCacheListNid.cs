@@ -30,20 +30,20 @@ namespace NavigationData
         }
 
         /// <summary>
-        /// ctxt.UDS() is read 4 bytes past its start, and ReadUdsContextPtr takes the native
+        /// ctxt.UDS() is read one pointer past its start, and ReadUdsContextPtr takes the native
         /// context pointer from there. Every Create in these lists uses the same offset, so change
         /// them together.
         /// </summary>
         public void Create(pelneRaContextBase ctxt,pelneRaQuery query)
         {
-            Module1.CreateGeoCacheOwnerList(m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), (belnotiaBCUdsQuery*) query.UDS());
+            Module1.CreateGeoCacheOwnerList(m_pColl = Module1.New<CollectionSlot11>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), (belnotiaBCUdsQuery*) query.UDS());
         }
         /// <summary>
         /// With no query, null is passed where the query pointer goes.
         /// </summary>
         public void Create(pelneRaContextBase ctxt)
         {
-            Module1.CreateGeoCacheOwnerList(m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), null);
+            Module1.CreateGeoCacheOwnerList(m_pColl = Module1.New<CollectionSlot11>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), null);
         }
         
         public void ResetEnum()
@@ -84,7 +84,7 @@ namespace NavigationData
 	/// <summary>
 	/// belnotiaCUdsGeoCacheOwnerList Class
 	/// </summary>
-	public class belnotiaCUdsGeoCacheOwnerList:GeoCacheOwnerListBase, IEnumerable, IEnumerator
+	public partial class belnotiaCUdsGeoCacheOwnerList:GeoCacheOwnerListBase, IEnumerable, IEnumerator
 	{
 		/// <summary>
 		/// On failure in Create, the finally block disposes this instance so the native collection

@@ -5,7 +5,7 @@ namespace NavigationData
 	/// <summary>
 	/// belnotiaCUdsGeoCacheLogList Class
 	/// </summary>
-	public class belnotiaCUdsGeoCacheLogList:EnumerableBase, IEnumerable, IEnumerator
+	public partial class belnotiaCUdsGeoCacheLogList:EnumerableBase, IEnumerable, IEnumerator
 	{
 		/// <summary>
 		/// If Create throws, the finally block disposes this instance, so a half-built list does

@@ -27,19 +27,19 @@ namespace NavigationData
         }
 
         /// <summary>
-        /// The native context is read 4 bytes into the block returned by ctxt.UDS(). This offset is
+        /// The native context is read one pointer into the block returned by ctxt.UDS(). This offset is
         /// shared by every list wrapper.
         /// </summary>
         public void Create(pelneRaContextBase ctxt,pelneRaQuery query)
         {
-            Module1.CreateGeoPointList(m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), (belnotiaBCUdsQuery*) query.UDS());
+            Module1.CreateGeoPointList(m_pColl = Module1.New<CollectionSlot12>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), (belnotiaBCUdsQuery*) query.UDS());
         }
         /// <summary>
         /// Without a query, null is passed where the query pointer goes.
         /// </summary>
         public void Create(pelneRaContextBase ctxt)
         {
-            Module1.CreateGeoPointList(m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), null);
+            Module1.CreateGeoPointList(m_pColl = Module1.New<CollectionSlot12>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), null);
         }
         
         public void ResetEnum()
@@ -80,7 +80,7 @@ namespace NavigationData
 	/// <summary>
 	/// belnotiaCUdsGeoPointList Class
 	/// </summary>
-	public class belnotiaCUdsGeoPointList:GeoPointListBase, IEnumerable, IEnumerator
+	public partial class belnotiaCUdsGeoPointList:GeoPointListBase, IEnumerable, IEnumerator
 
     {
 		/// <summary>

@@ -28,19 +28,19 @@ namespace NavigationData
         }
 
         /// <summary>
-        /// The native context is taken from 4 bytes past ctxt.UDS(). This offset is the same in all
+        /// The native context is taken from one pointer past ctxt.UDS(). This offset is the same in all
         /// list wrappers.
         /// </summary>
         public void Create(pelneRaContextBase ctxt,pelneRaQuery query)
         {
-            Module1.CreateGpsFixList(m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), (belnotiaBCUdsQuery*) query.UDS());
+            Module1.CreateGpsFixList(m_pColl = Module1.New<CollectionSlot13>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), (belnotiaBCUdsQuery*) query.UDS());
         }
         /// <summary>
         /// The overload without a query passes null as the query.
         /// </summary>
         public void Create(pelneRaContextBase ctxt)
         {
-            Module1.CreateGpsFixList(m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), null);
+            Module1.CreateGpsFixList(m_pColl = Module1.New<CollectionSlot13>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), null);
         }
         
         public void ResetEnum()
@@ -82,7 +82,7 @@ namespace NavigationData
 	/// <summary>
 	/// belnotiaCUdsGpsFixList Class
 	/// </summary>
-	public class belnotiaCUdsGpsFixList:GpsFixListBase, IEnumerable, IEnumerator
+	public partial class belnotiaCUdsGpsFixList:GpsFixListBase, IEnumerable, IEnumerator
 	{
 		/// <summary>
 		/// If Create throws, the finally block disposes this instance so no native collection is

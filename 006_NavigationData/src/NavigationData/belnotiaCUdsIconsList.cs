@@ -28,19 +28,19 @@ namespace NavigationData
         }
 
         /// <summary>
-        /// Reads the native context 4 bytes into ctxt.UDS(). The offset must match the other list
+        /// Reads the native context one pointer into ctxt.UDS(). The offset must match the other list
         /// wrappers.
         /// </summary>
         public void Create(pelneRaContextBase ctxt,pelneRaQuery query)
         {
-            Module1.CreateIconsList(m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), (belnotiaBCUdsQuery*) query.UDS());
+            Module1.CreateIconsList(m_pColl = Module1.New<CollectionSlot14>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), (belnotiaBCUdsQuery*) query.UDS());
         }
         /// <summary>
         /// No query is given, so null is passed in the query slot.
         /// </summary>
         public void Create(pelneRaContextBase ctxt)
         {
-            Module1.CreateIconsList(m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), null);
+            Module1.CreateIconsList(m_pColl = Module1.New<CollectionSlot14>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), null);
         }
         
         public void ResetEnum()
@@ -85,7 +85,7 @@ namespace NavigationData
 	/// <summary>
 	/// belnotiaCUdsIconsList Class
 	/// </summary>
-	public class belnotiaCUdsIconsList:IconsListBase, IEnumerable, IEnumerator
+	public partial class belnotiaCUdsIconsList:IconsListBase, IEnumerable, IEnumerator
 	{
 		/// <summary>
 		/// A failure in Create disposes this instance in the finally block, so native state is not

@@ -158,11 +158,11 @@ namespace NavigationData
         }
 
 
-        public belnotiaCUdsTrack Track
+        public mgnCUdsTrack Track
         {
             get
             {
-                belnotiaCUdsTrack functionReturnValue = this._getTrack();
+                mgnCUdsTrack functionReturnValue = this._getTrack();
                 return functionReturnValue;
             }
 

@@ -27,19 +27,19 @@ namespace NavigationData
         }
 
         /// <summary>
-        /// The native context sits 4 bytes past the start of ctxt.UDS(). All list wrappers use this
+        /// The native context sits one pointer past the start of ctxt.UDS(). All list wrappers use this
         /// same offset.
         /// </summary>
         public void Create(pelneRaContextBase ctxt,pelneRaQuery query)
         {
-            Module1.CreateMultiMediaList(m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), (belnotiaBCUdsQuery*) query.UDS());
+            Module1.CreateMultiMediaList(m_pColl = Module1.New<CollectionSlot15>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), (belnotiaBCUdsQuery*) query.UDS());
         }
         /// <summary>
         /// Passes null as the query when none is given.
         /// </summary>
         public void Create(pelneRaContextBase ctxt)
         {
-            Module1.CreateMultiMediaList(m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), null);
+            Module1.CreateMultiMediaList(m_pColl = Module1.New<CollectionSlot15>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), null);
         }
         
         public void ResetEnum()
@@ -80,7 +80,7 @@ namespace NavigationData
 	/// <summary>
 	/// belnotiaCUdsMultiMediaList Class
 	/// </summary>
-	public class belnotiaCUdsMultiMediaList:MultiMediaListBase, IEnumerable, IEnumerator
+	public partial class belnotiaCUdsMultiMediaList:MultiMediaListBase, IEnumerable, IEnumerator
 	{
 		/// <summary>
 		/// If Create throws, the finally block disposes this instance so the native collection does

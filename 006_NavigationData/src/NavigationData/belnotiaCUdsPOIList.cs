@@ -27,19 +27,19 @@ namespace NavigationData
         }
 
         /// <summary>
-        /// The native context comes from 4 bytes past ctxt.UDS(). This offset is the same in all
+        /// The native context comes from one pointer past ctxt.UDS(). This offset is the same in all
         /// list wrappers.
         /// </summary>
         public void Create(pelneRaContextBase ctxt,pelneRaQuery query)
         {
-            Module1.CreatePoiList(m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), (belnotiaBCUdsQuery*) query.UDS());
+            Module1.CreatePoiList(m_pColl = Module1.New<CollectionSlot17>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), (belnotiaBCUdsQuery*) query.UDS());
         }
         /// <summary>
         /// Null is passed as the query when none is given.
         /// </summary>
         public void Create(pelneRaContextBase ctxt)
         {
-            Module1.CreatePoiList(m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), null);
+            Module1.CreatePoiList(m_pColl = Module1.New<CollectionSlot17>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), null);
         }
         
         public void ResetEnum()
@@ -80,7 +80,7 @@ namespace NavigationData
 	/// <summary>
 	/// belnotiaCUdsPOIList Class
 	/// </summary>
-	public class belnotiaCUdsPOIList:PoiListBase, IEnumerable, IEnumerator
+	public partial class belnotiaCUdsPOIList:PoiListBase, IEnumerable, IEnumerator
 	{
 		/// <summary>
 		/// If Create throws, the finally block disposes this instance so no native state is leaked.

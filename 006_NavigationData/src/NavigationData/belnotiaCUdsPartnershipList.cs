@@ -28,19 +28,19 @@ namespace NavigationData
         }
 
         /// <summary>
-        /// The native context is read 4 bytes into ctxt.UDS(). The offset is shared with every
+        /// The native context is read one pointer into ctxt.UDS(). The offset is shared with every
         /// other list wrapper.
         /// </summary>
         public void Create(pelneRaContextBase ctxt,pelneRaQuery query)
         {
-            Module1.CreatePartnershipList(m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), (belnotiaBCUdsQuery*) query.UDS());
+            Module1.CreatePartnershipList(m_pColl = Module1.New<CollectionSlot16>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), (belnotiaBCUdsQuery*) query.UDS());
         }
         /// <summary>
         /// The query-less overload passes null as the query.
         /// </summary>
         public void Create(pelneRaContextBase ctxt)
         {
-            Module1.CreatePartnershipList(m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), null);
+            Module1.CreatePartnershipList(m_pColl = Module1.New<CollectionSlot16>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), null);
         }
         
         public void ResetEnum()
@@ -81,7 +81,7 @@ namespace NavigationData
 	/// <summary>
 	/// belnotiaCUdsPartnershipList Class
 	/// </summary>
-	public class belnotiaCUdsPartnershipList:PartnershipListBase, IEnumerable, IEnumerator
+	public partial class belnotiaCUdsPartnershipList:PartnershipListBase, IEnumerable, IEnumerator
 	{
 		/// <summary>
 		/// Disposes in the finally block when Create throws. bContinue is set only after Create

@@ -28,19 +28,19 @@ namespace NavigationData
         }
 
         /// <summary>
-        /// Reads the native context 4 bytes into ctxt.UDS(). The offset must match the other list
+        /// Reads the native context one pointer into ctxt.UDS(). The offset must match the other list
         /// wrappers.
         /// </summary>
         public void Create(pelneRaContextBase ctxt,pelneRaQuery query)
         {
-            Module1.CreateRouteList(m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), (belnotiaBCUdsQuery*) query.UDS());
+            Module1.CreateRouteList(m_pColl = Module1.New<CollectionSlot18>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), (belnotiaBCUdsQuery*) query.UDS());
         }
         /// <summary>
         /// No query is given, so null is passed in its place.
         /// </summary>
         public void Create(pelneRaContextBase ctxt)
         {
-            Module1.CreateRouteList(m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), null);
+            Module1.CreateRouteList(m_pColl = Module1.New<CollectionSlot18>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), null);
         }
         
         public void ResetEnum()
@@ -81,7 +81,7 @@ namespace NavigationData
 	/// <summary>
 	/// belnotiaCUdsRouteList Class
 	/// </summary>
-	public class belnotiaCUdsRouteList:RouteListBase, IEnumerable, IEnumerator
+	public partial class belnotiaCUdsRouteList:RouteListBase, IEnumerable, IEnumerator
 	{
 		/// <summary>
 		/// A throw from Create leads to Dispose in the finally block, so the native collection does

@@ -27,19 +27,19 @@ namespace NavigationData
         }
 
         /// <summary>
-        /// The native context is read 4 bytes past the start of ctxt.UDS(). Every list wrapper
+        /// The native context is read one pointer past the start of ctxt.UDS(). Every list wrapper
         /// shares this offset.
         /// </summary>
         public void Create(pelneRaContextBase ctxt,pelneRaQuery query)
         {
-            Module1.CreateRouteSegmentList(m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), (belnotiaBCUdsQuery*) query.UDS());
+            Module1.CreateRouteSegmentList(m_pColl = Module1.New<CollectionSlot19>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), (belnotiaBCUdsQuery*) query.UDS());
         }
         /// <summary>
         /// The overload without a query passes null as the query.
         /// </summary>
         public void Create(pelneRaContextBase ctxt)
         {
-            Module1.CreateRouteSegmentList(m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), null);
+            Module1.CreateRouteSegmentList(m_pColl = Module1.New<CollectionSlot19>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), null);
         }
         
         public void ResetEnum()
@@ -80,7 +80,7 @@ namespace NavigationData
 	/// <summary>
 	/// belnotiaCUdsRouteSegmentList Class
 	/// </summary>
-	public class belnotiaCUdsRouteSegmentList:RouteSegmentListBase, IEnumerable, IEnumerator
+	public partial class belnotiaCUdsRouteSegmentList:RouteSegmentListBase, IEnumerable, IEnumerator
 	{
 		/// <summary>
 		/// If Create throws, the finally block disposes this instance so the native collection is

@@ -42,15 +42,15 @@ namespace NavigationData
 
     public unsafe void Create(pelneRaContextBase ctxt, pelneRaQuery query)
     {
-      // The native context pointer is read at byte offset 4 of the block returned by UDS(), not at
+      // The native context pointer is read one pointer into the block returned by UDS(), not at
       // its start.
-      Module1.CreateSynchLogCollection(this.m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), (belnotiaBCUdsQuery*)query.UDS());
+      Module1.CreateSynchLogCollection(this.m_pColl = Module1.New<CollectionSlot21>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), (belnotiaBCUdsQuery*)query.UDS());
     }
 
     public unsafe void Create(pelneRaContextBase ctxt)
     {
       // A null query pointer asks for the whole collection with no filter.
-      Module1.CreateSynchLogCollection(this.m_pColl, Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + 4)), (belnotiaBCUdsQuery*)((void*)null));
+      Module1.CreateSynchLogCollection(this.m_pColl = Module1.New<CollectionSlot21>(), Module1.ReadUdsContextPtr((NativeContext*)((byte*)ctxt.UDS() + sizeof(nint))), (belnotiaBCUdsQuery*)((void*)null));
     }
 
     public unsafe void ResetEnum()

@@ -155,11 +155,11 @@ namespace NavigationData
 		{
 			return Module1.GetErrorCode1020();
 		}
-		public belnotiaCUdsTrackSegment TrackSegment
+		public mgnCUdsTrackSegment TrackSegment
 		{
 			get
 			{
-				belnotiaCUdsTrackSegment result = this._getTrackSegment();
+				mgnCUdsTrackSegment result = this._getTrackSegment();
 				return result;
 			}
 			set

@@ -156,11 +156,11 @@ namespace NavigationData
 		{
 			return Module1.GetErrorCode1005();
 		}
-		public belnotiaCUdsTag Tag
+		public mgnCUdsTag Tag
 		{
 			get
 			{
-				belnotiaCUdsTag result = this._getTag();
+				mgnCUdsTag result = this._getTag();
 				return result;
 			}
 			set

@@ -11,7 +11,7 @@ namespace NavigationData
 		/// <summary>
 		/// Holds a sequence wrapper; the shown dispose path never releases it.
 		/// </summary>
-		public mgnCUdsViaPointSequence m_pViaPointList;
+		public belnotiaCUdsViaPointSequence m_pViaPointList;
 		/// <summary>
 		///  As object of UDS classtype track segment will be created.
 		/// 
@@ -60,7 +60,7 @@ namespace NavigationData
 		/// Assign an existing UDS object
 		/// </summary>
 		/// <param name="refGp">The existing UDS object handle.</param> 
-		unsafe public mgnCUdsTrackSegment(global::mgnCUdsTrackSegment* refGp)
+		unsafe public mgnCUdsTrackSegment(global::belnotiaCUdsTrackSegment* refGp)
 			: base(refGp) {}
 
 		/// <summary>
@@ -139,7 +139,7 @@ namespace NavigationData
 		{
 			// Yields 0 when the handle has no ident record, the same value used for objects that
 			// have no OID yet.
-			return global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)NativePointer) == null? 0: (uint)global::mgnRecord.udkGetOID(global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)NativePointer));
+			return global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)NativePointer) == null? 0: (uint)global::belnotiaCUDSRecord.udkGetOID(global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)NativePointer));
 		}
 		
 		/// <summary>
@@ -156,7 +156,7 @@ namespace NavigationData
 		new public unsafe bool IsDeleted()
 		{
 			// A wrapper with no native object counts as not deleted.
-			return NativePointer == null? false: global::mgnBCObject.udrIsDeleted(global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)NativePointer));
+			return NativePointer == null? false: global::belnotiaBCObject.udrIsDeleted(global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)NativePointer));
 		}
 
 		/// <summary>
@@ -183,21 +183,21 @@ namespace NavigationData
 				return false;
 
 			// Two wrappers without ident records are treated as equal.
-			if( global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)obj1.NativePointer) == null && global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)obj2.NativePointer) == null)
+			if( global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj1.NativePointer) == null && global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj2.NativePointer) == null)
 				return true;
-			if( global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)obj1.NativePointer) == null || global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)obj2.NativePointer) == null)
+			if( global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj1.NativePointer) == null || global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj2.NativePointer) == null)
 				return false;
 
 			// Unwritten objects both have OID 0, so identity of the native record decides instead
 			// of the OID.
-			if( global::mgnRecord.udkGetOID(global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)obj1.NativePointer)) == 0 && global::mgnRecord.udkGetOID(global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)obj2.NativePointer)) == 0)
+			if( global::belnotiaCUDSRecord.udkGetOID(global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj1.NativePointer)) == 0 && global::belnotiaCUDSRecord.udkGetOID(global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj2.NativePointer)) == 0)
 			{
-				return ( global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)obj1.NativePointer) == global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)obj2.NativePointer) );
+				return ( global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj1.NativePointer) == global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj2.NativePointer) );
 				// object without oids....
 			}
 
 			// Different handles with the same OID compare equal.
-			return( global::mgnRecord.udkGetOID(global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)obj1.NativePointer)) == global::mgnRecord.udkGetOID(global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)obj2.NativePointer)) );	
+			return( global::belnotiaCUDSRecord.udkGetOID(global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj1.NativePointer)) == global::belnotiaCUDSRecord.udkGetOID(global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj2.NativePointer)) );	
 		}
 
 		public static bool operator!=(mgnCUdsTrackSegment obj1, mgnCUdsTrackSegment obj2)
@@ -232,7 +232,7 @@ namespace NavigationData
 		/// <summary>
 		/// Via-Point speclifiying the first track point of the track segment
 		/// </summary>
-		public mgnCUdsViaPoint Start
+		public belnotiaCUdsViaPoint Start
 		{
 			get
 			{
@@ -248,7 +248,7 @@ namespace NavigationData
 		/// <summary>
 		/// Via-Point specifying the last track point of the track segment
 		/// </summary>
-		public mgnCUdsViaPoint End
+		public belnotiaCUdsViaPoint End
 		{
 			get
 			{
@@ -262,7 +262,7 @@ namespace NavigationData
 		/// <summary>
 		/// Bounding box containing all track points of the track segment.
 		/// </summary>
-		public mgnCUdsBoundingBox BoundingBox
+		public belnotiaCUdsBoundingBox BoundingBox
 		{
 			get
 			{
@@ -274,7 +274,7 @@ namespace NavigationData
 		/// <summary>
 		/// Number of track points in the track segment
 		/// </summary>
-		public mgnCUdsInteger PointCount
+		public belnotiaCUdsInteger PointCount
 		{
 			get
 			{
@@ -284,7 +284,7 @@ namespace NavigationData
 		/// <summary>
 		/// Time stamp of the track segment data.
 		/// </summary>
-		public mgnCUdsTimeStamp DataTimeMark
+		public belnotiaCUdsTimeStamp DataTimeMark
 		{
 			get
 			{
@@ -294,7 +294,7 @@ namespace NavigationData
 		/// <summary>
 		/// Length of all track points in the track segment
 		/// </summary>
-		public mgnCUdsDouble Length
+		public belnotiaCUdsDouble Length
 		{
 			get
 			{
@@ -304,7 +304,7 @@ namespace NavigationData
 		/// <summary>
 		/// Via points of the track segment
 		/// </summary>
-		public mgnCUdsViaPointSequence ViaPointList
+		public belnotiaCUdsViaPointSequence ViaPointList
 		{
 			get
 			{

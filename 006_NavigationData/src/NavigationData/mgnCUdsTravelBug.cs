@@ -78,7 +78,7 @@ namespace NavigationData
 		/// Assign an existing UDS object
 		/// </summary>
 		/// <param name="refGp">The existing UDS object handle.</param> 
-		unsafe public mgnCUdsTravelBug(global::mgnCUdsTravelBug* refGp)
+		unsafe public mgnCUdsTravelBug(global::belnotiaCUdsTravelBug* refGp)
 			: base(refGp) {}
 
 		/// <summary>
@@ -157,7 +157,7 @@ namespace NavigationData
 		{
 			// Yields 0 when the handle has no ident record, the same value used for objects that
 			// have no OID yet.
-			return global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)NativePointer) == null? 0: (uint)global::mgnRecord.udkGetOID(global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)NativePointer));
+			return global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)NativePointer) == null? 0: (uint)global::belnotiaCUDSRecord.udkGetOID(global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)NativePointer));
 		}
 		
 		/// <summary>
@@ -174,7 +174,7 @@ namespace NavigationData
 		new public unsafe bool IsDeleted()
 		{
 			// A wrapper with no native object counts as not deleted.
-			return NativePointer == null? false: global::mgnBCObject.udrIsDeleted(global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)NativePointer));
+			return NativePointer == null? false: global::belnotiaBCObject.udrIsDeleted(global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)NativePointer));
 		}
 
 		/// <summary>
@@ -201,21 +201,21 @@ namespace NavigationData
 				return false;
 
 			// Two wrappers without ident records are treated as equal.
-			if( global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)obj1.NativePointer) == null && global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)obj2.NativePointer) == null)
+			if( global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj1.NativePointer) == null && global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj2.NativePointer) == null)
 				return true;
-			if( global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)obj1.NativePointer) == null || global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)obj2.NativePointer) == null)
+			if( global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj1.NativePointer) == null || global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj2.NativePointer) == null)
 				return false;
 
 			// Unwritten objects both have OID 0, so identity of the native record decides instead
 			// of the OID.
-			if( global::mgnRecord.udkGetOID(global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)obj1.NativePointer)) == 0 && global::mgnRecord.udkGetOID(global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)obj2.NativePointer)) == 0)
+			if( global::belnotiaCUDSRecord.udkGetOID(global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj1.NativePointer)) == 0 && global::belnotiaCUDSRecord.udkGetOID(global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj2.NativePointer)) == 0)
 			{
-				return ( global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)obj1.NativePointer) == global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)obj2.NativePointer) );
+				return ( global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj1.NativePointer) == global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj2.NativePointer) );
 				// object without oids....
 			}
 
 			// Different handles with the same OID compare equal.
-			return( global::mgnRecord.udkGetOID(global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)obj1.NativePointer)) == global::mgnRecord.udkGetOID(global::mgnBCObject.udrGetIdentObj((global::mgnBCObject*)obj2.NativePointer)) );	
+			return( global::belnotiaCUDSRecord.udkGetOID(global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj1.NativePointer)) == global::belnotiaCUDSRecord.udkGetOID(global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj2.NativePointer)) );	
 		}
 
 		public static bool operator!=(mgnCUdsTravelBug obj1, mgnCUdsTravelBug obj2)
@@ -235,7 +235,7 @@ namespace NavigationData
 		/// <summary>
 		/// Geo cache of the travel bug.
 		/// </summary>
-		public mgnCUdsGeoCache GeoCache
+		public belnotiaCUdsGeoCache GeoCache
 		{
 			get
 			{

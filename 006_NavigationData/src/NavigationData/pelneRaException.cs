@@ -3,12 +3,17 @@ using System;
 namespace NavigationData;
 
 /// <summary>
-/// Carries a native status code; m_status is never set here, so GetStatus returns 0 unless it is
-/// set elsewhere.
+/// Carries a native status code, which GetStatus returns.
 /// </summary>
 public class pelneRaException : Exception
 {
 	private int m_status;
+
+	public pelneRaException(int status)
+		: base("UDS error " + status)
+	{
+		m_status = status;
+	}
 
 	public int GetStatus()
 	{

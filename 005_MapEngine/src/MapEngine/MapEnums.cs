@@ -1,0 +1,101 @@
+namespace MapEngine
+{
+    /// <summary>
+    /// Kinds of maps in a map set, in the order MapsContainer keeps them.
+    /// </summary>
+    public enum MapType
+    {
+        Base,
+        Detailed,
+        POI,
+        Raster,
+        InternetData,
+        Buildings3D,
+        Unknown
+    }
+
+    public enum MapSubtype
+    {
+        Other,
+        Marine,
+        Lakes
+    }
+
+    public enum CoordinateTransformType
+    {
+        Custom
+    }
+
+    public enum EObjectShapeType
+    {
+    }
+
+    public enum MapPositionChangedState
+    {
+    }
+
+    public enum LineStyle
+    {
+        None,
+        Solid,
+        RailRoad,
+        DashLine,
+        Wide,
+        DoubleDash,
+        DotLine,
+        AdminOutLine
+    }
+
+    public enum AreaFillType
+    {
+        Color,
+        Texture,
+        CompoundFill
+    }
+
+    public enum E_MAP_LANGUAGE
+    {
+        ENGLISH_LANG,
+        DANISH_LANG,
+        GERMAN_LANG,
+        SPANISH_LANG,
+        FINNISH_LANG,
+        FRENCH_LANG,
+        ITALIAN_LANG,
+        HOLLAND_LANG,
+        NORSK_LANG,
+        PORTUGUESE,
+        SWEDISH_LANG
+    }
+
+    /// <summary>
+    /// A colour as Module1.ToDrawingColor unpacks it.
+    /// </summary>
+    public class DrawingColor
+    {
+        public short a;
+        public short r;
+        public short g;
+        public short b;
+    }
+
+    /// <summary>
+    /// The drawing attributes of a label, as Module1.ReadLabelAttributes reads them.
+    /// </summary>
+    public class LabelAttributes
+    {
+        public bool border;
+        public DrawingColor border_color;
+        public bool center;
+        public DrawingColor color;
+        public string font_face;
+        public int font_size;
+        public int font_weight;
+        public int shield_height;
+        public string shield_texture_file;
+    }
+
+    public class PegIcon
+    {
+    }
+}
