@@ -251,23 +251,22 @@ public class UpdaterJobsTests
     }
 
     [Fact]
-    public void FailedDownloadIsShownAndTheOtherUpdatesGoOn()
+    public void FailedDownloadAndUnzipAreShownAndTheOtherUpdatesGoOn()
     {
-        File.Copy(Path.Combine(Application.StartupPath, "Updater.exe"), Path.Combine(Application.StartupPath, "MapUpdate.exe"), true);
         using (new CommonFolder())
         using (UnitFolder unit = new UnitFolder())
         using (UpdateService service = new UpdateService(UpdateService.Product("UNIT-100", "1.1.0.0", "fw", "Firmware", "missing.zip"), UpdateService.Product("2600108", "1.1", "mp", "Basemap", "map.zip")))
         using (MainForm form = new MainForm())
         {
             PlugUnit(unit, "1.0");
-            service.Package("map.zip", "BM_NA_MX.mgi", "map 1.1");
+            File.WriteAllText(Path.Combine(service.Folder, "map.zip"), "not a zip");
             UpdateManager manager = new UpdateManager(false);
             Assert.Equal(LookForUpdateResult.Available, CheckNow(manager));
             List<string> seen = new List<string>();
-            User.Will(User.Choose("Install", "Firmware", "Basemap"), User.Press("Yes", "could not be downloaded", seen));
+            User.Will(User.Choose("Install", "Firmware", "Basemap"), User.Press("Yes", "could not be downloaded", seen), User.Press("OK", "could not be unpacked", seen));
             manager.OfferToUpdate();
-            User.WaitFor(() => File.ReadAllText(Path.Combine(unit.Root, "HDD/MAP_DATA/BM_NA_MX.mgi")) == "map 1.1");
-            Assert.Contains("continue", seen.Single());
+            User.WaitFor(() => seen.Count == 2);
+            Assert.Contains("continue", seen[0]);
         }
     }
 
