@@ -1454,6 +1454,198 @@ public struct ZC_INFO
 {
 }
 
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[DebugInfoInPDB]
+public struct CGPXProcessor
+{
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[DebugInfoInPDB]
+public struct CRoutingExecuter
+{
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[DebugInfoInPDB]
+public struct IDirect3DSwapChain9
+{
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[DebugInfoInPDB]
+public struct IDirect3DTexture9
+{
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[DebugInfoInPDB]
+public struct LabelsManager
+{
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[DebugInfoInPDB]
+public struct PolylineBreakerImpl
+{
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[DebugInfoInPDB]
+public struct TopoDataProvider
+{
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[DebugInfoInPDB]
+public struct UserDataDisplayObject
+{
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[DebugInfoInPDB]
+public struct _D3DLIGHT9
+{
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[DebugInfoInPDB]
+public struct _D3DMATERIAL9
+{
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[DebugInfoInPDB]
+public struct _D3DPRESENT_PARAMETERS_
+{
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[DebugInfoInPDB]
+public struct CMapDisplay
+{
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[DebugInfoInPDB]
+public struct CMediaStream
+{
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[DebugInfoInPDB]
+public struct ID3DXMesh
+{
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[DebugInfoInPDB]
+public struct ScreenIconCentered
+{
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[DebugInfoInPDB]
+public struct IDirect3DDevice9
+{
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[DebugInfoInPDB]
+public struct CRoutingSession
+{
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[DebugInfoInPDB]
+public struct TilesManager
+{
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[DebugInfoInPDB]
+public struct IDirect3DSurface9
+{
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[DebugInfoInPDB]
+public struct VectorMapsDataProvider
+{
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[DebugInfoInPDB]
+public struct HWND__
+{
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[DebugInfoInPDB]
+public struct qq
+{
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[DebugInfoInPDB]
+public struct MeasureSyst
+{
+    public enum MEASURE_SYST
+    {
+        MEASURE_SYST_NONE,
+        MEASURE_SYST_METRIC,
+        MEASURE_SYST_EN,
+        MEASURE_SYST_NAUTICAL_MT,
+        MEASURE_SYST_NAUTICAL_EN
+    }
+}
+
 namespace MapEngine
 {
     [StructLayout(LayoutKind.Sequential, Size = 1)]

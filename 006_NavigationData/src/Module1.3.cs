@@ -200,7 +200,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static int FindChainListEntry(AdventureChainList* ptr, belnotiaCUdsAdventureChain* _ref)
     {
-        return FindSingleListEntry((belnotiaBCUdsSingleList*)ptr, GetObjectRecord((belnotiaBCObject*)_ref));
+        return FindSingleListEntry((belnotiaBCUdsSingleList*)ptr, belnotiaGetUDSPtr((belnotiaBCObject*)_ref));
     }
 
     /// <summary>
@@ -208,7 +208,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static int RemoveChainListEntry(AdventureChainList* ptr, belnotiaCUdsAdventureChain* _ref)
     {
-        return RemoveSingleListEntry((belnotiaBCUdsSingleList*)ptr, GetObjectRecord((belnotiaBCObject*)_ref));
+        return RemoveSingleListEntry((belnotiaBCUdsSingleList*)ptr, belnotiaGetUDSPtr((belnotiaBCObject*)_ref));
     }
 
     /// <summary>
@@ -218,7 +218,7 @@ internal partial class Module1
     internal unsafe static int InsertChainListEntry(AdventureChainList* ptr, belnotiaCUdsAdventureChain* _ref, [MarshalAs(UnmanagedType.U1)] bool bWriteERId)
     {
         // Only the object record is inserted. The wrapper passed in is not stored by the list.
-        return InsertSingleListEntry((belnotiaBCUdsSingleList*)ptr, GetObjectRecord((belnotiaBCObject*)_ref), bWriteERId);
+        return InsertSingleListEntry((belnotiaBCUdsSingleList*)ptr, belnotiaGetUDSPtr((belnotiaBCObject*)_ref), bWriteERId);
     }
 
     /// <summary>
@@ -273,12 +273,12 @@ internal partial class Module1
 
     internal unsafe static int FindDestinationHistoryEntry(DestinationHistoryList* ptr, belnotiaCUdsDestinationHistory* _ref)
     {
-        return FindSingleListEntry((belnotiaBCUdsSingleList*)ptr, GetObjectRecord((belnotiaBCObject*)_ref));
+        return FindSingleListEntry((belnotiaBCUdsSingleList*)ptr, belnotiaGetUDSPtr((belnotiaBCObject*)_ref));
     }
 
     internal unsafe static int RemoveDestinationHistoryEntry(DestinationHistoryList* ptr, belnotiaCUdsDestinationHistory* _ref)
     {
-        return RemoveSingleListEntry((belnotiaBCUdsSingleList*)ptr, GetObjectRecord((belnotiaBCObject*)_ref));
+        return RemoveSingleListEntry((belnotiaBCUdsSingleList*)ptr, belnotiaGetUDSPtr((belnotiaBCObject*)_ref));
     }
 
     /// <summary>
@@ -286,7 +286,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static int InsertDestinationHistoryEntry(DestinationHistoryList* ptr, belnotiaCUdsDestinationHistory* _ref, [MarshalAs(UnmanagedType.U1)] bool bWriteERId)
     {
-        return InsertSingleListEntry((belnotiaBCUdsSingleList*)ptr, GetObjectRecord((belnotiaBCObject*)_ref), bWriteERId);
+        return InsertSingleListEntry((belnotiaBCUdsSingleList*)ptr, belnotiaGetUDSPtr((belnotiaBCObject*)_ref), bWriteERId);
     }
 
     internal unsafe static int CountDestinationHistoryEntries(DestinationHistoryList* ptr)
@@ -325,12 +325,12 @@ internal partial class Module1
 
     internal unsafe static int FindViaPointEntry(ViaPointList* ptr, belnotiaCUdsViaPoint* _ref)
     {
-        return FindSingleListEntry((belnotiaBCUdsSingleList*)ptr, GetObjectRecord((belnotiaBCObject*)_ref));
+        return FindSingleListEntry((belnotiaBCUdsSingleList*)ptr, belnotiaGetUDSPtr((belnotiaBCObject*)_ref));
     }
 
     internal unsafe static int RemoveViaPointEntry(ViaPointList* ptr, belnotiaCUdsViaPoint* _ref)
     {
-        return RemoveSingleListEntry((belnotiaBCUdsSingleList*)ptr, GetObjectRecord((belnotiaBCObject*)_ref));
+        return RemoveSingleListEntry((belnotiaBCUdsSingleList*)ptr, belnotiaGetUDSPtr((belnotiaBCObject*)_ref));
     }
 
     /// <summary>
@@ -338,7 +338,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static int InsertViaPointEntry(ViaPointList* ptr, belnotiaCUdsViaPoint* _ref, [MarshalAs(UnmanagedType.U1)] bool bWriteERId)
     {
-        return InsertSingleListEntry((belnotiaBCUdsSingleList*)ptr, GetObjectRecord((belnotiaBCObject*)_ref), bWriteERId);
+        return InsertSingleListEntry((belnotiaBCUdsSingleList*)ptr, belnotiaGetUDSPtr((belnotiaBCObject*)_ref), bWriteERId);
     }
 
     internal unsafe static int CountViaPointEntries(ViaPointList* ptr)

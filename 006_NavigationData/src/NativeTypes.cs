@@ -1065,7 +1065,7 @@ public struct _Nothing
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]
-public partial struct belnotiaBCObject
+public struct belnotiaBCObject
 {
 }
 
@@ -1201,7 +1201,7 @@ public struct belnotiaCUDSQuery
 [DebugInfoInPDB]
 [MiscellaneousBits(64)]
 [NativeCppClass]
-public partial struct belnotiaCUDSRecord
+public struct belnotiaCUDSRecord
 {
 }
 

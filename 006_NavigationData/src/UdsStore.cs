@@ -75,32 +75,6 @@ internal class UdsCursor
   public IntPtr Current;
 }
 
-public partial struct belnotiaBCObject
-{
-  public static unsafe belnotiaCUDSRecord* udrGetIdentObj(belnotiaBCObject* p)
-  {
-    return Module1.belnotiaGetUDSPtr(p);
-  }
-
-  public static unsafe bool udrIsNull(belnotiaBCObject* p)
-  {
-    return Module1.IsObjectNull(p);
-  }
-
-  public static unsafe bool udrIsDeleted(belnotiaCUDSRecord* p)
-  {
-    return Module1.belnotiaCUDSRecord_isDeleted(p);
-  }
-}
-
-public partial struct belnotiaCUDSRecord
-{
-  public static unsafe int udkGetOID(belnotiaCUDSRecord* p)
-  {
-    return Module1.belnotiaCUDSRecord_GetOID(p);
-  }
-}
-
 internal partial class Module1
 {
   /// <summary>Allocates a zeroed native block whose first slot holds a GCHandle of target.</summary>
@@ -198,31 +172,6 @@ internal partial class Module1
     throw new pelneRaException(status);
   }
 
-  internal static void ThrowOnUdsError(int status)
-  {
-    manageUDSException(status);
-  }
-
-  internal static void CheckError(int status)
-  {
-    manageUDSException(status);
-  }
-
-  internal static void RaiseUdsError(int status)
-  {
-    manageUDSException(status);
-  }
-
-  internal static void ThrowOnError(int status)
-  {
-    manageUDSException(status);
-  }
-
-  internal static void ThrowUdsException(int status)
-  {
-    manageUDSException(status);
-  }
-
   /// <summary>
   /// Opens the store that lives in the file strDbName of the folder strCatalog. The context block
   /// holds the store, then the pointer of its UDS context, which is the block itself.
@@ -231,6 +180,11 @@ internal partial class Module1
   {
     UdsStore store = new UdsStore { Path = Path.Combine(strCatalog, strDbName) };
     store.Data = File.Exists(store.Path) ? UdsStore.Deserialize(File.ReadAllBytes(store.Path)) : new UdsData();
+    return NewContext(store);
+  }
+
+  internal static unsafe belnotiaCUdsContext* NewContext(object store)
+  {
     void** ctxt = (void**)NewBlock(store, 2 * sizeof(nint));
     ctxt[1] = ctxt;
     return (belnotiaCUdsContext*)ctxt;
@@ -356,59 +310,9 @@ internal partial class Module1
     return Target(obj) == null ? null : (belnotiaCUDSRecord*)obj;
   }
 
-  internal static unsafe belnotiaCUDSRecord* GetRecord(belnotiaBCObject* obj)
-  {
-    return belnotiaGetUDSPtr(obj);
-  }
-
-  internal static unsafe belnotiaCUDSRecord* GetRecordOf(belnotiaBCObject* obj)
-  {
-    return belnotiaGetUDSPtr(obj);
-  }
-
-  internal static unsafe belnotiaCUDSRecord* GetObjectRecord(belnotiaBCObject* obj)
-  {
-    return belnotiaGetUDSPtr(obj);
-  }
-
-  internal static unsafe belnotiaCUDSRecord* GetUdsRecord(belnotiaBCObject* obj)
-  {
-    return belnotiaGetUDSPtr(obj);
-  }
-
-  internal static unsafe belnotiaCUDSRecord* CRecordGeneric(belnotiaBCObject* obj)
-  {
-    return belnotiaGetUDSPtr(obj);
-  }
-
-  internal static unsafe belnotiaCUDSRecord* dtr(belnotiaBCObject* obj)
-  {
-    return belnotiaGetUDSPtr(obj);
-  }
-
   internal static unsafe int belnotiaCUDSRecord_GetOID(belnotiaCUDSRecord* rec)
   {
     return (int)Record(rec).Oid;
-  }
-
-  internal static unsafe int GetRecordOid(belnotiaCUDSRecord* rec)
-  {
-    return belnotiaCUDSRecord_GetOID(rec);
-  }
-
-  internal static unsafe int GetRecordOID(belnotiaCUDSRecord* rec)
-  {
-    return belnotiaCUDSRecord_GetOID(rec);
-  }
-
-  internal static unsafe int GetRecordId(belnotiaCUDSRecord* rec)
-  {
-    return belnotiaCUDSRecord_GetOID(rec);
-  }
-
-  internal static unsafe int dtk(belnotiaCUDSRecord* rec)
-  {
-    return belnotiaCUDSRecord_GetOID(rec);
   }
 
   /// <summary>A written record that the store no longer holds.</summary>
@@ -418,40 +322,10 @@ internal partial class Module1
     return record.Oid != 0 && !record.Store.Data.Rows.ContainsKey(record.Oid);
   }
 
-  internal static unsafe bool IsRecordDeleted(belnotiaCUDSRecord* rec)
-  {
-    return belnotiaCUDSRecord_isDeleted(rec);
-  }
-
-  internal static unsafe bool CRecordIsDeleted(belnotiaCUDSRecord* rec)
-  {
-    return belnotiaCUDSRecord_isDeleted(rec);
-  }
-
-  internal static unsafe bool dtj(belnotiaCUDSRecord* rec)
-  {
-    return belnotiaCUDSRecord_isDeleted(rec);
-  }
-
   /// <summary>An object that holds no record, such as an unset link.</summary>
-  internal static unsafe bool belnotiaCUdsWayPoint_IsNull(belnotiaBCObject* obj)
-  {
-    return Target(obj) == null;
-  }
-
   internal static unsafe bool IsObjectNull(belnotiaBCObject* obj)
   {
-    return belnotiaCUdsWayPoint_IsNull(obj);
-  }
-
-  internal static unsafe bool CRecordIsNull(belnotiaBCObject* obj)
-  {
-    return belnotiaCUdsWayPoint_IsNull(obj);
-  }
-
-  internal static unsafe bool dfx(belnotiaBCObject* obj)
-  {
-    return belnotiaCUdsWayPoint_IsNull(obj);
+    return Target(obj) == null;
   }
 
   /// <summary>0 when the record is stored in the collection of the given type, 1 when not.</summary>
@@ -517,11 +391,11 @@ internal partial class Module1
   internal static unsafe void InitCollection(belnotiaBCUdsCollectionRW* coll, belnotiaCUDSContext* ctxt, int type)
   {
     *(IntPtr*)coll = GCHandle.ToIntPtr(GCHandle.Alloc(new UdsCursor { Store = Store(ctxt), Type = type }));
-    CollectionReset(coll);
+    belnotiaBCUdsCollectionRW_ResetEnum(coll);
   }
 
   /// <summary>Goes back before the first record, taking the records the store holds now.</summary>
-  internal static unsafe void CollectionReset(belnotiaBCUdsCollectionRW* coll)
+  internal static unsafe void belnotiaBCUdsCollectionRW_ResetEnum(belnotiaBCUdsCollectionRW* coll)
   {
     UdsCursor cursor = (UdsCursor)Target(coll);
     cursor.Oids.Clear();
@@ -535,23 +409,8 @@ internal partial class Module1
     cursor.Position = -1;
   }
 
-  internal static unsafe void ResetCollectionEnum(belnotiaBCUdsCollectionRW* coll)
-  {
-    CollectionReset(coll);
-  }
-
-  internal static unsafe void CollectionResetEnum(belnotiaBCUdsCollectionRW* coll)
-  {
-    CollectionReset(coll);
-  }
-
-  internal static unsafe void belnotiaBCUdsCollectionRW_ResetEnum(belnotiaBCUdsCollectionRW* coll)
-  {
-    CollectionReset(coll);
-  }
-
   /// <summary>Steps to the next record still stored: 0 on a record, 1 at the end.</summary>
-  internal static unsafe int CollectionNext(belnotiaBCUdsCollectionRW* coll)
+  internal static unsafe int belnotiaBCUdsCollectionRW_Next(belnotiaBCUdsCollectionRW* coll)
   {
     UdsCursor cursor = (UdsCursor)Target(coll);
     do
@@ -560,16 +419,6 @@ internal partial class Module1
     }
     while (cursor.Position < cursor.Oids.Count && !cursor.Store.Data.Rows.ContainsKey(cursor.Oids[cursor.Position]));
     return cursor.Position < cursor.Oids.Count ? 0 : 1;
-  }
-
-  internal static unsafe int NextCollectionItem(belnotiaBCUdsCollectionRW* coll)
-  {
-    return CollectionNext(coll);
-  }
-
-  internal static unsafe int belnotiaBCUdsCollectionRW_Next(belnotiaBCUdsCollectionRW* coll)
-  {
-    return CollectionNext(coll);
   }
 
   /// <summary>The object of the current record, owned by the collection until the next call.</summary>
@@ -1016,9 +865,6 @@ internal partial class Module1
   internal static extern unsafe void bzv(jj* p0);
 
   [DllImport(NativeLibrary)]
-  internal static extern unsafe void CheckpointSingleList(belnotiaBCUdsSingleList* p0);
-
-  [DllImport(NativeLibrary)]
   internal static extern unsafe int CheckRecord(belnotiaCUDSRecord* p0, int p1);
 
   [DllImport(NativeLibrary)]
@@ -1209,9 +1055,6 @@ internal partial class Module1
 
   [DllImport(NativeLibrary)]
   internal static extern unsafe int RemoveSingleListEntry(belnotiaBCUdsSingleList* p0, belnotiaCUDSRecord* p1);
-
-  [DllImport(NativeLibrary)]
-  internal static extern unsafe void ResetSingleList(belnotiaBCUdsSingleList* p0);
 
   [DllImport(NativeLibrary)]
   internal static extern unsafe int ResizeSingleList(belnotiaBCUdsSingleList* p0, int p1);

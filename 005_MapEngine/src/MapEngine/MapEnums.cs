@@ -68,6 +68,71 @@ namespace MapEngine
         SWEDISH_LANG
     }
 
+    public enum MapMode
+    {
+        Normal2D,
+        Normal3D
+    }
+
+    public enum UserDataType
+    {
+        Waypoint,
+        Geocache,
+        UserPOI,
+        Route,
+        Track,
+        AddressBookContact,
+        Media
+    }
+
+    public enum UserDataOrigin
+    {
+        LocalUDSData,
+        RemoteUDSData
+    }
+
+    public enum UDSObjectPart
+    {
+        Full,
+        GeometryOnly,
+        WithoutGeometry
+    }
+
+    public enum LegendMode
+    {
+        Speed,
+        Elevation
+    }
+
+    public enum DeviceError
+    {
+        NoError
+    }
+
+    public enum ERoutingCalcResult
+    {
+        ERCR_NO_ERRORS
+    }
+
+    public enum EStreetRouteMode
+    {
+    }
+
+    public enum EManeuverNo
+    {
+        EMN_UNKNOWN_MANEUVER
+    }
+
+    public enum ECopyingImagesState
+    {
+    }
+
+    public enum ECopyingImagesResult
+    {
+    }
+
+    public delegate void MapPositionChangedEventHandler(object sender, MapPositionChangedEventArgs e);
+
     /// <summary>
     /// A colour as Module1.ToDrawingColor unpacks it.
     /// </summary>

@@ -29,7 +29,7 @@ namespace NavigationData
 		}
 		public override unsafe belnotiaCUDSRecord *GetRecord()
 		{
-			belnotiaCUDSRecord *pRecord = Module1.GetObjectRecord((belnotiaBCObject*)(this.NativePointer));
+			belnotiaCUDSRecord *pRecord = Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(this.NativePointer));
 			return pRecord;
 		}
 		public unsafe AddressGroupHandle(global::belnotiaCUdsAddressGroup *refT)

@@ -35,7 +35,7 @@ namespace NavigationData
 			bool flag = num < 0;
 			if (flag)
 			{
-				Module1.RaiseUdsError(num);
+				Module1.manageUDSException(num);
 			}
 			return num == 0;
 		}
@@ -52,7 +52,7 @@ namespace NavigationData
 			bool flag = num < 0;
 			if (flag)
 			{
-				Module1.RaiseUdsError(num);
+				Module1.manageUDSException(num);
 			}
 		}
 		/// <summary>
@@ -64,7 +64,7 @@ namespace NavigationData
 			bool flag = num < 0;
 			if (flag)
 			{
-				Module1.RaiseUdsError(num);
+				Module1.manageUDSException(num);
 			}
 		}
 		/// <summary>
@@ -77,7 +77,7 @@ namespace NavigationData
 			bool flag = num < 0;
 			if (flag)
 			{
-				Module1.RaiseUdsError(num);
+				Module1.manageUDSException(num);
 			}
 			return num == 0;
 		}
@@ -90,7 +90,7 @@ namespace NavigationData
 			bool flag = num < 0;
 			if (flag)
 			{
-				Module1.RaiseUdsError(num);
+				Module1.manageUDSException(num);
 			}
 			return num == 0;
 		}
@@ -103,7 +103,7 @@ namespace NavigationData
 			bool flag = num < 0;
 			if (flag)
 			{
-				Module1.RaiseUdsError(num);
+				Module1.manageUDSException(num);
 			}
 		}
 		/// <summary>
@@ -115,7 +115,7 @@ namespace NavigationData
 			bool flag = num < 0;
 			if (flag)
 			{
-				Module1.RaiseUdsError(num);
+				Module1.manageUDSException(num);
 			}
 		}
 		public virtual object Current
@@ -138,7 +138,7 @@ namespace NavigationData
 			bool flag = num < 0;
 			if (flag)
 			{
-				Module1.RaiseUdsError(num);
+				Module1.manageUDSException(num);
 			}
 		}
 		/// <summary>
@@ -151,7 +151,7 @@ namespace NavigationData
 			bool flag = num < 0;
 			if (flag)
 			{
-				Module1.RaiseUdsError(num);
+				Module1.manageUDSException(num);
 			}
 		}
 		protected virtual void Dispose(bool b)

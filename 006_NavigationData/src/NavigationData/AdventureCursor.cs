@@ -45,7 +45,7 @@ namespace NavigationData
 			bool flag = num < 0;
 			if (flag)
 			{
-				Module1.RaiseUdsError(num);
+				Module1.manageUDSException(num);
 			}
 			return num == 0;
 		}

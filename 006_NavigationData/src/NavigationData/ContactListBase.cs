@@ -45,17 +45,17 @@ public partial class ContactListBase : IDisposable
 
     public unsafe void ResetEnum()
     {
-        Module1.ResetCollectionEnum((belnotiaBCUdsCollectionRW*)m_pColl);
+        Module1.belnotiaBCUdsCollectionRW_ResetEnum((belnotiaBCUdsCollectionRW*)m_pColl);
     }
 
     public unsafe bool Next()
     {
         // Negative codes throw, zero means an item is current, and any positive code ends
         // enumeration.
-        int result = Module1.NextCollectionItem((belnotiaBCUdsCollectionRW*)m_pColl);
+        int result = Module1.belnotiaBCUdsCollectionRW_Next((belnotiaBCUdsCollectionRW*)m_pColl);
         if (result < 0)
         {
-            Module1.ThrowOnUdsError(result);
+            Module1.manageUDSException(result);
         }
         return result == 0;
     }

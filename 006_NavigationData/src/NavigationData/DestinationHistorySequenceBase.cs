@@ -38,7 +38,7 @@ public partial class DestinationHistorySequenceBase : IEnumerator, IEnumerable, 
         int result = Module1.CompareDestinationHistoryNode(m_pList, null);
         if (result < 0)
         {
-            Module1.ThrowOnUdsError(result);
+            Module1.manageUDSException(result);
         }
         return result == 0;
     }
@@ -47,7 +47,7 @@ public partial class DestinationHistorySequenceBase : IEnumerator, IEnumerable, 
     {
         // Resets the list's position without checking a result code, so a failure here goes
         // unreported.
-        Module1.ResetSingleList((belnotiaBCUdsSingleList*)m_pList);
+        Module1.belnotiaBCUdsSingleList_Reset((belnotiaBCUdsSingleList*)m_pList);
     }
 
     public unsafe void Insert(belnotiaCUdsDestinationHistory obj)
@@ -56,7 +56,7 @@ public partial class DestinationHistorySequenceBase : IEnumerator, IEnumerable, 
         int result = Module1.FindDestinationHistoryEntry(m_pList, obj.GetNativePointer());
         if (result < 0)
         {
-            Module1.ThrowOnUdsError(result);
+            Module1.manageUDSException(result);
         }
     }
 
@@ -65,7 +65,7 @@ public partial class DestinationHistorySequenceBase : IEnumerator, IEnumerable, 
         int result = Module1.CountDestinationHistoryEntries(m_pList);
         if (result < 0)
         {
-            Module1.ThrowOnUdsError(result);
+            Module1.manageUDSException(result);
         }
     }
 
@@ -76,7 +76,7 @@ public partial class DestinationHistorySequenceBase : IEnumerator, IEnumerable, 
         int result = Module1.ResizeDestinationHistory(m_pList, N);
         if (result < 0)
         {
-            Module1.ThrowOnUdsError(result);
+            Module1.manageUDSException(result);
         }
         return result == 0;
     }
@@ -88,7 +88,7 @@ public partial class DestinationHistorySequenceBase : IEnumerator, IEnumerable, 
         int result = Module1.TrimDestinationHistory(m_pList, N);
         if (result < 0)
         {
-            Module1.ThrowOnUdsError(result);
+            Module1.manageUDSException(result);
         }
         return result == 0;
     }
@@ -99,7 +99,7 @@ public partial class DestinationHistorySequenceBase : IEnumerator, IEnumerable, 
         int result = Module1.InsertDestinationHistoryEntry(m_pList, obj.GetNativePointer(), true);
         if (result < 0)
         {
-            Module1.ThrowOnUdsError(result);
+            Module1.manageUDSException(result);
         }
     }
 
@@ -108,14 +108,14 @@ public partial class DestinationHistorySequenceBase : IEnumerator, IEnumerable, 
         int result = Module1.RemoveDestinationHistoryEntry(m_pList, obj.GetNativePointer());
         if (result < 0)
         {
-            Module1.ThrowOnUdsError(result);
+            Module1.manageUDSException(result);
         }
     }
 
     public unsafe void Checkpoint()
     {
         // No result code is returned, so a checkpoint cannot report failure.
-        Module1.CheckpointSingleList((belnotiaBCUdsSingleList*)m_pList);
+        Module1.belnotiaBCUdsSingleList_Checkpoint((belnotiaBCUdsSingleList*)m_pList);
     }
 
     public unsafe void Confirm()
@@ -123,7 +123,7 @@ public partial class DestinationHistorySequenceBase : IEnumerator, IEnumerable, 
         int result = Module1.ClearDestinationHistory(m_pList);
         if (result < 0)
         {
-            Module1.ThrowOnUdsError(result);
+            Module1.manageUDSException(result);
         }
     }
 
@@ -132,7 +132,7 @@ public partial class DestinationHistorySequenceBase : IEnumerator, IEnumerable, 
         int result = Module1.GetDestinationHistoryLength(m_pList);
         if (result < 0)
         {
-            Module1.ThrowOnUdsError(result);
+            Module1.manageUDSException(result);
         }
     }
 

@@ -44,11 +44,11 @@ namespace NavigationData
 
 
         /// <summary>
-        /// With no native object this passes null to dtr. Its result for null is decided there.
+        /// With no native object this passes null to belnotiaGetUDSPtr. Its result for null is decided there.
         /// </summary>
         public override unsafe belnotiaCUDSRecord* GetRecord()
         {
-            belnotiaCUDSRecord* functionReturnValue = Module1.dtr((belnotiaBCObject*)this.NativePointer);
+            belnotiaCUDSRecord* functionReturnValue = Module1.belnotiaGetUDSPtr((belnotiaBCObject*)this.NativePointer);
             return functionReturnValue;
         }
 
@@ -114,7 +114,7 @@ namespace NavigationData
 
 
         /// <summary>
-        /// True when there is no native object. Otherwise dfx decides.
+        /// True when there is no native object. Otherwise IsObjectNull decides.
         /// </summary>
         unsafe public bool IsNull()
         {
@@ -124,7 +124,7 @@ namespace NavigationData
                 functionReturnValue = true;
 
             else
-                functionReturnValue = Module1.dfx((belnotiaBCObject*)NativePointer);
+                functionReturnValue = Module1.IsObjectNull((belnotiaBCObject*)NativePointer);
 
             return functionReturnValue;
         }

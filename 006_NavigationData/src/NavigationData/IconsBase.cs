@@ -43,11 +43,11 @@ namespace NavigationData
 
 
         /// <summary>
-        /// Passes NativePointer to dtr even when it is null.
+        /// Passes NativePointer to belnotiaGetUDSPtr even when it is null.
         /// </summary>
         public override unsafe belnotiaCUDSRecord* GetRecord()
         {
-            belnotiaCUDSRecord* functionReturnValue = Module1.dtr((belnotiaBCObject*)this.NativePointer);
+            belnotiaCUDSRecord* functionReturnValue = Module1.belnotiaGetUDSPtr((belnotiaBCObject*)this.NativePointer);
             return functionReturnValue;
         }
 
@@ -110,7 +110,7 @@ namespace NavigationData
 
 
         /// <summary>
-        /// No native object counts as null; otherwise dfx decides.
+        /// No native object counts as null; otherwise IsObjectNull decides.
         /// </summary>
         unsafe public bool IsNull()
         {
@@ -120,7 +120,7 @@ namespace NavigationData
                 functionReturnValue = true;
 
             else
-                functionReturnValue = Module1.dfx((belnotiaBCObject*)NativePointer);
+                functionReturnValue = Module1.IsObjectNull((belnotiaBCObject*)NativePointer);
 
             return functionReturnValue;
         }

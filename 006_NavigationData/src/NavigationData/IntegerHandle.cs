@@ -47,7 +47,7 @@ public partial class IntegerHandle : pelneRaObjectBaseRoot, IDisposable
 	public override unsafe belnotiaCUDSRecord* GetRecord()
 	{
 		belnotiaBCObject* ptr = (belnotiaBCObject*)m_pT;
-		belnotiaCUDSRecord* ptr2 = Module1.GetUdsRecord(ptr);
+		belnotiaCUDSRecord* ptr2 = Module1.belnotiaGetUDSPtr(ptr);
 		return ptr2;
 	}
 

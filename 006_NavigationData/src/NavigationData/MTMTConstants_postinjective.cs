@@ -71,13 +71,13 @@ namespace NavigationData
         unsafe public uint GetOID()
         {
             uint nResult;
-            if (Module1.CRecordGeneric((belnotiaBCObject*)NativePointer) == null)
+            if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer) == null)
             {
                 nResult = 0;
             }
             else
             {
-                nResult = (uint)Module1.GetRecordOID(Module1.CRecordGeneric((belnotiaBCObject*)NativePointer));
+                nResult = (uint)Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer));
             }
             return nResult;
         }
@@ -91,7 +91,7 @@ namespace NavigationData
             }
             else
             {
-                bResult = Module1.CRecordIsDeleted(Module1.CRecordGeneric((belnotiaBCObject*)NativePointer));
+                bResult = Module1.belnotiaCUDSRecord_isDeleted(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer));
             }
             return bResult;
         }
@@ -112,11 +112,11 @@ namespace NavigationData
             {
                 // A wrapper whose native pointer yields no record counts as equal to any other
                 // such wrapper, whatever its type.
-                if ((Module1.CRecordGeneric((belnotiaBCObject*)obj1.NativePointer) == null) && (Module1.CRecordGeneric((belnotiaBCObject*)obj2.NativePointer) == null))
+                if ((Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer) == null) && (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer) == null))
                 {
                     bResult = true;
                 }
-                else if ((Module1.CRecordGeneric((belnotiaBCObject*)obj1.NativePointer) == null) || (Module1.CRecordGeneric((belnotiaBCObject*)obj2.NativePointer) == null))
+                else if ((Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer) == null) || (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer) == null))
                 {
                     bResult = false;
                 }
@@ -124,13 +124,13 @@ namespace NavigationData
                 {
                     // Both ids must be 0 to fall back to the address comparison; if only one is 0
                     // the id comparison below returns false, for example 0 against 42.
-                    if ((Module1.GetRecordOID(Module1.CRecordGeneric((belnotiaBCObject*)obj1.NativePointer)) == 0) && (Module1.GetRecordOID(Module1.CRecordGeneric((belnotiaBCObject*)obj2.NativePointer)) == 0))
+                    if ((Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer)) == 0) && (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer)) == 0))
                     {
-                        bResult = ((IntPtr)Module1.CRecordGeneric((belnotiaBCObject*)obj1.NativePointer) == (IntPtr)Module1.CRecordGeneric((belnotiaBCObject*)obj2.NativePointer)) ? true : false;
+                        bResult = ((IntPtr)Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer) == (IntPtr)Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer)) ? true : false;
                     }
                     else
                     {
-                        bResult = (Module1.GetRecordOID(Module1.CRecordGeneric((belnotiaBCObject*)obj1.NativePointer)) == Module1.GetRecordOID(Module1.CRecordGeneric((belnotiaBCObject*)obj2.NativePointer))) ? true : false;
+                        bResult = (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer)) == Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer))) ? true : false;
                     }
                 }
             }
@@ -267,7 +267,7 @@ namespace NavigationData
         }
         public override unsafe belnotiaCUDSRecord* GetRecord()
         {
-            belnotiaCUDSRecord* result = Module1.CRecordGeneric((belnotiaBCObject*)NativePointer);
+            belnotiaCUDSRecord* result = Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer);
             return result;
         }
         /// <summary>
@@ -326,7 +326,7 @@ namespace NavigationData
             }
             else
             {
-                bResult = Module1.CRecordIsNull((belnotiaBCObject*)NativePointer);
+                bResult = Module1.IsObjectNull((belnotiaBCObject*)NativePointer);
             }
             return bResult;
         }
@@ -423,13 +423,13 @@ namespace NavigationData
         unsafe public uint GetOID()
         {
             uint nResult;
-            if (Module1.CRecordGeneric((belnotiaBCObject*)NativePointer) == null)
+            if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer) == null)
             {
                 nResult = 0;
             }
             else
             {
-                nResult = (uint)Module1.GetRecordOID(Module1.CRecordGeneric((belnotiaBCObject*)NativePointer));
+                nResult = (uint)Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer));
             }
             return nResult;
         }
@@ -443,7 +443,7 @@ namespace NavigationData
             }
             else
             {
-                bResult = Module1.CRecordIsDeleted(Module1.CRecordGeneric((belnotiaBCObject*)NativePointer));
+                bResult = Module1.belnotiaCUDSRecord_isDeleted(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer));
             }
             return bResult;
         }
@@ -462,23 +462,23 @@ namespace NavigationData
             }
             else
             {
-                if ((Module1.CRecordGeneric((belnotiaBCObject*)obj1.NativePointer) == null) && (Module1.CRecordGeneric((belnotiaBCObject*)obj2.NativePointer) == null))
+                if ((Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer) == null) && (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer) == null))
                 {
                     bResult = true;
                 }
-                else if ((Module1.CRecordGeneric((belnotiaBCObject*)obj1.NativePointer) == null) || (Module1.CRecordGeneric((belnotiaBCObject*)obj2.NativePointer) == null))
+                else if ((Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer) == null) || (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer) == null))
                 {
                     bResult = false;
                 }
                 else
                 {
-                    if ((Module1.GetRecordOID(Module1.CRecordGeneric((belnotiaBCObject*)obj1.NativePointer)) == 0) && (Module1.GetRecordOID(Module1.CRecordGeneric((belnotiaBCObject*)obj2.NativePointer)) == 0))
+                    if ((Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer)) == 0) && (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer)) == 0))
                     {
-                        bResult = ((IntPtr)Module1.CRecordGeneric((belnotiaBCObject*)obj1.NativePointer) == (IntPtr)Module1.CRecordGeneric((belnotiaBCObject*)obj2.NativePointer)) ? true : false;
+                        bResult = ((IntPtr)Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer) == (IntPtr)Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer)) ? true : false;
                     }
                     else
                     {
-                        bResult = (Module1.GetRecordOID(Module1.CRecordGeneric((belnotiaBCObject*)obj1.NativePointer)) == Module1.GetRecordOID(Module1.CRecordGeneric((belnotiaBCObject*)obj2.NativePointer))) ? true : false;
+                        bResult = (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer)) == Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer))) ? true : false;
                     }
                 }
             }
@@ -551,7 +551,7 @@ namespace NavigationData
         }
         public override unsafe belnotiaCUDSRecord* GetRecord()
         {
-            belnotiaCUDSRecord* result = Module1.CRecordGeneric((belnotiaBCObject*)NativePointer);
+            belnotiaCUDSRecord* result = Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer);
             return result;
         }
         unsafe public RouteSegmentHandle(global::belnotiaCUdsRouteSegment* refT)
@@ -595,7 +595,7 @@ namespace NavigationData
             }
             else
             {
-                bResult = Module1.CRecordIsNull((belnotiaBCObject*)NativePointer);
+                bResult = Module1.IsObjectNull((belnotiaBCObject*)NativePointer);
             }
             return bResult;
         }
@@ -685,13 +685,13 @@ namespace NavigationData
         unsafe public uint GetOID()
         {
             uint nResult;
-            if (Module1.CRecordGeneric((belnotiaBCObject*)NativePointer) == null)
+            if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer) == null)
             {
                 nResult = 0;
             }
             else
             {
-                nResult = (uint)Module1.GetRecordOID(Module1.CRecordGeneric((belnotiaBCObject*)NativePointer));
+                nResult = (uint)Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer));
             }
             return nResult;
         }
@@ -705,7 +705,7 @@ namespace NavigationData
             }
             else
             {
-                bResult = Module1.CRecordIsDeleted(Module1.CRecordGeneric((belnotiaBCObject*)NativePointer));
+                bResult = Module1.belnotiaCUDSRecord_isDeleted(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer));
             }
             return bResult;
         }
@@ -724,23 +724,23 @@ namespace NavigationData
             }
             else
             {
-                if ((Module1.CRecordGeneric((belnotiaBCObject*)obj1.NativePointer) == null) && (Module1.CRecordGeneric((belnotiaBCObject*)obj2.NativePointer) == null))
+                if ((Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer) == null) && (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer) == null))
                 {
                     bResult = true;
                 }
-                else if ((Module1.CRecordGeneric((belnotiaBCObject*)obj1.NativePointer) == null) || (Module1.CRecordGeneric((belnotiaBCObject*)obj2.NativePointer) == null))
+                else if ((Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer) == null) || (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer) == null))
                 {
                     bResult = false;
                 }
                 else
                 {
-                    if ((Module1.GetRecordOID(Module1.CRecordGeneric((belnotiaBCObject*)obj1.NativePointer)) == 0) && (Module1.GetRecordOID(Module1.CRecordGeneric((belnotiaBCObject*)obj2.NativePointer)) == 0))
+                    if ((Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer)) == 0) && (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer)) == 0))
                     {
-                        bResult = ((IntPtr)Module1.CRecordGeneric((belnotiaBCObject*)obj1.NativePointer) == (IntPtr)Module1.CRecordGeneric((belnotiaBCObject*)obj2.NativePointer)) ? true : false;
+                        bResult = ((IntPtr)Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer) == (IntPtr)Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer)) ? true : false;
                     }
                     else
                     {
-                        bResult = (Module1.GetRecordOID(Module1.CRecordGeneric((belnotiaBCObject*)obj1.NativePointer)) == Module1.GetRecordOID(Module1.CRecordGeneric((belnotiaBCObject*)obj2.NativePointer))) ? true : false;
+                        bResult = (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer)) == Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer))) ? true : false;
                     }
                 }
             }
@@ -848,7 +848,7 @@ namespace NavigationData
         }
         public override unsafe belnotiaCUDSRecord* GetRecord()
         {
-            belnotiaCUDSRecord* result = Module1.CRecordGeneric((belnotiaBCObject*)NativePointer);
+            belnotiaCUDSRecord* result = Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer);
             return result;
         }
         unsafe public SavedRouteHandle(global::belnotiaCUdsSavedRoute* refT)
@@ -892,7 +892,7 @@ namespace NavigationData
             }
             else
             {
-                bResult = Module1.CRecordIsNull((belnotiaBCObject*)NativePointer);
+                bResult = Module1.IsObjectNull((belnotiaBCObject*)NativePointer);
             }
             return bResult;
         }
@@ -972,13 +972,13 @@ namespace NavigationData
         unsafe public uint GetOID()
         {
             uint nResult;
-            if (Module1.CRecordGeneric((belnotiaBCObject*)NativePointer) == null)
+            if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer) == null)
             {
                 nResult = 0;
             }
             else
             {
-                nResult = (uint)Module1.GetRecordOID(Module1.CRecordGeneric((belnotiaBCObject*)NativePointer));
+                nResult = (uint)Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer));
             }
             return nResult;
         }
@@ -992,7 +992,7 @@ namespace NavigationData
             }
             else
             {
-                bResult = Module1.CRecordIsDeleted(Module1.CRecordGeneric((belnotiaBCObject*)NativePointer));
+                bResult = Module1.belnotiaCUDSRecord_isDeleted(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer));
             }
             return bResult;
         }
@@ -1011,23 +1011,23 @@ namespace NavigationData
             }
             else
             {
-                if ((Module1.CRecordGeneric((belnotiaBCObject*)obj1.NativePointer) == null) && (Module1.CRecordGeneric((belnotiaBCObject*)obj2.NativePointer) == null))
+                if ((Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer) == null) && (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer) == null))
                 {
                     bResult = true;
                 }
-                else if ((Module1.CRecordGeneric((belnotiaBCObject*)obj1.NativePointer) == null) || (Module1.CRecordGeneric((belnotiaBCObject*)obj2.NativePointer) == null))
+                else if ((Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer) == null) || (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer) == null))
                 {
                     bResult = false;
                 }
                 else
                 {
-                    if ((Module1.GetRecordOID(Module1.CRecordGeneric((belnotiaBCObject*)obj1.NativePointer)) == 0) && (Module1.GetRecordOID(Module1.CRecordGeneric((belnotiaBCObject*)obj2.NativePointer)) == 0))
+                    if ((Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer)) == 0) && (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer)) == 0))
                     {
-                        bResult = ((IntPtr)Module1.CRecordGeneric((belnotiaBCObject*)obj1.NativePointer) == (IntPtr)Module1.CRecordGeneric((belnotiaBCObject*)obj2.NativePointer)) ? true : false;
+                        bResult = ((IntPtr)Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer) == (IntPtr)Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer)) ? true : false;
                     }
                     else
                     {
-                        bResult = (Module1.GetRecordOID(Module1.CRecordGeneric((belnotiaBCObject*)obj1.NativePointer)) == Module1.GetRecordOID(Module1.CRecordGeneric((belnotiaBCObject*)obj2.NativePointer))) ? true : false;
+                        bResult = (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer)) == Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer))) ? true : false;
                     }
                 }
             }
@@ -1111,7 +1111,7 @@ namespace NavigationData
         }
         public override unsafe belnotiaCUDSRecord* GetRecord()
         {
-            belnotiaCUDSRecord* result = Module1.CRecordGeneric((belnotiaBCObject*)NativePointer);
+            belnotiaCUDSRecord* result = Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer);
             return result;
         }
         unsafe public SynchLogHandle(global::belnotiaCUdsSynchLog* refT)
@@ -1155,7 +1155,7 @@ namespace NavigationData
             }
             else
             {
-                bResult = Module1.CRecordIsNull((belnotiaBCObject*)NativePointer);
+                bResult = Module1.IsObjectNull((belnotiaBCObject*)NativePointer);
             }
             return bResult;
         }
@@ -1235,13 +1235,13 @@ namespace NavigationData
         unsafe public uint GetOID()
         {
             uint nResult;
-            if (Module1.CRecordGeneric((belnotiaBCObject*)NativePointer) == null)
+            if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer) == null)
             {
                 nResult = 0;
             }
             else
             {
-                nResult = (uint)Module1.GetRecordOID(Module1.CRecordGeneric((belnotiaBCObject*)NativePointer));
+                nResult = (uint)Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer));
             }
             return nResult;
         }
@@ -1255,7 +1255,7 @@ namespace NavigationData
             }
             else
             {
-                bResult = Module1.CRecordIsDeleted(Module1.CRecordGeneric((belnotiaBCObject*)NativePointer));
+                bResult = Module1.belnotiaCUDSRecord_isDeleted(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer));
             }
             return bResult;
         }
@@ -1274,23 +1274,23 @@ namespace NavigationData
             }
             else
             {
-                if ((Module1.CRecordGeneric((belnotiaBCObject*)obj1.NativePointer) == null) && (Module1.CRecordGeneric((belnotiaBCObject*)obj2.NativePointer) == null))
+                if ((Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer) == null) && (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer) == null))
                 {
                     bResult = true;
                 }
-                else if ((Module1.CRecordGeneric((belnotiaBCObject*)obj1.NativePointer) == null) || (Module1.CRecordGeneric((belnotiaBCObject*)obj2.NativePointer) == null))
+                else if ((Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer) == null) || (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer) == null))
                 {
                     bResult = false;
                 }
                 else
                 {
-                    if ((Module1.GetRecordOID(Module1.CRecordGeneric((belnotiaBCObject*)obj1.NativePointer)) == 0) && (Module1.GetRecordOID(Module1.CRecordGeneric((belnotiaBCObject*)obj2.NativePointer)) == 0))
+                    if ((Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer)) == 0) && (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer)) == 0))
                     {
-                        bResult = ((IntPtr)Module1.CRecordGeneric((belnotiaBCObject*)obj1.NativePointer) == (IntPtr)Module1.CRecordGeneric((belnotiaBCObject*)obj2.NativePointer)) ? true : false;
+                        bResult = ((IntPtr)Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer) == (IntPtr)Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer)) ? true : false;
                     }
                     else
                     {
-                        bResult = (Module1.GetRecordOID(Module1.CRecordGeneric((belnotiaBCObject*)obj1.NativePointer)) == Module1.GetRecordOID(Module1.CRecordGeneric((belnotiaBCObject*)obj2.NativePointer))) ? true : false;
+                        bResult = (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer)) == Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer))) ? true : false;
                     }
                 }
             }
@@ -1347,7 +1347,7 @@ namespace NavigationData
         }
         public override unsafe belnotiaCUDSRecord* GetRecord()
         {
-            belnotiaCUDSRecord* result = Module1.CRecordGeneric((belnotiaBCObject*)NativePointer);
+            belnotiaCUDSRecord* result = Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer);
             return result;
         }
         unsafe public TagHandle(global::belnotiaCUdsTag* refT)
@@ -1391,7 +1391,7 @@ namespace NavigationData
             }
             else
             {
-                bResult = Module1.CRecordIsNull((belnotiaBCObject*)NativePointer);
+                bResult = Module1.IsObjectNull((belnotiaBCObject*)NativePointer);
             }
             return bResult;
         }

@@ -38,11 +38,11 @@ namespace NavigationData
 
 
         /// <summary>
-        /// A null NativePointer is passed on to dtr as is.
+        /// A null NativePointer is passed on to belnotiaGetUDSPtr as is.
         /// </summary>
         public override unsafe belnotiaCUDSRecord* GetRecord()
         {
-            belnotiaCUDSRecord* functionReturnValue = Module1.dtr((belnotiaBCObject*)this.NativePointer);
+            belnotiaCUDSRecord* functionReturnValue = Module1.belnotiaGetUDSPtr((belnotiaBCObject*)this.NativePointer);
             return functionReturnValue;
         }
 
@@ -105,7 +105,7 @@ namespace NavigationData
 
 
         /// <summary>
-        /// No native object means null; otherwise dfx decides.
+        /// No native object means null; otherwise IsObjectNull decides.
         /// </summary>
         unsafe public bool IsNull()
         {
@@ -115,7 +115,7 @@ namespace NavigationData
                 functionReturnValue = true;
 
             else
-                functionReturnValue = Module1.dfx((belnotiaBCObject*)NativePointer);
+                functionReturnValue = Module1.IsObjectNull((belnotiaBCObject*)NativePointer);
 
             return functionReturnValue;
         }

@@ -80,7 +80,7 @@ namespace NavigationData
 			}
 			else
 			{
-				result = Module1.belnotiaCUdsWayPoint_IsNull((belnotiaBCObject*)(void*)this.m_pT);
+				result = Module1.IsObjectNull((belnotiaBCObject*)(void*)this.m_pT);
 			}
 			return result;
 		}

@@ -39,11 +39,11 @@ namespace NavigationData
 
 
         /// <summary>
-        /// dtr receives null when no native object is held.
+        /// belnotiaGetUDSPtr receives null when no native object is held.
         /// </summary>
         public override unsafe belnotiaCUDSRecord* GetRecord()
         {
-            belnotiaCUDSRecord* functionReturnValue = Module1.dtr((belnotiaBCObject*)this.NativePointer);
+            belnotiaCUDSRecord* functionReturnValue = Module1.belnotiaGetUDSPtr((belnotiaBCObject*)this.NativePointer);
             return functionReturnValue;
         }
 
@@ -106,7 +106,7 @@ namespace NavigationData
 
 
         /// <summary>
-        /// No native object means null; otherwise dfx decides.
+        /// No native object means null; otherwise IsObjectNull decides.
         /// </summary>
         unsafe public bool IsNull()
         {
@@ -116,7 +116,7 @@ namespace NavigationData
                 functionReturnValue = true;
 
             else
-                functionReturnValue = Module1.dfx((belnotiaBCObject*)NativePointer);
+                functionReturnValue = Module1.IsObjectNull((belnotiaBCObject*)NativePointer);
 
             return functionReturnValue;
         }

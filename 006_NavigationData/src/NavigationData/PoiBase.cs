@@ -39,11 +39,11 @@ namespace NavigationData
 
 
         /// <summary>
-        /// NativePointer reaches dtr even when it is null.
+        /// NativePointer reaches belnotiaGetUDSPtr even when it is null.
         /// </summary>
         public override unsafe belnotiaCUDSRecord* GetRecord()
         {
-            belnotiaCUDSRecord* functionReturnValue = Module1.dtr((belnotiaBCObject*)this.NativePointer);
+            belnotiaCUDSRecord* functionReturnValue = Module1.belnotiaGetUDSPtr((belnotiaBCObject*)this.NativePointer);
             return functionReturnValue;
         }
 
@@ -106,7 +106,7 @@ namespace NavigationData
 
 
         /// <summary>
-        /// True with no native object; otherwise dfx decides.
+        /// True with no native object; otherwise IsObjectNull decides.
         /// </summary>
         unsafe public bool IsNull()
         {
@@ -116,7 +116,7 @@ namespace NavigationData
                 functionReturnValue = true;
 
             else
-                functionReturnValue = Module1.dfx((belnotiaBCObject*)NativePointer);
+                functionReturnValue = Module1.IsObjectNull((belnotiaBCObject*)NativePointer);
 
             return functionReturnValue;
         }

@@ -12,9 +12,7 @@ namespace NavigationData
     /// <summary>A second context on the store that pUdsContext has open.</summary>
     public unsafe pelneRaContextBase(pelneRaContextBase pUdsContext)
     {
-      void** ctxt = (void**)Module1.NewBlock(Module1.Target(pUdsContext.UDS()), 2 * sizeof(nint));
-      ctxt[1] = ctxt;
-      this.m_pCtxt = (belnotiaCUdsContext*)ctxt;
+      this.m_pCtxt = Module1.NewContext(Module1.Target(pUdsContext.UDS()));
     }
 
     /// <summary>Opens the store that lives in the file strDbName of the folder strCatalog.</summary>

@@ -44,7 +44,7 @@ namespace NavigationData
 
 		public override unsafe belnotiaCUDSRecord* GetRecord()
 		{
-			return global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)NativePointer);
+			return Module1.belnotiaGetUDSPtr((global::belnotiaBCObject*)NativePointer);
 		}
 
 		unsafe public TrackPointBase(global::belnotiaCUdsTrackPoint* refT)
@@ -86,7 +86,7 @@ namespace NavigationData
 		public unsafe bool IsNull()
 		{
 			// A missing native pointer counts as a null handle without a native call.
-			return NativePointer == null? true: global::belnotiaBCObject.udrIsNull((global::belnotiaBCObject*)NativePointer);
+			return NativePointer == null? true: Module1.IsObjectNull((global::belnotiaBCObject*)NativePointer);
 		}
 
 		protected virtual void Dispose(bool b)

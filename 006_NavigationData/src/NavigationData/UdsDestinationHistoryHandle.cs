@@ -40,7 +40,7 @@ namespace NavigationData
 
         unsafe override public belnotiaCUDSRecord* GetRecord()
         {
-            return Module1.GetRecord((belnotiaBCObject*)NativePointer);
+            return Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer);
         }
 
         unsafe public UdsDestinationHistoryHandle(global::belnotiaCUdsDestinationHistory* pT)

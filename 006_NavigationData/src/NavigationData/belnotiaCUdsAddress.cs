@@ -67,13 +67,13 @@ namespace NavigationData
 		public unsafe uint GetOID()
 		{
 			uint oID;
-			if (Module1.GetObjectRecord((belnotiaBCObject*)(this.NativePointer)) == null)
+			if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(this.NativePointer)) == null)
 			{
 				oID = 0u;
 			}
 			else
 			{
-				oID = (uint)Module1.GetRecordOid(Module1.GetObjectRecord((belnotiaBCObject*)(this.NativePointer)));
+				oID = (uint)Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(this.NativePointer)));
 			}
 			return oID;
 		}
@@ -89,7 +89,7 @@ namespace NavigationData
 			}
 			else
 			{
-				deleted = Module1.IsRecordDeleted(Module1.GetObjectRecord((belnotiaBCObject*)(this.NativePointer)));
+				deleted = Module1.belnotiaCUDSRecord_isDeleted(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(this.NativePointer)));
 			}
 			return deleted;
 		}
@@ -114,25 +114,25 @@ namespace NavigationData
 				}
 				else
 				{
-					if (Module1.GetObjectRecord((belnotiaBCObject*)(obj1.NativePointer)) == null && Module1.GetObjectRecord((belnotiaBCObject*)(obj2.NativePointer)) == null)
+					if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(obj1.NativePointer)) == null && Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(obj2.NativePointer)) == null)
 					{
 						result = true;
 					}
 					else
 					{
-						if (Module1.GetObjectRecord((belnotiaBCObject*)(obj1.NativePointer)) == null || Module1.GetObjectRecord((belnotiaBCObject*)(obj2.NativePointer)) == null)
+						if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(obj1.NativePointer)) == null || Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(obj2.NativePointer)) == null)
 						{
 							result = false;
 						}
 						else
 						{
-							if (Module1.GetRecordOid(Module1.GetObjectRecord((belnotiaBCObject*)(obj1.NativePointer))) == 0 && Module1.GetRecordOid(Module1.GetObjectRecord((belnotiaBCObject*)(obj2.NativePointer))) == 0)
+							if (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(obj1.NativePointer))) == 0 && Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(obj2.NativePointer))) == 0)
 							{
-								result = (Module1.GetObjectRecord((belnotiaBCObject*)(obj1.NativePointer)) == Module1.GetObjectRecord((belnotiaBCObject*)(obj2.NativePointer)));
+								result = (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(obj1.NativePointer)) == Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(obj2.NativePointer)));
 							}
 							else
 							{
-								result = (Module1.GetRecordOid(Module1.GetObjectRecord((belnotiaBCObject*)(obj1.NativePointer))) == Module1.GetRecordOid(Module1.GetObjectRecord((belnotiaBCObject*)(obj2.NativePointer))));
+								result = (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(obj1.NativePointer))) == Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(obj2.NativePointer))));
 							}
 						}
 					}

@@ -76,13 +76,13 @@ namespace NavigationData {
             uint OID;
 
             // A wrapper with no record reports OID 0, the same value an unsaved record has.
-            if (Module1.GetRecord((belnotiaBCObject*)NativePointer) == null)
+            if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer) == null)
             {
                 OID = 0;
             }
             else
             {
-                OID = (uint)Module1.GetRecordId(Module1.GetRecord((belnotiaBCObject*)NativePointer));
+                OID = (uint)Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer));
             }
             return OID;
         }
@@ -100,7 +100,7 @@ namespace NavigationData {
             }
             else
             {
-                Deleted = Module1.IsRecordDeleted(Module1.GetRecord((belnotiaBCObject*)NativePointer));
+                Deleted = Module1.belnotiaCUDSRecord_isDeleted(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer));
             }
             return Deleted;
         }
@@ -128,7 +128,7 @@ namespace NavigationData {
                 else
                 {
                     // . Record NULL for both objects ?
-                    if ((Module1.GetRecord((belnotiaBCObject*)obj1.NativePointer) == null) && (Module1.GetRecord((belnotiaBCObject*)obj2.NativePointer) == null))
+                    if ((Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer) == null) && (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer) == null))
                     {
                         // Two wrappers without records are treated as equal.
                         return true;
@@ -136,24 +136,24 @@ namespace NavigationData {
                     else
                     {
                         // . Record NULL for one object ?
-                        if ((Module1.GetRecord((belnotiaBCObject*)obj1.NativePointer) == null) || (Module1.GetRecord((belnotiaBCObject*)obj2.NativePointer) == null))
+                        if ((Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer) == null) || (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer) == null))
                         {
                             return false;
                         }
                         else
                         {
                             // . Id = 0 for both objects ?
-                            if ((Module1.GetRecordId(Module1.GetRecord((belnotiaBCObject*)obj1.NativePointer)) == 0) && (Module1.GetRecordId(Module1.GetRecord((belnotiaBCObject*)obj2.NativePointer)) == 0))
+                            if ((Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer)) == 0) && (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer)) == 0))
                             {
                                 // Unsaved records both have id 0, so only the same native record
                                 // counts as equal.
-                                return (Module1.GetRecord((belnotiaBCObject*)obj1.NativePointer) == Module1.GetRecord((belnotiaBCObject*)obj2.NativePointer));
+                                return (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer) == Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer));
                             }
                             else
                             {
                                 // Saved contacts with the same id are equal even through different
                                 // wrappers.
-                                return (Module1.GetRecordId(Module1.GetRecord((belnotiaBCObject*)obj1.NativePointer)) == Module1.GetRecordId(Module1.GetRecord((belnotiaBCObject*)obj2.NativePointer)));
+                                return (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer)) == Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer)));
                             }
                         }
                     }

@@ -76,13 +76,13 @@ namespace NavigationData {
             uint OID;
 
             // No record gives OID 0, the same as an unsaved record.
-            if (Module1.GetRecord((belnotiaBCObject*)NativePointer) == null)
+            if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer) == null)
             {
                 OID = 0;
             }
             else
             {
-                OID = (uint)Module1.GetRecordId(Module1.GetRecord((belnotiaBCObject*)NativePointer));
+                OID = (uint)Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer));
             }
             return OID;
         }
@@ -100,7 +100,7 @@ namespace NavigationData {
             }
             else
             {
-                Deleted = Module1.IsRecordDeleted(Module1.GetRecord((belnotiaBCObject*)NativePointer));
+                Deleted = Module1.belnotiaCUDSRecord_isDeleted(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer));
             }
             return Deleted;
         }
@@ -127,7 +127,7 @@ namespace NavigationData {
                 else
                 {
                     // . Record NULL for both objects ?
-                    if ((Module1.GetRecord((belnotiaBCObject*)obj1.NativePointer) == null) && (Module1.GetRecord((belnotiaBCObject*)obj2.NativePointer) == null))
+                    if ((Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer) == null) && (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer) == null))
                     {
                         // Two wrappers without records count as equal.
                         return true;
@@ -135,23 +135,23 @@ namespace NavigationData {
                     else
                     {
                         // . Record NULL for one object ?
-                        if ((Module1.GetRecord((belnotiaBCObject*)obj1.NativePointer) == null) || (Module1.GetRecord((belnotiaBCObject*)obj2.NativePointer) == null))
+                        if ((Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer) == null) || (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer) == null))
                         {
                             return false;
                         }
                         else
                         {
                             // . Id = 0 for both objects ?
-                            if ((Module1.GetRecordId(Module1.GetRecord((belnotiaBCObject*)obj1.NativePointer)) == 0) && (Module1.GetRecordId(Module1.GetRecord((belnotiaBCObject*)obj2.NativePointer)) == 0))
+                            if ((Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer)) == 0) && (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer)) == 0))
                             {
                                 // Unsaved entries share id 0, so only the same native record is
                                 // equal.
-                                return (Module1.GetRecord((belnotiaBCObject*)obj1.NativePointer) == Module1.GetRecord((belnotiaBCObject*)obj2.NativePointer));
+                                return (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer) == Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer));
                             }
                             else
                             {
                                 // Saved entries with equal ids are equal across wrappers.
-                                return (Module1.GetRecordId(Module1.GetRecord((belnotiaBCObject*)obj1.NativePointer)) == Module1.GetRecordId(Module1.GetRecord((belnotiaBCObject*)obj2.NativePointer)));
+                                return (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer)) == Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer)));
                             }
                         }
                     }

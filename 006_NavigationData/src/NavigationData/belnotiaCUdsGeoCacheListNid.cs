@@ -48,18 +48,18 @@ namespace NavigationData
         
         public void ResetEnum()
         {
-            Module1.CollectionResetEnum((belnotiaBCUdsCollectionRW*)m_pColl);
+            Module1.belnotiaBCUdsCollectionRW_ResetEnum((belnotiaBCUdsCollectionRW*)m_pColl);
         }
 
         /// <summary>
         /// Maps the native result: 0 means an item is available (true), a negative value goes to
-        /// CheckError, and any positive value returns false.
+        /// manageUDSException, and any positive value returns false.
         /// </summary>
         public  bool Next()
         {
             int ierr;
-            ierr = Module1.CollectionNext((belnotiaBCUdsCollectionRW*)m_pColl);
-            if (ierr < 0) Module1.CheckError(ierr);
+            ierr = Module1.belnotiaBCUdsCollectionRW_Next((belnotiaBCUdsCollectionRW*)m_pColl);
+            if (ierr < 0) Module1.manageUDSException(ierr);
             return (ierr==0 ) ? true : false ;
         }
 

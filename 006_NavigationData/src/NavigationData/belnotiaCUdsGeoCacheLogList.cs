@@ -67,7 +67,7 @@ namespace NavigationData
         }
 
         /// <summary>
-        /// Returns false at the end of the list. A negative native code is passed to CheckError
+        /// Returns false at the end of the list. A negative native code is passed to manageUDSException
         /// first.
         /// </summary>
         public virtual bool MoveNext()

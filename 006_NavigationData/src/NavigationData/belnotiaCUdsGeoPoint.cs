@@ -42,11 +42,11 @@ namespace NavigationData
 
             // A missing record yields 0, so 0 means either "no record" or an unsaved record;
             // callers cannot tell the two apart.
-            if (Module1.dtr((belnotiaBCObject*)this.NativeHandle) == null)
+            if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)this.NativeHandle) == null)
                 functionReturnValue = 0U;
 
             else
-                functionReturnValue = (uint)Module1.dtk(Module1.dtr((belnotiaBCObject*)this.NativeHandle));
+                functionReturnValue = (uint)Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)this.NativeHandle));
 
             return functionReturnValue;
         }
@@ -57,12 +57,12 @@ namespace NavigationData
             bool functionReturnValue = false;
 
             // This checks the handle itself, not the record, so a live handle with no record still
-            // reaches dtj.
+            // reaches belnotiaCUDSRecord_isDeleted.
             if (this.NativeHandle == null)
                 functionReturnValue = false;
 
             else
-                functionReturnValue = Module1.dtj(Module1.dtr((belnotiaBCObject*)this.NativeHandle));
+                functionReturnValue = Module1.belnotiaCUDSRecord_isDeleted(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)this.NativeHandle));
 
             return functionReturnValue;
         }
@@ -70,7 +70,7 @@ namespace NavigationData
 
         /// <summary>
         /// Equality is by record identity, not by reference. Two wrappers over the same stored
-        /// record compare equal. Records whose dtk is 0 fall back to comparing record pointers, so
+        /// record compare equal. Records whose belnotiaCUDSRecord_GetOID is 0 fall back to comparing record pointers, so
         /// two distinct unsaved records stay unequal.
         /// </summary>
         public static unsafe bool op_Equality(belnotiaCUdsGeoPoint obj1, belnotiaCUdsGeoPoint obj2)
@@ -84,19 +84,19 @@ namespace NavigationData
             else if ((object)obj1 == null || (object)obj2 == null)
                 functionReturnValue = false;
 
-            else if (Module1.dtr((belnotiaBCObject*)obj1.NativeHandle) == null && Module1.dtr((belnotiaBCObject*)obj2.NativeHandle) == null)
+            else if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativeHandle) == null && Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativeHandle) == null)
                 functionReturnValue = true;
 
-            else if (Module1.dtr((belnotiaBCObject*)obj1.NativeHandle) == null || Module1.dtr((belnotiaBCObject*)obj2.NativeHandle) == null)
+            else if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativeHandle) == null || Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativeHandle) == null)
                 functionReturnValue = false;
 
-            else if (Module1.dtk(Module1.dtr((belnotiaBCObject*)obj1.NativeHandle)) == 0 && Module1.dtk(Module1.dtr((belnotiaBCObject*)obj2.NativeHandle)) == 0)
-                functionReturnValue = (((System.IntPtr)Module1.dtr((belnotiaBCObject*)obj1.NativeHandle) == (System.IntPtr)Module1.dtr((belnotiaBCObject*)obj2.NativeHandle))) ? true : false;
+            else if (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativeHandle)) == 0 && Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativeHandle)) == 0)
+                functionReturnValue = (((System.IntPtr)Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativeHandle) == (System.IntPtr)Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativeHandle))) ? true : false;
             else
-                functionReturnValue = (Module1.dtk(Module1.dtr((belnotiaBCObject*)obj1.NativeHandle)) == Module1.dtk(Module1.dtr((belnotiaBCObject*)obj2.NativeHandle))) ? true : false;
+                functionReturnValue = (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativeHandle)) == Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativeHandle))) ? true : false;
 
-            // Example: records with dtk 5 and 5 are equal even at different addresses. Records
-            // with dtk 0 and 0 are equal only if they share one address.
+            // Example: records with belnotiaCUDSRecord_GetOID 5 and 5 are equal even at different addresses. Records
+            // with belnotiaCUDSRecord_GetOID 0 and 0 are equal only if they share one address.
             return functionReturnValue;
         }
 

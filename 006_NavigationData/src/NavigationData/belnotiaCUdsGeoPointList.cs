@@ -44,18 +44,18 @@ namespace NavigationData
         
         public void ResetEnum()
         {
-            Module1.CollectionResetEnum((belnotiaBCUdsCollectionRW*)m_pColl);
+            Module1.belnotiaBCUdsCollectionRW_ResetEnum((belnotiaBCUdsCollectionRW*)m_pColl);
         }
         
         /// <summary>
-        /// Native 0 means an element is available. A negative value is handed to CheckError; a
+        /// Native 0 means an element is available. A negative value is handed to manageUDSException; a
         /// positive value returns false.
         /// </summary>
         public  bool Next()
         {
             int ierr;
-            ierr=Module1.CollectionNext((belnotiaBCUdsCollectionRW*)m_pColl);
-            if (ierr < 0) Module1.CheckError(ierr);
+            ierr=Module1.belnotiaBCUdsCollectionRW_Next((belnotiaBCUdsCollectionRW*)m_pColl);
+            if (ierr < 0) Module1.manageUDSException(ierr);
             return (ierr==0) ? true:false;
         }
 

@@ -45,18 +45,18 @@ namespace NavigationData
         
         public void ResetEnum()
         {
-            Module1.CollectionResetEnum((belnotiaBCUdsCollectionRW*)m_pColl);
+            Module1.belnotiaBCUdsCollectionRW_ResetEnum((belnotiaBCUdsCollectionRW*)m_pColl);
         }
 
         /// <summary>
-        /// Native 0 gives true. A negative value goes to CheckError first, and a positive value
+        /// Native 0 gives true. A negative value goes to manageUDSException first, and a positive value
         /// gives false.
         /// </summary>
         public  bool Next()
         {
             int ierr;
-            ierr=Module1.CollectionNext((belnotiaBCUdsCollectionRW*)m_pColl);
-            if (ierr < 0) Module1.CheckError(ierr);
+            ierr=Module1.belnotiaBCUdsCollectionRW_Next((belnotiaBCUdsCollectionRW*)m_pColl);
+            if (ierr < 0) Module1.manageUDSException(ierr);
           return (ierr==0) ? true:false;
             
         }

@@ -42,18 +42,18 @@ namespace NavigationData
         {
             uint functionReturnValue = (uint)0U;
 
-            if (Module1.dtr((belnotiaBCObject*)this.NativePointer) == null)
+            if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)this.NativePointer) == null)
                 functionReturnValue = 0U;
 
             else
-                functionReturnValue = (uint)Module1.dtk(Module1.dtr((belnotiaBCObject*)this.NativePointer));
+                functionReturnValue = (uint)Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)this.NativePointer));
 
             return functionReturnValue;
         }
 
 
         /// <summary>
-        /// Checks the pointer, not the record, before calling dtj.
+        /// Checks the pointer, not the record, before calling belnotiaCUDSRecord_isDeleted.
         /// </summary>
         public unsafe bool IsDeleted()
         {
@@ -63,7 +63,7 @@ namespace NavigationData
                 functionReturnValue = false;
 
             else
-                functionReturnValue = Module1.dtj(Module1.dtr((belnotiaBCObject*)this.NativePointer));
+                functionReturnValue = Module1.belnotiaCUDSRecord_isDeleted(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)this.NativePointer));
 
             return functionReturnValue;
         }
@@ -83,16 +83,16 @@ namespace NavigationData
             else if ((object)obj1 == null || (object)obj2 == null)
                 functionReturnValue = false;
 
-            else if (Module1.dtr((belnotiaBCObject*)obj1.NativePointer) == null && Module1.dtr((belnotiaBCObject*)obj2.NativePointer) == null)
+            else if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer) == null && Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer) == null)
                 functionReturnValue = true;
 
-            else if (Module1.dtr((belnotiaBCObject*)obj1.NativePointer) == null || Module1.dtr((belnotiaBCObject*)obj2.NativePointer) == null)
+            else if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer) == null || Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer) == null)
                 functionReturnValue = false;
 
-            else if (Module1.dtk(Module1.dtr((belnotiaBCObject*)obj1.NativePointer)) == 0 && Module1.dtk(Module1.dtr((belnotiaBCObject*)obj2.NativePointer)) == 0)
-                functionReturnValue = (((System.IntPtr)Module1.dtr((belnotiaBCObject*)obj1.NativePointer) == (System.IntPtr)Module1.dtr((belnotiaBCObject*)obj2.NativePointer))) ? true : false;
+            else if (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer)) == 0 && Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer)) == 0)
+                functionReturnValue = (((System.IntPtr)Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer) == (System.IntPtr)Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer))) ? true : false;
             else
-                functionReturnValue = (Module1.dtk(Module1.dtr((belnotiaBCObject*)obj1.NativePointer)) == Module1.dtk(Module1.dtr((belnotiaBCObject*)obj2.NativePointer))) ? true : false;
+                functionReturnValue = (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer)) == Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer))) ? true : false;
 
             // Example: ids 2 and 2 give true. Ids 0 and 0 on different records give false.
             return functionReturnValue;

@@ -55,7 +55,7 @@ namespace NavigationData
 
     public unsafe void ResetEnum()
     {
-      Module1.CollectionReset((belnotiaBCUdsCollectionRW*)this.m_pColl);
+      Module1.belnotiaBCUdsCollectionRW_ResetEnum((belnotiaBCUdsCollectionRW*)this.m_pColl);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -63,10 +63,10 @@ namespace NavigationData
     {
       // Negative results are errors and throw; zero means a record was reached; any positive value
       // means the end.
-      int num = Module1.CollectionNext((belnotiaBCUdsCollectionRW*)this.m_pColl);
+      int num = Module1.belnotiaBCUdsCollectionRW_Next((belnotiaBCUdsCollectionRW*)this.m_pColl);
       if (num < 0)
       {
-        Module1.ThrowOnError(num);
+        Module1.manageUDSException(num);
       }
 
       bool isOk;

@@ -30,43 +30,43 @@ namespace NavigationData
         }
 
         /// <summary>
-        /// A negative native result goes to CheckError; any other result is ignored.
+        /// A negative native result goes to manageUDSException; any other result is ignored.
         /// </summary>
         public void Insert(belnotiaCUdsViaPoint obj)
         {
             int ierr;
             ierr=Module1.FindViaPointEntry(m_pList,obj.NativeViaPointPointer());
-            if (ierr < 0) Module1.CheckError(ierr);
+            if (ierr < 0) Module1.manageUDSException(ierr);
         }
 
         public void Delete()
         {
             int ierr;
             ierr=Module1.CountViaPointEntries(m_pList);
-            if (ierr < 0) Module1.CheckError(ierr);
+            if (ierr < 0) Module1.manageUDSException(ierr);
         }
 
         /// <summary>
-        /// Returns true only when the native call returns 0. A negative value goes to CheckError,
+        /// Returns true only when the native call returns 0. A negative value goes to manageUDSException,
         /// and a positive value returns false.
         /// </summary>
         public bool MoveUp(int N)
         {
             int ierr;
             ierr=Module1.ResizeViaPointList(m_pList,N);
-            if (ierr < 0) Module1.CheckError(ierr);
+            if (ierr < 0) Module1.manageUDSException(ierr);
             return (ierr==0) ? true:false;
         }
 
         /// <summary>
-        /// Same result mapping as MoveUp: 0 gives true, a negative value goes to CheckError, and a
+        /// Same result mapping as MoveUp: 0 gives true, a negative value goes to manageUDSException, and a
         /// positive value gives false.
         /// </summary>
         public bool MoveDown(int N)
         {
             int ierr;
             ierr=Module1.TrimViaPointList(m_pList,N);
-            if (ierr < 0) Module1.CheckError(ierr);
+            if (ierr < 0) Module1.manageUDSException(ierr);
             return (ierr==0) ? true:false;
         }
 
@@ -77,14 +77,14 @@ namespace NavigationData
         {
             int ierr;
             ierr=Module1.InsertViaPointEntry(m_pList,obj.NativeViaPointPointer(),true);
-            if (ierr < 0) Module1.CheckError(ierr);
+            if (ierr < 0) Module1.manageUDSException(ierr);
         }
 
         public void PushFront(belnotiaCUdsViaPoint obj)
         {
             int ierr;
             ierr=Module1.RemoveViaPointEntry(m_pList,obj.NativeViaPointPointer());
-            if (ierr < 0) Module1.CheckError(ierr);
+            if (ierr < 0) Module1.manageUDSException(ierr);
         }
 
         public virtual object Current
@@ -92,13 +92,13 @@ namespace NavigationData
 
         /// <summary>
         /// Passes null as the second argument to the native call. Native 0 gives true, a negative
-        /// value goes to CheckError, and a positive value gives false.
+        /// value goes to manageUDSException, and a positive value gives false.
         /// </summary>
         public virtual bool MoveNext()
         {
             int ierr;
             ierr=Module1.CompareViaPointNode(m_pList,null);
-            if (ierr < 0) Module1.CheckError(ierr);
+            if (ierr < 0) Module1.manageUDSException(ierr);
             return (ierr==0) ? true:false;
         }
 
@@ -107,7 +107,7 @@ namespace NavigationData
         /// </summary>
         public virtual void Reset()
         {
-            Module1.ResetSingleList((belnotiaBCUdsSingleList*)m_pList);
+            Module1.belnotiaBCUdsSingleList_Reset((belnotiaBCUdsSingleList*)m_pList);
         }
 
         /// <summary>
@@ -115,24 +115,24 @@ namespace NavigationData
         /// </summary>
         public void Checkpoint()
 		{
-            Module1.CheckpointSingleList((belnotiaBCUdsSingleList*)m_pList);
+            Module1.belnotiaBCUdsSingleList_Checkpoint((belnotiaBCUdsSingleList*)m_pList);
 		}
 
 		/// <summary>
-		/// A negative native result goes to CheckError.
+		/// A negative native result goes to manageUDSException.
 		/// </summary>
 		public void Confirm()
 		{
             int ierr;
 			ierr=Module1.ClearViaPointList(m_pList);
-			if (ierr < 0) Module1.CheckError(ierr);
+			if (ierr < 0) Module1.manageUDSException(ierr);
 		}
 
 		public void Revert()
 		{
             int ierr;
 			ierr=Module1.GetViaPointListLength(m_pList);
-			if (ierr < 0) Module1.CheckError(ierr);
+			if (ierr < 0) Module1.manageUDSException(ierr);
 		}
 
         /// <summary>

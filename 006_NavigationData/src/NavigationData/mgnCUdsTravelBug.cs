@@ -157,7 +157,7 @@ namespace NavigationData
 		{
 			// Yields 0 when the handle has no ident record, the same value used for objects that
 			// have no OID yet.
-			return global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)NativePointer) == null? 0: (uint)global::belnotiaCUDSRecord.udkGetOID(global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)NativePointer));
+			return Module1.belnotiaGetUDSPtr((global::belnotiaBCObject*)NativePointer) == null? 0: (uint)Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((global::belnotiaBCObject*)NativePointer));
 		}
 		
 		/// <summary>
@@ -174,7 +174,7 @@ namespace NavigationData
 		new public unsafe bool IsDeleted()
 		{
 			// A wrapper with no native object counts as not deleted.
-			return NativePointer == null? false: global::belnotiaBCObject.udrIsDeleted(global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)NativePointer));
+			return NativePointer == null? false: Module1.belnotiaCUDSRecord_isDeleted(Module1.belnotiaGetUDSPtr((global::belnotiaBCObject*)NativePointer));
 		}
 
 		/// <summary>
@@ -201,21 +201,21 @@ namespace NavigationData
 				return false;
 
 			// Two wrappers without ident records are treated as equal.
-			if( global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj1.NativePointer) == null && global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj2.NativePointer) == null)
+			if( Module1.belnotiaGetUDSPtr((global::belnotiaBCObject*)obj1.NativePointer) == null && Module1.belnotiaGetUDSPtr((global::belnotiaBCObject*)obj2.NativePointer) == null)
 				return true;
-			if( global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj1.NativePointer) == null || global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj2.NativePointer) == null)
+			if( Module1.belnotiaGetUDSPtr((global::belnotiaBCObject*)obj1.NativePointer) == null || Module1.belnotiaGetUDSPtr((global::belnotiaBCObject*)obj2.NativePointer) == null)
 				return false;
 
 			// Unwritten objects both have OID 0, so identity of the native record decides instead
 			// of the OID.
-			if( global::belnotiaCUDSRecord.udkGetOID(global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj1.NativePointer)) == 0 && global::belnotiaCUDSRecord.udkGetOID(global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj2.NativePointer)) == 0)
+			if( Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((global::belnotiaBCObject*)obj1.NativePointer)) == 0 && Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((global::belnotiaBCObject*)obj2.NativePointer)) == 0)
 			{
-				return ( global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj1.NativePointer) == global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj2.NativePointer) );
+				return ( Module1.belnotiaGetUDSPtr((global::belnotiaBCObject*)obj1.NativePointer) == Module1.belnotiaGetUDSPtr((global::belnotiaBCObject*)obj2.NativePointer) );
 				// object without oids....
 			}
 
 			// Different handles with the same OID compare equal.
-			return( global::belnotiaCUDSRecord.udkGetOID(global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj1.NativePointer)) == global::belnotiaCUDSRecord.udkGetOID(global::belnotiaBCObject.udrGetIdentObj((global::belnotiaBCObject*)obj2.NativePointer)) );	
+			return( Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((global::belnotiaBCObject*)obj1.NativePointer)) == Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((global::belnotiaBCObject*)obj2.NativePointer)) );	
 		}
 
 		public static bool operator!=(mgnCUdsTravelBug obj1, mgnCUdsTravelBug obj2)

@@ -56,7 +56,7 @@ public struct pelneRaField<T>
 	{
 		if (o.IsNull())
 		{
-			Module1.ThrowUdsException(-65563);
+			Module1.manageUDSException(-65563);
 		}
 		T mVal = o.m_val;
 		return mVal;

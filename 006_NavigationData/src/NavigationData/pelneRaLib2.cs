@@ -90,9 +90,9 @@ namespace NavigationData
         /// </summary>
         unsafe public uint GetOID()
         {
-            if (Module1.GetRecordOf((belnotiaBCObject*)NativePointer) == null)
+            if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer) == null)
                 return 0;
-            return (uint)Module1.GetRecordOid(Module1.GetRecordOf((belnotiaBCObject*)NativePointer));
+            return (uint)Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer));
         }
 
         unsafe public bool IsDeleted()
@@ -100,7 +100,7 @@ namespace NavigationData
             // A wrapper with no native object counts as not deleted rather than as an error.
             if (NativePointer == null)
                 return false;
-            return Module1.IsRecordDeleted(Module1.GetRecordOf((belnotiaBCObject*)NativePointer));
+            return Module1.belnotiaCUDSRecord_isDeleted(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)NativePointer));
         }
 
 
@@ -127,8 +127,8 @@ namespace NavigationData
 
                     return false;
 
-                belnotiaCUDSRecord* pRecord1 = Module1.GetRecordOf((belnotiaBCObject*)obj1.NativePointer);
-                belnotiaCUDSRecord* pRecord2 = Module1.GetRecordOf((belnotiaBCObject*)obj2.NativePointer);
+                belnotiaCUDSRecord* pRecord1 = Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer);
+                belnotiaCUDSRecord* pRecord2 = Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer);
 
                 // Two wrappers that both lack a record compare equal, even when they are different
                 // native objects.
@@ -146,13 +146,13 @@ namespace NavigationData
 
                 // OID 0 is shared by every unsaved record, so comparing OIDs here would make any
                 // two new records equal; the record pointers are compared instead.
-                if (Module1.GetRecordOid(pRecord1) ==0 && Module1.GetRecordOid(pRecord2)==0 )
+                if (Module1.belnotiaCUDSRecord_GetOID(pRecord1) ==0 && Module1.belnotiaCUDSRecord_GetOID(pRecord2)==0 )
 
                     return pRecord1 == pRecord2;
 
 
 
-                return Module1.GetRecordOid(pRecord1) == Module1.GetRecordOid(pRecord2);
+                return Module1.belnotiaCUDSRecord_GetOID(pRecord1) == Module1.belnotiaCUDSRecord_GetOID(pRecord2);
 
 
 
@@ -275,7 +275,7 @@ namespace NavigationData
         /// </summary>
         public override belnotiaCUDSRecord* GetRecord()
         {
-            return Module1.GetRecordOf((belnotiaBCObject*)AdventurePointer);
+            return Module1.belnotiaGetUDSPtr((belnotiaBCObject*)AdventurePointer);
         }
 
         /// <summary>
@@ -418,16 +418,16 @@ namespace NavigationData
         /// </summary>
         public uint GetOID()
         {
-            if (Module1.GetRecordOf((belnotiaBCObject*)AdventurePointer) == null)
+            if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)AdventurePointer) == null)
                 return 0;
-            return (uint)Module1.GetRecordOid(Module1.GetRecordOf((belnotiaBCObject*)AdventurePointer));
+            return (uint)Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)AdventurePointer));
         }
 
         public bool IsDeleted()
         {
             if (AdventurePointer == null)
                 return false;
-            return Module1.IsRecordDeleted(Module1.GetRecordOf((belnotiaBCObject*)AdventurePointer));
+            return Module1.belnotiaCUDSRecord_isDeleted(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)AdventurePointer));
         }
 
 
@@ -451,8 +451,8 @@ namespace NavigationData
 
                     return false;
 
-                belnotiaCUDSRecord* pRecord1 = Module1.GetRecordOf((belnotiaBCObject*)obj1.AdventurePointer);
-                belnotiaCUDSRecord* pRecord2 = Module1.GetRecordOf((belnotiaBCObject*)obj2.AdventurePointer);
+                belnotiaCUDSRecord* pRecord1 = Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.AdventurePointer);
+                belnotiaCUDSRecord* pRecord2 = Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.AdventurePointer);
 
                 if (pRecord1==null && pRecord2==null )
 
@@ -467,13 +467,13 @@ namespace NavigationData
 
 
                 // Unsaved records all have OID 0, so they are compared by pointer.
-                if (Module1.GetRecordOid(pRecord1) ==0 && Module1.GetRecordOid(pRecord2)==0 )
+                if (Module1.belnotiaCUDSRecord_GetOID(pRecord1) ==0 && Module1.belnotiaCUDSRecord_GetOID(pRecord2)==0 )
 
                     return pRecord1 == pRecord2;
 
 
 
-                return Module1.GetRecordOid(pRecord1) == Module1.GetRecordOid(pRecord2);
+                return Module1.belnotiaCUDSRecord_GetOID(pRecord1) == Module1.belnotiaCUDSRecord_GetOID(pRecord2);
 
 
 

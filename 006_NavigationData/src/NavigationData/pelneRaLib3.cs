@@ -31,7 +31,7 @@ namespace NavigationData
 
         public override belnotiaCUDSRecord* GetRecord()
         {
-            return Module1.GetRecordOf((belnotiaBCObject*)AdventureChainPointer);
+            return Module1.belnotiaGetUDSPtr((belnotiaBCObject*)AdventureChainPointer);
         }
 
         public AdventureChainHandle(global::belnotiaCUdsAdventureChain* refT)
@@ -172,16 +172,16 @@ namespace NavigationData
         /// </summary>
         public uint GetOID()
         {
-            if (Module1.GetRecordOf((belnotiaBCObject*)AdventureChainPointer) == null)
+            if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)AdventureChainPointer) == null)
                 return 0;
-            return (uint)Module1.GetRecordOid(Module1.GetRecordOf((belnotiaBCObject*)AdventureChainPointer));
+            return (uint)Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)AdventureChainPointer));
         }
 
         public bool IsDeleted()
         {
             if (AdventureChainPointer == null)
                 return false;
-            return Module1.IsRecordDeleted(Module1.GetRecordOf((belnotiaBCObject*)AdventureChainPointer));
+            return Module1.belnotiaCUDSRecord_isDeleted(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)AdventureChainPointer));
         }
 
 
@@ -205,8 +205,8 @@ namespace NavigationData
 
                     return false;
 
-                belnotiaCUDSRecord* pRecord1 = Module1.GetRecordOf((belnotiaBCObject*)obj1.AdventureChainPointer);
-                belnotiaCUDSRecord* pRecord2 = Module1.GetRecordOf((belnotiaBCObject*)obj2.AdventureChainPointer);
+                belnotiaCUDSRecord* pRecord1 = Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.AdventureChainPointer);
+                belnotiaCUDSRecord* pRecord2 = Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.AdventureChainPointer);
 
                 if (pRecord1==null && pRecord2==null )
 
@@ -222,13 +222,13 @@ namespace NavigationData
 
                 // Every unsaved record has OID 0, so these are compared by pointer to keep
                 // distinct new events apart.
-                if (Module1.GetRecordOid(pRecord1) ==0 && Module1.GetRecordOid(pRecord2)==0 )
+                if (Module1.belnotiaCUDSRecord_GetOID(pRecord1) ==0 && Module1.belnotiaCUDSRecord_GetOID(pRecord2)==0 )
 
                     return pRecord1 == pRecord2;
 
 
 
-                return Module1.GetRecordOid(pRecord1) == Module1.GetRecordOid(pRecord2);
+                return Module1.belnotiaCUDSRecord_GetOID(pRecord1) == Module1.belnotiaCUDSRecord_GetOID(pRecord2);
 
 
 

@@ -31,7 +31,7 @@ namespace NavigationData
 
         public override belnotiaCUDSRecord* GetRecord()
         {
-            return Module1.GetRecordOf((belnotiaBCObject*)AdventureDiaryPointer);
+            return Module1.belnotiaGetUDSPtr((belnotiaBCObject*)AdventureDiaryPointer);
         }
 
         public AdventureDiaryHandle(global::belnotiaCUdsAdventureDiary* refT)
@@ -173,16 +173,16 @@ namespace NavigationData
         /// </summary>
         public uint GetOID()
         {
-            if (Module1.GetRecordOf((belnotiaBCObject*)AdventureDiaryPointer) == null)
+            if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)AdventureDiaryPointer) == null)
                 return 0;
-            return (uint)Module1.GetRecordOid(Module1.GetRecordOf((belnotiaBCObject*)AdventureDiaryPointer));
+            return (uint)Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)AdventureDiaryPointer));
         }
 
         public bool IsDeleted()
         {
             if (AdventureDiaryPointer == null)
                 return false;
-            return Module1.IsRecordDeleted(Module1.GetRecordOf((belnotiaBCObject*)AdventureDiaryPointer));
+            return Module1.belnotiaCUDSRecord_isDeleted(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)AdventureDiaryPointer));
         }
 
 
@@ -206,8 +206,8 @@ namespace NavigationData
 
                     return false;
 
-                belnotiaCUDSRecord* pRecord1 = Module1.GetRecordOf((belnotiaBCObject*)obj1.AdventureDiaryPointer);
-                belnotiaCUDSRecord* pRecord2 = Module1.GetRecordOf((belnotiaBCObject*)obj2.AdventureDiaryPointer);
+                belnotiaCUDSRecord* pRecord1 = Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.AdventureDiaryPointer);
+                belnotiaCUDSRecord* pRecord2 = Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.AdventureDiaryPointer);
 
                 if (pRecord1==null && pRecord2==null )
 
@@ -223,13 +223,13 @@ namespace NavigationData
 
                 // Unsaved diaries all have OID 0, so they are compared by pointer instead of by
                 // OID.
-                if (Module1.GetRecordOid(pRecord1) ==0 && Module1.GetRecordOid(pRecord2)==0 )
+                if (Module1.belnotiaCUDSRecord_GetOID(pRecord1) ==0 && Module1.belnotiaCUDSRecord_GetOID(pRecord2)==0 )
 
                     return pRecord1 == pRecord2;
 
 
 
-                return Module1.GetRecordOid(pRecord1) == Module1.GetRecordOid(pRecord2);
+                return Module1.belnotiaCUDSRecord_GetOID(pRecord1) == Module1.belnotiaCUDSRecord_GetOID(pRecord2);
 
 
 

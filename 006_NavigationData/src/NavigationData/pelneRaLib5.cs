@@ -32,7 +32,7 @@ namespace NavigationData
 
         public override belnotiaCUDSRecord* GetRecord()
         {
-            return Module1.GetRecordOf((belnotiaBCObject*)AlertsPointer);
+            return Module1.belnotiaGetUDSPtr((belnotiaBCObject*)AlertsPointer);
         }
 
         public AlertsHandle(global::belnotiaCUdsAlerts* refT)
@@ -168,16 +168,16 @@ namespace NavigationData
         /// </summary>
         public uint GetOID()
         {
-            if (Module1.GetRecordOf((belnotiaBCObject*)AlertsPointer) == null)
+            if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)AlertsPointer) == null)
                 return 0;
-            return (uint)Module1.GetRecordOid(Module1.GetRecordOf((belnotiaBCObject*)AlertsPointer));
+            return (uint)Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)AlertsPointer));
         }
 
         public bool IsDeleted()
         {
             if (AlertsPointer == null)
                 return false;
-            return Module1.IsRecordDeleted(Module1.GetRecordOf((belnotiaBCObject*)AlertsPointer));
+            return Module1.belnotiaCUDSRecord_isDeleted(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)AlertsPointer));
         }
 
 
@@ -201,8 +201,8 @@ namespace NavigationData
 
                     return false;
 
-                belnotiaCUDSRecord* pRecord1 = Module1.GetRecordOf((belnotiaBCObject*)obj1.AlertsPointer);
-                belnotiaCUDSRecord* pRecord2 = Module1.GetRecordOf((belnotiaBCObject*)obj2.AlertsPointer);
+                belnotiaCUDSRecord* pRecord1 = Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.AlertsPointer);
+                belnotiaCUDSRecord* pRecord2 = Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.AlertsPointer);
 
                 if (pRecord1==null && pRecord2==null )
 
@@ -217,13 +217,13 @@ namespace NavigationData
 
 
                 // Unsaved alerts all have OID 0, so they are compared by pointer.
-                if (Module1.GetRecordOid(pRecord1) ==0 && Module1.GetRecordOid(pRecord2)==0 )
+                if (Module1.belnotiaCUDSRecord_GetOID(pRecord1) ==0 && Module1.belnotiaCUDSRecord_GetOID(pRecord2)==0 )
 
                     return pRecord1 == pRecord2;
 
 
 
-                return Module1.GetRecordOid(pRecord1) == Module1.GetRecordOid(pRecord2);
+                return Module1.belnotiaCUDSRecord_GetOID(pRecord1) == Module1.belnotiaCUDSRecord_GetOID(pRecord2);
 
 
 
