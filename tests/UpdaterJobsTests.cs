@@ -18,7 +18,7 @@ using Xunit;
 /// </summary>
 public sealed class UpdateService : IDisposable
 {
-    public const int Port = 18731;
+    public readonly int Port = FreePort();
     public readonly string Folder = Path.Combine(Path.GetTempPath(), "service-" + Guid.NewGuid().ToString("N"));
     private readonly Process server;
 
@@ -32,6 +32,15 @@ public sealed class UpdateService : IDisposable
         server = Process.Start(start);
         server.StandardOutput.ReadLine();
         PointTo(Port);
+    }
+
+    public static int FreePort()
+    {
+        System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        return port;
     }
 
     public static string Product(string id, string version, string type, string name, string file)
@@ -165,7 +174,7 @@ public class UpdaterJobsTests
         {
             using (new CommonFolder())
             using (UnitFolder unit = new UnitFolder())
-            using (new UpdateService(UpdateService.Product("UNIT-100", "1.1.0.0", "fw", "Firmware", "fw.zip"), UpdateService.Product("2600108", "1.1", "mp", "Basemap", "map.zip"),
+            using (UpdateService service = new UpdateService(UpdateService.Product("UNIT-100", "1.1.0.0", "fw", "Firmware", "fw.zip"), UpdateService.Product("2600108", "1.1", "mp", "Basemap", "map.zip"),
                 UpdateService.Product("VP-1", "2.1", "sw", "VantagePoint", "vp.zip"), UpdateService.Product("VPL-1", "1.81", "sw", "Lite", "lite.zip")))
             {
                 PlugUnit(unit, "1.0");
@@ -175,7 +184,7 @@ public class UpdaterJobsTests
                 Assert.Equal(new[] { "Firmware", "VantagePoint", "Lite", "Basemap" }, new[] { found.firmware.name, found.VantagePoint.name, found.VPLite.name, found.maps.Single().name });
                 Assert.Equal(ProductType.Map, found.maps[0].type);
                 Assert.Equal(@"\HDD\MAP_DATA\BM_NA_MX.mgi", found.maps[0].pathOfFileToBeUpdated);
-                Assert.StartsWith("http://127.0.0.1:18731/files/fw.zip", found.firmware.url);
+                Assert.Equal("http://127.0.0.1:" + service.Port + "/files/fw.zip", found.firmware.url);
             }
         }
         finally
@@ -205,7 +214,7 @@ public class UpdaterJobsTests
         using (UnitFolder unit = new UnitFolder())
         {
             PlugUnit(unit, "1.0");
-            UpdateService.PointTo(UpdateService.Port + 1);
+            UpdateService.PointTo(UpdateService.FreePort());
             Assert.Equal(LookForUpdateResult.ServerFail, CheckNow(new UpdateManager(false)));
         }
     }
