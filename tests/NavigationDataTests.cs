@@ -153,6 +153,197 @@ namespace NavigationDataTests
         }
 
         [Fact]
+        public void FieldsOfEachKindAreReadBackAndNullStaysNull()
+        {
+            pelneRaContext ctx = Open();
+            DateTime when = new DateTime(2008, 5, 1, 10, 0, 0);
+            belnotiaCUdsGeoPoint point = new belnotiaCUdsGeoPoint(ctx);
+            point.Latitude = 47.25;
+            belnotiaCUdsWayPoint wp = new belnotiaCUdsWayPoint(ctx);
+            wp.Name = "Home";
+            wp.TimeStamp = when;
+            wp.Comment = "dropped";
+            wp.Comment = UDS.Null;
+            wp.GeoPoint = point;
+            wp.Write();
+            ctx.Terminate();
+
+            belnotiaCUdsWayPoint read = Open().WayPoint().Cast<belnotiaCUdsWayPoint>().Single();
+            Assert.Equal("Home", (string)read.Name);
+            Assert.Equal(when, (DateTime)read.TimeStamp);
+            Assert.Equal(47.25, (double)read.GeoPoint.Latitude);
+            Assert.True(read.Comment.IsNull());
+            Assert.True(read.GeoPoint.Longitude.IsNull());
+            Assert.Equal(-65563, Assert.Throws<pelneRaException>(() => read.Comment.ToLower()).GetStatus());
+        }
+
+        private static List<uint> Order(belnotiaCUdsViaPointSequence list)
+        {
+            return list.Cast<belnotiaCUdsViaPoint>().Select(vp => vp.GetOID()).ToList();
+        }
+
+        [Fact]
+        public void ViaPointsAreReorderedAndRevertedToTheCheckpoint()
+        {
+            pelneRaContext ctx = Open();
+            belnotiaCUdsRoute route = new belnotiaCUdsRoute(ctx);
+            belnotiaCUdsRouteSegment segment = new belnotiaCUdsRouteSegment(ctx);
+            segment.Route = route;
+            for (int i = 0; i < 3; i++)
+            {
+                belnotiaCUdsViaPoint vp = new belnotiaCUdsViaPoint(ctx);
+                vp.RouteSegment = segment;
+                segment.ViaPointList.PushBack(vp);
+            }
+            route.Write();
+            ctx.Terminate();
+
+            belnotiaCUdsRouteSegment read = Open().Route().Cast<belnotiaCUdsRoute>().Single().RouteSegments().Cast<belnotiaCUdsRouteSegment>().Single();
+            // foreach disposes the sequence it walks, so each walk takes a new one.
+            List<uint> order = Order(read.ViaPointList);
+            belnotiaCUdsViaPointSequence list = read.ViaPointList;
+            Assert.Equal(3, order.Count);
+            list.Checkpoint();
+            list.Reset();
+            list.MoveNext();
+            Assert.False(list.MoveUp());
+            list.MoveNext();
+            Assert.True(list.MoveUp());
+            Assert.Equal(new List<uint> { order[1], order[0], order[2] }, Order(read.ViaPointList));
+            list.Revert();
+            Assert.Equal(order, Order(read.ViaPointList));
+        }
+
+        [Fact]
+        public void TrackSegmentsAndPointsAreWalkedInOrder()
+        {
+            pelneRaContext ctx = Open();
+            mgnCUdsTrack track = new mgnCUdsTrack(ctx);
+            for (int s = 0; s < 2; s++)
+            {
+                mgnCUdsTrackSegment segment = new mgnCUdsTrackSegment(ctx);
+                segment.Track = track;
+                for (int p = 0; p < 2; p++)
+                {
+                    mgnCUdsTrackPoint point = new mgnCUdsTrackPoint(ctx);
+                    point.Latitude = 10 * s + p;
+                    point.TrackSegment = segment;
+                }
+            }
+            new mgnCUdsTrack(ctx).Write();
+            track.Write();
+            ctx.Terminate();
+
+            List<double> latitudes = new List<double>();
+            foreach (mgnCUdsTrack read in Open().Track())
+                foreach (mgnCUdsTrackSegment segment in read.TrackSegments())
+                    foreach (mgnCUdsTrackPoint point in segment.TrackPoints())
+                        latitudes.Add(point.Latitude);
+            Assert.Equal(new List<double> { 0, 1, 10, 11 }, latitudes);
+        }
+
+        private class NameFilter : pelneRaFilter<belnotiaCUdsWayPoint>
+        {
+            public override FilterStatus ApplyFilter(object o)
+            {
+                string name = ((belnotiaCUdsWayPoint)o).Name;
+                return name == "stop" ? FilterStatus.Stop : name.StartsWith("x") ? FilterStatus.Skip : FilterStatus.Accept;
+            }
+        }
+
+        [Fact]
+        public void FilterOfTheQuerySkipsAndStops()
+        {
+            pelneRaContext ctx = Open();
+            foreach (string name in new[] { "a", "xb", "c", "stop", "d" })
+            {
+                belnotiaCUdsWayPoint wp = new belnotiaCUdsWayPoint(ctx);
+                wp.Name = name;
+                wp.Write();
+            }
+            pelneRaQuery query = new pelneRaQuery();
+            NameFilter filter = new NameFilter();
+            query["filter"] = filter;
+            Assert.Same(filter, query["filter"]);
+            Assert.Equal(new[] { "a", "c" }, ctx.WayPoint(query).Cast<belnotiaCUdsWayPoint>().Select(wp => (string)wp.Name));
+            Assert.Equal(5, ctx.WayPoint().Cast<object>().Count());
+        }
+
+        [Fact]
+        public void WriteAndDeleteAreNotifiedToEveryContextOnTheStore()
+        {
+            pelneRaContext ctx = Open();
+            pelneRaContext other = new pelneRaContext(ctx);
+            contexts.Add(other);
+            List<string> seen = new List<string>();
+            ctx.OnNotify += (c, nc, source) => { seen.Add("ctx " + ((belnotiaCUdsWayPoint)source).IsDeleted()); return belnotiaHandlerResponse.Success; };
+            other.OnNotify += (c, nc, source) => { seen.Add("other " + ((belnotiaCUdsWayPoint)source).IsDeleted()); return belnotiaHandlerResponse.Success; };
+            belnotiaCUdsWayPoint wp = new belnotiaCUdsWayPoint(ctx);
+            wp.Write();
+            wp.Delete();
+            Assert.Equal(new List<string> { "ctx False", "other False", "ctx True", "other True" }, seen);
+        }
+
+        private static belnotiaCUdsWayPoint WayPoint(pelneRaContext ctx, string name, double latitude)
+        {
+            belnotiaCUdsGeoPoint point = new belnotiaCUdsGeoPoint(ctx);
+            point.Latitude = latitude;
+            belnotiaCUdsWayPoint wp = new belnotiaCUdsWayPoint(ctx);
+            wp.Name = name;
+            wp.GeoPoint = point;
+            wp.Write();
+            return wp;
+        }
+
+        private static List<string> Names(pelneRaContext ctx)
+        {
+            return ctx.WayPoint().Cast<belnotiaCUdsWayPoint>().Select(wp => (string)wp.Name + " " + (double)wp.GeoPoint.Latitude).OrderBy(n => n).ToList();
+        }
+
+        [Fact]
+        public void SynchronizationCopiesNewWayPointsAndAsksOnConflict()
+        {
+            using (UnitFolder unit = new UnitFolder())
+            {
+                pelneRaContext pc = Open();
+                pelneRaContext device = new pelneRaContext();
+                contexts.Add(device);
+                device.Open("user.uds", "", 0, 0, "", true, "", "");
+                belnotiaCUdsWayPoint home = WayPoint(pc, "home", 1);
+                WayPoint(device, "mill", 2);
+                new belnotiaCUdsRoute(pc).Write();
+                belnotiaCUdsNetSynchronization sync = new belnotiaCUdsNetSynchronization(belnotiaCUdsNetSynchronization.UdsSynchWayPoint);
+                List<string> progress = new List<string>();
+                sync.OnRecordComplete += (obj, direction, done, all) => { progress.Add(direction + " " + done + "/" + all); return false; };
+                sync.Start(pc, device);
+                sync.Complete(true);
+                Assert.Equal(new List<string> { "PCToUnit 1/2", "UnitToPC 2/2" }, progress);
+                Assert.Equal(new List<string> { "home 1", "mill 2" }, Names(pc));
+                Assert.Equal(new List<string> { "home 1", "mill 2" }, Names(device));
+                Assert.Empty(device.Route());
+                Assert.True(File.Exists(Path.Combine(unit.Root, "user.uds")));
+
+                home.Name = "home on pc";
+                home.Write();
+                belnotiaCUdsWayPoint twin = device.WayPoint().Cast<belnotiaCUdsWayPoint>().Single(wp => wp.Name == "home");
+                twin.Name = "home on unit";
+                twin.Write();
+                List<string> conflicts = new List<string>();
+                sync = new belnotiaCUdsNetSynchronization(belnotiaCUdsNetSynchronization.UdsSynchWayPoint);
+                sync.OnConflict += (direction, desktop, unitObject) =>
+                {
+                    conflicts.Add(((belnotiaCUdsWayPoint)desktop).Name + " / " + ((belnotiaCUdsWayPoint)unitObject).Name);
+                    return belnotiaNetConflictResolution.CR_TARGET;
+                };
+                sync.Start(pc, device);
+                sync.Complete(true);
+                Assert.Equal(new List<string> { "home on pc / home on unit" }, conflicts);
+                Assert.Equal(new List<string> { "home on unit 1", "mill 2" }, Names(pc));
+                Assert.Equal(new List<string> { "home on unit 1", "mill 2" }, Names(device));
+            }
+        }
+
+        [Fact]
         public void ErrorsReachTheCallerWithTheNativeStatus()
         {
             pelneRaException nullField = Assert.Throws<pelneRaException>(() => { int value = (pelneRaField<int>)UDS.Null; });
@@ -162,6 +353,8 @@ namespace NavigationDataTests
             contexts.Add(closed);
             pelneRaException noStore = Assert.Throws<pelneRaException>(() => new belnotiaCUdsWayPoint(closed));
             Assert.Equal(-65582, noStore.GetStatus());
+            // No unit connected: a store on the unit can't be opened.
+            Assert.Equal(-65582, Assert.Throws<pelneRaException>(() => closed.Open("user.uds", "", 0, 0, "", true, "", "")).GetStatus());
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
-using mgnUdsNetPC32;
 using RAPIWrapper;
 
 namespace ImportExportCALDAREL
@@ -166,7 +165,7 @@ namespace ImportExportCALDAREL
         /// example, "Imported" gives "Imported_1", or "Imported_2" if "Imported_1" exists, and so
         /// on.
         /// </summary>
-        public static string GetCategoryName(string startName, mgnUds.mgnCUdsGpxExchange UDSContext)
+        public static string GetCategoryName(string startName, NavigationData.pelneRaContext UDSContext)
         {
             // The bare startName is never returned, even when no category with that exact name
             // exists.
@@ -190,9 +189,9 @@ namespace ImportExportCALDAREL
         /// Returns the first category whose name matches case-insensitively, or null when none does
         /// or the list is empty.
         /// </summary>
-        private static mgnUds.mgnCUdsCategory GetCategoryByName(string categoryName, mgnUds.mgnCUdsGpxExchange UDSContext)
+        private static NavigationData.belnotiaCUdsCategory GetCategoryByName(string categoryName, NavigationData.pelneRaContext UDSContext)
         {
-            mgnUds.mgnCUdsCategoryList categoryList = UDSContext.Category();
+            NavigationData.belnotiaCUdsCategoryList categoryList = UDSContext.Category();
             // Rewinds the enumerator so the scan starts from the first category, and MoveNext must
             // succeed before Get is called.
             categoryList.Reset();
@@ -200,7 +199,7 @@ namespace ImportExportCALDAREL
             {
                 do
                 {
-                    mgnUds.mgnCUdsCategory currentCategory = categoryList.Get();
+                    NavigationData.belnotiaCUdsCategory currentCategory = categoryList.Get();
                     // Matching ignores case, so "Imported_1" and "IMPORTED_1" count as the same
                     // name.
                     if (((String)currentCategory.Name).ToLower() == categoryName.ToLower())

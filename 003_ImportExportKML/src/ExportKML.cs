@@ -1,9 +1,10 @@
 using System;
 using System.Xml;
-using mgnUds;
 
 namespace ImportExportKML
 {
+    using NavigationData;
+
     public class ExportKML
     {
         static CGPXFormatProvider gpxFormatProvider = new CGPXFormatProvider();
@@ -52,7 +53,7 @@ namespace ImportExportKML
             routesNode = null;
         }
 
-        public static bool ExportWayPoint(mgnCUdsWayPoint wayPoint)
+        public static bool ExportWayPoint(belnotiaCUdsWayPoint wayPoint)
         {
             {
                 // Wenn Ordner waypoints noch nicht vorhanden ist, erzeugen
@@ -92,7 +93,7 @@ namespace ImportExportKML
             return true;
         }
 
-        public static bool ExportGeoCache(mgnCUdsGeoCache geoCache)
+        public static bool ExportGeoCache(belnotiaCUdsGeoCache geoCache)
         {
             {
                 // Wenn Ordner geocaches noch nicht vorhanden ist, erzeugen
@@ -126,7 +127,7 @@ namespace ImportExportKML
             return true;
         }
 
-        public static bool ExportPOI(mgnCUdsPOI poi)
+        public static bool ExportPOI(PointOfInterest poi)
         {
             {
                 // Wenn Ordner pois noch nicht vorhanden ist, erzeugen
@@ -152,7 +153,7 @@ namespace ImportExportKML
             return true;
         }
 
-        public static bool ExportRoute(mgnCUdsRoute route)
+        public static bool ExportRoute(belnotiaCUdsRoute route)
         {
             {
                 // KML XML erzeugen
@@ -200,11 +201,11 @@ namespace ImportExportKML
                 placemarkNode.AppendChild(lineStringNode);
                 XmlNode coordinatesNode = doc.CreateNode("element", "coordinates", "");
                 coordinatesNode.InnerText = "";
-                foreach (mgnCUdsRouteSegment routeSegment in route.RouteSegments())
+                foreach (belnotiaCUdsRouteSegment routeSegment in route.RouteSegments())
                 {
-                    foreach (mgnCUdsViaPoint seg in routeSegment.ViaPointList)
+                    foreach (belnotiaCUdsViaPoint seg in routeSegment.ViaPointList)
                     {
-                        mgnCUdsGeoPoint point = seg.GeoPoint;
+                        belnotiaCUdsGeoPoint point = seg.GeoPoint;
                         // Punkt Einlesen
                         string altitudeString = point.Fix.IsNull() || point.Fix.Altitude.IsNull() ? "0" : ((int)point.Fix.Altitude).ToString(gpxFormatProvider);
                         // Each tuple ends with a space, so the text always has a trailing space.
@@ -300,7 +301,7 @@ namespace ImportExportKML
             return true;
         }
 
-        static private void ExportGeoPoint(XmlDocument doc, XmlNode parentNode, mgnCUdsGeoPoint geoPoint)
+        static private void ExportGeoPoint(XmlDocument doc, XmlNode parentNode, belnotiaCUdsGeoPoint geoPoint)
         {
             XmlNode pointNode = doc.CreateNode("element", "Point", "");
             parentNode.AppendChild(pointNode);

@@ -1,10 +1,11 @@
 using System;
 using System.Xml;
-using mgnUds;
 using System.IO;
 
 namespace ImportExportKML
 {
+    using NavigationData;
+
     public class ImportKML
     {
         static CGPXFormatProvider gpxFormatProvider = new CGPXFormatProvider();
@@ -13,7 +14,7 @@ namespace ImportExportKML
         /// Throws on a missing file. Each stored object gets its own transaction, so objects
         /// written before a failure stay on the device.
         /// </summary>
-        public static void Import(string fileName, mgnCUdsGpxExchange UDSContext, bool waypoints, bool pois, bool routes)
+        public static void Import(string fileName, pelneRaContext UDSContext, bool waypoints, bool pois, bool routes)
         {
             // KML XML-Datei Laden
             if (!File.Exists(fileName))
@@ -47,7 +48,7 @@ namespace ImportExportKML
         /// Reads placemarks at this level first, then recurses into each Folder, so nesting depth
         /// is only limited by the call stack.
         /// </summary>
-        private static void ImportData(XmlNode node, mgnCUdsGpxExchange UDSContext, bool waypoints, bool pois, bool routes, XmlNamespaceManager manager)
+        private static void ImportData(XmlNode node, pelneRaContext UDSContext, bool waypoints, bool pois, bool routes, XmlNamespaceManager manager)
         {
             XmlNodeList placemarkNodes = node.SelectNodes("root:Placemark", manager);
             ImportPlacemarks(UDSContext, placemarkNodes, waypoints, pois, routes, manager);
@@ -59,7 +60,7 @@ namespace ImportExportKML
             }
         }
 
-        private static void ImportPlacemarks(mgnCUdsGpxExchange UDSContext, XmlNodeList placemarkNodes, bool waypoints, bool pois, bool routes, XmlNamespaceManager manager)
+        private static void ImportPlacemarks(pelneRaContext UDSContext, XmlNodeList placemarkNodes, bool waypoints, bool pois, bool routes, XmlNamespaceManager manager)
         {
             foreach (XmlNode placemarkNode in placemarkNodes)
             {
@@ -99,7 +100,7 @@ namespace ImportExportKML
             }
         }
 
-        private static void ImportPointObject(mgnCUdsGpxExchange UDSContext, XmlNode placemarkNode, XmlNode nameNode, XmlNode pointNode, bool waypoints, bool pois, XmlNamespaceManager manager)
+        private static void ImportPointObject(pelneRaContext UDSContext, XmlNode placemarkNode, XmlNode nameNode, XmlNode pointNode, bool waypoints, bool pois, XmlNamespaceManager manager)
         {
             // Koordinatenstring holen
             XmlNode coordinatesNode = pointNode.SelectSingleNode("root:coordinates", manager);
@@ -144,10 +145,10 @@ namespace ImportExportKML
                     timeStamp = DateTime.Parse(timeStampWhenNode.InnerText).ToLocalTime();
                 }
             }
-            mgnCUdsGeoPoint geoPoint = new mgnCUdsGeoPoint(UDSContext);
+            belnotiaCUdsGeoPoint geoPoint = new belnotiaCUdsGeoPoint(UDSContext);
             geoPoint.Longitude = longitude;
             geoPoint.Latitude = latitude;
-            mgnCUdsGpsFix fix = new mgnCUdsGpsFix(UDSContext);
+            belnotiaCUdsGpsFix fix = new belnotiaCUdsGpsFix(UDSContext);
             fix.Altitude = (int)Math.Floor(altitude + 0.5);
             fix.GeoPoint = geoPoint;
             // The waypoint option takes precedence. When both options are set, a point becomes
@@ -164,7 +165,7 @@ namespace ImportExportKML
             }
         }
 
-        private static void ImportLineObject(mgnCUdsGpxExchange UDSContext, XmlNode placemarkNode, XmlNode nameNode, XmlNode lineStringNode, bool routes, XmlNamespaceManager manager)
+        private static void ImportLineObject(pelneRaContext UDSContext, XmlNode placemarkNode, XmlNode nameNode, XmlNode lineStringNode, bool routes, XmlNamespaceManager manager)
         {
             // Koordinatenstring holen
             XmlNode coordinatesNode = lineStringNode.SelectSingleNode("root:coordinates", manager);
@@ -193,9 +194,9 @@ namespace ImportExportKML
             ImportRoute(UDSContext, name, description, timeStamp, coordsString);
         }
 
-        private static void ImportWayPoint(string iconName, string name, string comment, DateTime dateTime, mgnCUdsGeoPoint geoPoint, mgnCUdsGpxExchange UDSContext)
+        private static void ImportWayPoint(string iconName, string name, string comment, DateTime dateTime, belnotiaCUdsGeoPoint geoPoint, pelneRaContext UDSContext)
         {
-            mgnCUdsWayPoint waypoint = new mgnCUdsWayPoint(UDSContext);
+            belnotiaCUdsWayPoint waypoint = new belnotiaCUdsWayPoint(UDSContext);
             waypoint.GeoPoint = geoPoint;
             waypoint.Name = name;
             waypoint.SymbolName = iconName;
@@ -219,10 +220,10 @@ namespace ImportExportKML
             UDSContext.Commit();
         }
 
-        private static void ImportPOI(string iconName, string name, string description, mgnCUdsGeoPoint geoPoint, mgnCUdsGpxExchange UDSContext)
+        private static void ImportPOI(string iconName, string name, string description, belnotiaCUdsGeoPoint geoPoint, pelneRaContext UDSContext)
         {
             // Kategorie-Standardeinstellungen
-            mgnCUdsCategory category = new mgnCUdsCategory(UDSContext);
+            belnotiaCUdsCategory category = new belnotiaCUdsCategory(UDSContext);
             // Wenn nicht vorhanden Standard
             if (iconName == null)
             {
@@ -233,11 +234,11 @@ namespace ImportExportKML
                 category.Name = iconName;
             }
             category.Display = true;
-            mgnCUdsAlerts alert = new mgnCUdsAlerts(UDSContext);
+            belnotiaCUdsAlerts alert = new belnotiaCUdsAlerts(UDSContext);
             alert.Category = category;
             // Every new category gets two alerts: one at distance 1000 with tone 0, and one at 300
             // with tone 2, both at angle 90.
-            mgnCUdsAlerts alert2 = new mgnCUdsAlerts(UDSContext);
+            belnotiaCUdsAlerts alert2 = new belnotiaCUdsAlerts(UDSContext);
             alert2.Category = category;
             alert.Distance = 1000.0;
             alert2.Distance = 300.0;
@@ -245,12 +246,12 @@ namespace ImportExportKML
             alert2.Tone = 2;
             alert.Angle = 90;
             alert2.Angle = 90;
-            mgnCUdsIcons icon = new mgnCUdsIcons(UDSContext);
+            belnotiaCUdsIcons icon = new belnotiaCUdsIcons(UDSContext);
             icon.Name = iconName;
             category.Icons = icon;
 
             // Gibt es eine übereinstimmende Kategorie
-            mgnCUdsCategoryList categoryList = UDSContext.Category();
+            belnotiaCUdsCategoryList categoryList = UDSContext.Category();
             categoryList.Reset();
             bool write = true;
             // Names are compared case-insensitively. A match with the same icon reuses the stored
@@ -293,7 +294,7 @@ namespace ImportExportKML
 
                 UDSContext.Commit();
             }
-            mgnCUdsPOI poi = new mgnCUdsPOI(UDSContext);
+            PointOfInterest poi = new PointOfInterest(UDSContext);
             poi.Name = name;
             poi.Description = description;
             poi.GeoPoint = geoPoint;
@@ -315,12 +316,12 @@ namespace ImportExportKML
             UDSContext.Commit();
         }
 
-        private static void ImportRoute(mgnCUdsGpxExchange UDSContext, string name, string comment, DateTime dateTime, string[] coordsString)
+        private static void ImportRoute(pelneRaContext UDSContext, string name, string comment, DateTime dateTime, string[] coordsString)
         {
-            mgnCUdsRoute route = new mgnCUdsRoute(UDSContext);
+            belnotiaCUdsRoute route = new belnotiaCUdsRoute(UDSContext);
             route.Name = name;
             route.Comment = comment;
-            mgnCUdsRouteSegment routeSegment = new mgnCUdsRouteSegment(UDSContext);
+            belnotiaCUdsRouteSegment routeSegment = new belnotiaCUdsRouteSegment(UDSContext);
             #region Routenpunkte erstellen
             // Auswertung der Koordinaten
             foreach (string coords in coordsString)
@@ -331,14 +332,14 @@ namespace ImportExportKML
                 try
                 {
                     // Stützpunkt erstellen
-                    mgnCUdsViaPoint point = new mgnCUdsViaPoint(UDSContext);
+                    belnotiaCUdsViaPoint point = new belnotiaCUdsViaPoint(UDSContext);
 
                     // Koordinatenstring splitten
                     string[] parts = coords.Split(',');
-                    mgnCUdsGeoPoint geoPoint = new mgnCUdsGeoPoint(UDSContext);
+                    belnotiaCUdsGeoPoint geoPoint = new belnotiaCUdsGeoPoint(UDSContext);
                     geoPoint.Longitude = Convert.ToDouble(parts[0], gpxFormatProvider);
                     geoPoint.Latitude = Convert.ToDouble(parts[1], gpxFormatProvider);
-                    mgnCUdsGpsFix fix = new mgnCUdsGpsFix(UDSContext);
+                    belnotiaCUdsGpsFix fix = new belnotiaCUdsGpsFix(UDSContext);
                     fix.Altitude = (int)Math.Floor(Convert.ToDouble(parts[2], gpxFormatProvider) + 0.5);
                     fix.GeoPoint = geoPoint;
                     point.GeoPoint = geoPoint;
@@ -374,13 +375,13 @@ namespace ImportExportKML
             UDSContext.Commit();
         }
 
-        private static mgnCUdsCategory GetCategoryByName(string categoryName, mgnCUdsGpxExchange UDSContext)
+        private static belnotiaCUdsCategory GetCategoryByName(string categoryName, pelneRaContext UDSContext)
         {
-            mgnCUdsCategoryList lstCategorie = UDSContext.Category();
+            belnotiaCUdsCategoryList lstCategorie = UDSContext.Category();
             lstCategorie.Reset();
             while (lstCategorie.MoveNext())
             {
-                mgnCUdsCategory c = lstCategorie.Get();
+                belnotiaCUdsCategory c = lstCategorie.Get();
                 if (c.Name.ToLower() == categoryName.ToLower())
                 {
                     //  Gefunden also Referenz auf Kategorieobjekt übernehmen
@@ -394,7 +395,7 @@ namespace ImportExportKML
         /// Appends "_1", "_2" and so on until the name is free. "Default" becomes "Default_1", or
         /// "Default_2" if "Default_1" already exists.
         /// </summary>
-        private static string GetCategoryName(string startName, mgnCUdsGpxExchange UDSContext)
+        private static string GetCategoryName(string startName, pelneRaContext UDSContext)
         {
             int i = 1;
             string name = startName + "_" + i.ToString();

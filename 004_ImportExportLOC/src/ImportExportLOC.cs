@@ -1,11 +1,12 @@
 using System;
 using System.Runtime.Serialization.Formatters;
 using System.Xml;
-using mgnUds;
 using System.IO;
 
 namespace ImportExportLOC
 {
+  using NavigationData;
+
   public class ImportExportLOC
   {
     /// <summary>
@@ -61,7 +62,7 @@ namespace ImportExportLOC
     /// Returns false for a null cache and adds nothing; calling this before StartExport fails
     /// because the document is still null.
     /// </summary>
-    public static bool ExportGeoCache( mgnCUdsGeoCache geoCache)
+    public static bool ExportGeoCache( belnotiaCUdsGeoCache geoCache)
     {
       if( geoCache == null) return false;
 
@@ -130,7 +131,7 @@ namespace ImportExportLOC
       return true;
     }
 
-    public static void Import(string fileName, mgnCUdsGpxExchange UDSContext)
+    public static void Import(string fileName, pelneRaContext UDSContext)
     {
       if (!File.Exists(fileName))
       {
@@ -188,13 +189,13 @@ namespace ImportExportLOC
           }
 
           // Erzeuge GeoPoint
-          mgnCUdsGeoPoint newGeoPoint = new mgnCUdsGeoPoint(UDSContext);
+          belnotiaCUdsGeoPoint newGeoPoint = new belnotiaCUdsGeoPoint(UDSContext);
           // Parsing uses the same invariant provider as export, so "-92.8940" becomes -92.894.
           newGeoPoint.Longitude = Convert.ToDouble(Laengengrad, gpxFormatProvider);
           newGeoPoint.Latitude = Convert.ToDouble(breitengrad, gpxFormatProvider);
 
           // Erzeuge Waypoint
-          mgnCUdsWayPoint newWayPoint = new mgnCUdsWayPoint(UDSContext);
+          belnotiaCUdsWayPoint newWayPoint = new belnotiaCUdsWayPoint(UDSContext);
           newWayPoint.GeoPoint = newGeoPoint;
           newWayPoint.Name = id;
           if (url != null)
@@ -207,7 +208,7 @@ namespace ImportExportLOC
           }
 
           // Erzeuge Cache
-          mgnCUdsGeoCache newGeoCache = new mgnCUdsGeoCache(UDSContext);
+          belnotiaCUdsGeoCache newGeoCache = new belnotiaCUdsGeoCache(UDSContext);
           // The id is used both as the waypoint name and as the cache ID; every imported cache is
           // typed as traditional.
           newGeoCache.CacheName = name;

@@ -2,6 +2,8 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
+// Native structures of the map engine. The code reaches them only through pointers and raw
+// offsets, so they are opaque here, apart from the few whose fields it names.
 [StructLayout(LayoutKind.Sequential, Size = 1)]
 [NativeCppClass]
 [MiscellaneousBits(64)]
@@ -1451,14 +1453,6 @@ public struct AddressVectorRef
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
 public struct ZC_INFO
-{
-}
-
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-[NativeCppClass]
-[MiscellaneousBits(64)]
-[DebugInfoInPDB]
-public struct CGPXProcessor
 {
 }
 

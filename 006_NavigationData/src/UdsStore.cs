@@ -17,6 +17,11 @@ internal class UdsRow
 {
   public int Type;
   public Dictionary<string, object> Fields = new Dictionary<string, object>();
+  // Writes of the record so far; its identity across synchronized stores, and the writes it had
+  // at the last synchronization.
+  public int Version;
+  public string SyncId;
+  public int SyncVersion;
 }
 
 /// <summary>The contents of a store file.</summary>
@@ -33,6 +38,8 @@ internal class UdsStore
   public string Path;
   public UdsData Data;
   public byte[] Saved;
+  public Dictionary<uint, UdsRecord> Pending = new Dictionary<uint, UdsRecord>();
+  public List<IntPtr> Handlers = new List<IntPtr>();
 
   public static byte[] Serialize(UdsData data)
   {
@@ -73,6 +80,32 @@ internal class UdsCursor
   public List<uint> Oids = new List<uint>();
   public int Position = -1;
   public IntPtr Current;
+  public string Link;
+  public uint Parent;
+  public IntPtr Filter;
+}
+
+/// <summary>An ordered child list: the OIDs kept in a field of its owner, the checkpoint, the position.</summary>
+internal class UdsList
+{
+  public UdsRecord Owner;
+  public string Name;
+  public List<uint> Saved;
+  public int Position = -1;
+  public IntPtr Current;
+
+  public List<uint> Oids
+  {
+    get
+    {
+      object oids;
+      if (!this.Owner.Fields.TryGetValue(this.Name, out oids) || oids == null)
+      {
+        this.Owner.Fields[this.Name] = oids = new List<uint>();
+      }
+      return (List<uint>)oids;
+    }
+  }
 }
 
 internal partial class Module1
@@ -176,8 +209,18 @@ internal partial class Module1
   /// Opens the store that lives in the file strDbName of the folder strCatalog. The context block
   /// holds the store, then the pointer of its UDS context, which is the block itself.
   /// </summary>
-  internal static unsafe belnotiaCUdsContext* OpenUdsContext(string strCatalog, string strDbName)
+  internal static unsafe belnotiaCUdsContext* OpenUdsContext(string strCatalog, string strDbName, bool bRemote)
   {
+    if (bRemote)
+    {
+      // The unit of the remote API's stand-in: a device path \a\b is the folder a/b in it.
+      string unit = Environment.GetEnvironmentVariable("RAPI_UNIT_DIR");
+      if (string.IsNullOrEmpty(unit) || !Directory.Exists(unit))
+      {
+        manageUDSException(-65582);
+      }
+      strCatalog = Path.Combine(unit, strCatalog.Replace('\\', '/').TrimStart('/'));
+    }
     UdsStore store = new UdsStore { Path = Path.Combine(strCatalog, strDbName) };
     store.Data = File.Exists(store.Path) ? UdsStore.Deserialize(File.ReadAllBytes(store.Path)) : new UdsData();
     return NewContext(store);
@@ -281,27 +324,125 @@ internal partial class Module1
 
   internal static UdsRecord Load(UdsStore store, uint oid)
   {
+    UdsRecord pending;
+    if (store.Pending.TryGetValue(oid, out pending))
+    {
+      return pending;
+    }
     UdsRow row = store.Data.Rows[oid];
-    return new UdsRecord { Store = store, Type = row.Type, Oid = oid, Fields = new Dictionary<string, object>(row.Fields) };
+    return new UdsRecord { Store = store, Type = row.Type, Oid = oid, Fields = Copy(row.Fields) };
   }
 
-  /// <summary>Stores the record, giving it an OID on its first write.</summary>
-  internal static unsafe void WriteRecord(belnotiaCUDSRecord* rec)
+  /// <summary>A copy of fields whose child lists are copies too.</summary>
+  internal static Dictionary<string, object> Copy(Dictionary<string, object> fields)
   {
-    UdsRecord record = Record(rec);
+    Dictionary<string, object> copy = new Dictionary<string, object>(fields);
+    foreach (KeyValuePair<string, object> field in fields)
+    {
+      if (field.Value is List<uint>)
+      {
+        copy[field.Key] = new List<uint>((List<uint>)field.Value);
+      }
+    }
+    return copy;
+  }
+
+  /// <summary>The OID of a record, given out (and the record kept as unwritten) when it has none.</summary>
+  internal static uint Reserve(UdsRecord record)
+  {
     if (record.Oid == 0)
     {
       record.Oid = record.Store.Data.NextOid++;
+      record.Store.Pending[record.Oid] = record;
     }
-    record.Store.Data.Rows[record.Oid] = new UdsRow { Type = record.Type, Fields = new Dictionary<string, object>(record.Fields) };
-    record.Store.Save();
+    return record.Oid;
   }
 
-  internal static unsafe void DeleteRecord(belnotiaCUDSRecord* rec)
+  /// <summary>Whether one of the fields of from links the record oid, directly or in a child list.</summary>
+  internal static bool Links(UdsRecord from, uint oid)
+  {
+    foreach (object value in from.Fields.Values)
+    {
+      if ((value is uint && (uint)value == oid) || (value is List<uint> && ((List<uint>)value).Contains(oid)))
+      {
+        return true;
+      }
+    }
+    return false;
+  }
+
+  /// <summary>
+  /// Stores the record, giving it an OID on its first write, with every unwritten record linked
+  /// to it either way, and theirs in turn.
+  /// </summary>
+  internal static unsafe void WriteRecord(belnotiaCUDSRecord* rec, pelneRaObjectBaseRoot source)
+  {
+    UdsRecord first = Record(rec);
+    UdsStore store = first.Store;
+    Stack<UdsRecord> todo = new Stack<UdsRecord>();
+    todo.Push(first);
+    Reserve(first);
+    while (todo.Count > 0)
+    {
+      UdsRecord record = todo.Pop();
+      UdsRow old;
+      store.Data.Rows.TryGetValue(record.Oid, out old);
+      store.Data.Rows[record.Oid] = old = new UdsRow { Type = record.Type, Fields = Copy(record.Fields), Version = old == null ? 1 : old.Version + 1, SyncId = old == null ? null : old.SyncId, SyncVersion = old == null ? 0 : old.SyncVersion };
+      store.Pending.Remove(record.Oid);
+      foreach (UdsRecord pending in new List<UdsRecord>(store.Pending.Values))
+      {
+        if (!todo.Contains(pending) && (Links(record, pending.Oid) || Links(pending, record.Oid)))
+        {
+          todo.Push(pending);
+        }
+      }
+    }
+    store.Save();
+    Notify(store, source);
+  }
+
+  internal static unsafe void DeleteRecord(belnotiaCUDSRecord* rec, pelneRaObjectBaseRoot source)
   {
     UdsRecord record = Record(rec);
     record.Store.Data.Rows.Remove(record.Oid);
     record.Store.Save();
+    Notify(record.Store, source);
+  }
+
+  /// <summary>The event handler of a context on its store; it holds the context weakly.</summary>
+  internal static unsafe pelneRaEventHandler* NewEventHandler(pelneRaContextBase context, belnotiaCUdsContext* ctxt)
+  {
+    IntPtr handler = (IntPtr)NewBlock(null, sizeof(nint));
+    *(IntPtr*)handler = GCHandle.ToIntPtr(GCHandle.Alloc(context, GCHandleType.Weak));
+    Store(ctxt).Handlers.Add(handler);
+    return (pelneRaEventHandler*)handler;
+  }
+
+  internal static unsafe void cs_belnotiaCUdsContext_ReleaseHandler(belnotiaBCUdsContext* ctxt, belnotiaBCUdsEventHandler* handler)
+  {
+    UdsStore store = (UdsStore)Target(ctxt);
+    if (store != null)
+    {
+      store.Handlers.Remove((IntPtr)handler);
+    }
+  }
+
+  /// <summary>~belnotiaUdsEventHandler: the handle to the context goes with the block.</summary>
+  internal static unsafe void bdz(pelneRaEventHandler* handler)
+  {
+  }
+
+  /// <summary>Tells every context on the store that source was written or deleted.</summary>
+  internal static unsafe void Notify(UdsStore store, pelneRaObjectBaseRoot source)
+  {
+    foreach (IntPtr handler in store.Handlers.ToArray())
+    {
+      pelneRaContextBase context = (pelneRaContextBase)Target((void*)handler);
+      if (context != null)
+      {
+        context.RaiseNotification(new pelneRaNotification(), source);
+      }
+    }
   }
 
   /// <summary>The record of an object (the object's block itself), or null when it holds none.</summary>
@@ -319,7 +460,7 @@ internal partial class Module1
   internal static unsafe bool belnotiaCUDSRecord_isDeleted(belnotiaCUDSRecord* rec)
   {
     UdsRecord record = Record(rec);
-    return record.Oid != 0 && !record.Store.Data.Rows.ContainsKey(record.Oid);
+    return record.Oid != 0 && !record.Store.Data.Rows.ContainsKey(record.Oid) && !record.Store.Pending.ContainsKey(record.Oid);
   }
 
   /// <summary>An object that holds no record, such as an unset link.</summary>
@@ -344,7 +485,7 @@ internal partial class Module1
     UdsRecord record = Record(rec);
     object oid;
     UdsRecord linked = null;
-    if (record.Fields.TryGetValue(name, out oid) && oid != null && record.Store.Data.Rows.ContainsKey((uint)oid))
+    if (record.Fields.TryGetValue(name, out oid) && oid != null && (record.Store.Data.Rows.ContainsKey((uint)oid) || record.Store.Pending.ContainsKey((uint)oid)))
     {
       linked = Load(record.Store, (uint)oid);
     }
@@ -361,8 +502,10 @@ internal partial class Module1
 
   internal static unsafe void SetLink(belnotiaCUDSRecord* rec, string name, belnotiaCUDSRecord* value)
   {
+    UdsRecord record = Record(rec);
     UdsRecord linked = (UdsRecord)Target(value);
-    Record(rec).Fields[name] = linked == null ? null : (object)linked.Oid;
+    Reserve(record);
+    record.Fields[name] = linked == null ? null : (object)Reserve(linked);
   }
 
   /// <summary>A link to a record of any type: the wrapper's type is kept beside the OID.</summary>
@@ -387,10 +530,196 @@ internal partial class Module1
     Record(rec).Fields[name + "Type"] = value == null ? null : value.GetType().AssemblyQualifiedName;
   }
 
-  /// <summary>The constructor of every collection: a cursor over the records of one type.</summary>
-  internal static unsafe void InitCollection(belnotiaBCUdsCollectionRW* coll, belnotiaCUDSContext* ctxt, int type)
+  /// <summary>A scalar field of the record, null when it was never set or set to null.</summary>
+  internal static unsafe pelneRaField<T> GetField<T>(belnotiaCUDSRecord* rec, string name)
   {
-    *(IntPtr*)coll = GCHandle.ToIntPtr(GCHandle.Alloc(new UdsCursor { Store = Store(ctxt), Type = type }));
+    object value;
+    return Record(rec).Fields.TryGetValue(name, out value) && value != null ? new pelneRaField<T>((T)value) : UDS.Null;
+  }
+
+  internal static unsafe void SetField<T>(belnotiaCUDSRecord* rec, string name, pelneRaField<T> value)
+  {
+    Record(rec).Fields[name] = value.IsNull() ? null : (object)(T)value;
+  }
+
+  /// <summary>The object of the record of the given type that links this record under name.</summary>
+  internal static unsafe T GetLinking<T>(belnotiaCUDSRecord* rec, int type, string name, Func<IntPtr, T> make)
+  {
+    UdsRecord record = Record(rec);
+    List<UdsRecord> records = new List<UdsRecord>(record.Store.Pending.Values);
+    foreach (uint oid in record.Store.Data.Rows.Keys)
+    {
+      records.Add(Load(record.Store, oid));
+    }
+    UdsRecord linking = record.Oid == 0 ? null : records.Find(r => r.Type == type && r.Fields.ContainsKey(name) && record.Oid.Equals(r.Fields[name]));
+    void* block = NewBlock(linking, sizeof(nint));
+    try
+    {
+      return make((IntPtr)block);
+    }
+    finally
+    {
+      delete(block);
+    }
+  }
+
+  /// <summary>A collection of the stored records of the given type that link this record under name.</summary>
+  internal static unsafe T* Children<T>(belnotiaCUDSRecord* rec, int type, string name) where T : unmanaged
+  {
+    UdsRecord record = Record(rec);
+    T* coll = New<T>();
+    *(IntPtr*)coll = GCHandle.ToIntPtr(GCHandle.Alloc(new UdsCursor { Store = record.Store, Type = type, Link = name, Parent = record.Oid }));
+    belnotiaBCUdsCollectionRW_ResetEnum((belnotiaBCUdsCollectionRW*)coll);
+    return coll;
+  }
+
+  /// <summary>The ordered child list kept in the field name of the record.</summary>
+  internal static unsafe void* GetSingleList(belnotiaCUDSRecord* rec, string name)
+  {
+    return NewBlock(new UdsList { Owner = Record(rec), Name = name }, sizeof(nint));
+  }
+
+  /// <summary>~belnotiaBCUdsSingleList: frees the object of the current element.</summary>
+  internal static unsafe void dhs(belnotiaBCUdsSingleList* list)
+  {
+    UdsList target = (UdsList)Target(list);
+    if (target != null)
+    {
+      delete((void*)target.Current);
+    }
+  }
+
+  internal static unsafe void belnotiaBCUdsSingleList_Reset(belnotiaBCUdsSingleList* list)
+  {
+    ((UdsList)Target(list)).Position = -1;
+  }
+
+  /// <summary>Steps to the next element: 0 on an element, 1 at the end.</summary>
+  internal static unsafe int CompareSingleListNode(belnotiaBCUdsSingleList* list, belnotiaBCUdsSingleList* next)
+  {
+    UdsList target = (UdsList)Target(list);
+    target.Position = Math.Min(target.Position + 1, target.Oids.Count);
+    return target.Position < target.Oids.Count ? 0 : 1;
+  }
+
+  /// <summary>The object of the current element, owned by the list until the next call.</summary>
+  internal static unsafe void* SingleListCurrent(belnotiaBCUdsSingleList* list)
+  {
+    UdsList target = (UdsList)Target(list);
+    delete((void*)target.Current);
+    target.Current = (IntPtr)NewBlock(Load(target.Owner.Store, target.Oids[target.Position]), sizeof(nint));
+    return (void*)target.Current;
+  }
+
+  /// <summary>Adds the record at index (the end when -1), or at the end when index is past it.</summary>
+  internal static unsafe int AddSingleListEntry(belnotiaBCUdsSingleList* list, belnotiaCUDSRecord* rec, int index)
+  {
+    UdsList target = (UdsList)Target(list);
+    List<uint> oids = target.Oids;
+    Reserve(target.Owner);
+    oids.Insert(index < 0 || index > oids.Count ? oids.Count : index, Reserve(Record(rec)));
+    return 0;
+  }
+
+  /// <summary>Insert: before the current element, or at the end when there is none.</summary>
+  internal static unsafe int FindSingleListEntry(belnotiaBCUdsSingleList* list, belnotiaCUDSRecord* rec)
+  {
+    return AddSingleListEntry(list, rec, Math.Max(((UdsList)Target(list)).Position, 0));
+  }
+
+  /// <summary>PushFront.</summary>
+  internal static unsafe int RemoveSingleListEntry(belnotiaBCUdsSingleList* list, belnotiaCUDSRecord* rec)
+  {
+    return AddSingleListEntry(list, rec, 0);
+  }
+
+  /// <summary>PushBack.</summary>
+  internal static unsafe int InsertSingleListEntry(belnotiaBCUdsSingleList* list, belnotiaCUDSRecord* rec, bool bWriteERId)
+  {
+    return AddSingleListEntry(list, rec, -1);
+  }
+
+  /// <summary>Delete: takes the current element out of the list; 1 when there is none.</summary>
+  internal static unsafe int CountSingleListEntries(belnotiaBCUdsSingleList* list)
+  {
+    UdsList target = (UdsList)Target(list);
+    if (target.Position < 0 || target.Position >= target.Oids.Count)
+    {
+      return 1;
+    }
+    target.Oids.RemoveAt(target.Position--);
+    return 0;
+  }
+
+  /// <summary>Moves the current element n places towards the front (MoveUp); 1 when it can't.</summary>
+  internal static unsafe int ResizeSingleList(belnotiaBCUdsSingleList* list, int n)
+  {
+    UdsList target = (UdsList)Target(list);
+    List<uint> oids = target.Oids;
+    int to = target.Position - n;
+    if (target.Position < 0 || target.Position >= oids.Count || to < 0 || to >= oids.Count)
+    {
+      return 1;
+    }
+    uint oid = oids[target.Position];
+    oids.RemoveAt(target.Position);
+    oids.Insert(target.Position = to, oid);
+    return 0;
+  }
+
+  /// <summary>MoveDown: n places towards the end.</summary>
+  internal static unsafe int TrimSingleList(belnotiaBCUdsSingleList* list, int n)
+  {
+    return ResizeSingleList(list, -n);
+  }
+
+  internal static unsafe void belnotiaBCUdsSingleList_Checkpoint(belnotiaBCUdsSingleList* list)
+  {
+    UdsList target = (UdsList)Target(list);
+    target.Saved = new List<uint>(target.Oids);
+  }
+
+  /// <summary>Confirm: the order stands, the checkpoint is dropped.</summary>
+  internal static unsafe int ClearSingleList(belnotiaBCUdsSingleList* list)
+  {
+    ((UdsList)Target(list)).Saved = null;
+    return 0;
+  }
+
+  /// <summary>Revert: the order of the last checkpoint comes back; 1 without a checkpoint.</summary>
+  internal static unsafe int GetSingleListLength(belnotiaBCUdsSingleList* list)
+  {
+    UdsList target = (UdsList)Target(list);
+    if (target.Saved == null)
+    {
+      return 1;
+    }
+    target.Owner.Fields[target.Name] = target.Saved;
+    target.Saved = null;
+    target.Position = -1;
+    return 0;
+  }
+
+  /// <summary>
+  /// The constructor of every collection: a cursor over the records of one type, which a managed
+  /// filter given as a parameter of the query lets through, skips or stops at.
+  /// </summary>
+  internal static unsafe void InitCollection(belnotiaBCUdsCollectionRW* coll, belnotiaCUDSContext* ctxt, int type, belnotiaBCUdsQuery* query)
+  {
+    UdsCursor cursor = new UdsCursor { Store = Store(ctxt), Type = type };
+    if (query != null)
+    {
+      foreach (object value in ((Dictionary<string, object>)Target(query)).Values)
+      {
+        if (value is pelneRaFilterBase)
+        {
+          belnotiaCUDSRecordFilter* filter;
+          ((pelneRaFilterBase)value).GetFilter(&filter);
+          cursor.Filter = (IntPtr)filter;
+        }
+      }
+    }
+    *(IntPtr*)coll = GCHandle.ToIntPtr(GCHandle.Alloc(cursor));
     belnotiaBCUdsCollectionRW_ResetEnum(coll);
   }
 
@@ -401,7 +730,8 @@ internal partial class Module1
     cursor.Oids.Clear();
     foreach (KeyValuePair<uint, UdsRow> row in cursor.Store.Data.Rows)
     {
-      if (row.Value.Type == cursor.Type)
+      object parent;
+      if (row.Value.Type == cursor.Type && (cursor.Link == null || (row.Value.Fields.TryGetValue(cursor.Link, out parent) && parent is uint && (uint)parent == cursor.Parent)))
       {
         cursor.Oids.Add(row.Key);
       }
@@ -413,12 +743,230 @@ internal partial class Module1
   internal static unsafe int belnotiaBCUdsCollectionRW_Next(belnotiaBCUdsCollectionRW* coll)
   {
     UdsCursor cursor = (UdsCursor)Target(coll);
-    do
+    int status = 100020;
+    while (status == 100020)
     {
-      cursor.Position++;
+      do
+      {
+        cursor.Position++;
+      }
+      while (cursor.Position < cursor.Oids.Count && !cursor.Store.Data.Rows.ContainsKey(cursor.Oids[cursor.Position]));
+      if (cursor.Position >= cursor.Oids.Count)
+      {
+        return 1;
+      }
+      status = cursor.Filter == IntPtr.Zero ? 0 : ApplyRecordFilter((dv*)cursor.Filter, (belnotiaCUDSRecord*)CollectionCurrent(coll));
     }
-    while (cursor.Position < cursor.Oids.Count && !cursor.Store.Data.Rows.ContainsKey(cursor.Oids[cursor.Position]));
-    return cursor.Position < cursor.Oids.Count ? 0 : 1;
+    if (status == 100021)
+    {
+      cursor.Position = cursor.Oids.Count;
+      return 1;
+    }
+    return 0;
+  }
+
+  /// <summary>The record types that the synchronization flags select.</summary>
+  internal static readonly Dictionary<uint, Type> SyncTypes = new Dictionary<uint, Type>
+  {
+    { belnotiaCUdsNetSynchronization.UdsSynchWayPoint, typeof(NavigationData.belnotiaCUdsWayPoint) },
+    { belnotiaCUdsNetSynchronization.UdsSynchRoute, typeof(NavigationData.belnotiaCUdsRoute) },
+    { belnotiaCUdsNetSynchronization.UdsSynchTrack, typeof(NavigationData.mgnCUdsTrack) },
+    { belnotiaCUdsNetSynchronization.UdsSynchGeoCache, typeof(NavigationData.belnotiaCUdsGeoCache) },
+    { belnotiaCUdsNetSynchronization.UdsSynchMultimedia, typeof(NavigationData.belnotiaCUdsMultiMedia) },
+    { belnotiaCUdsNetSynchronization.UdsSynchPOI, typeof(PointOfInterest) },
+    { belnotiaCUdsNetSynchronization.UdsSynchContact, typeof(NavigationData.belnotiaCUdsContact) },
+  };
+
+  /// <summary>The object of a stored record, of the given wrapper type.</summary>
+  internal static unsafe pelneRaObjectBaseRoot Wrap(Type type, UdsStore store, uint oid)
+  {
+    pelneRaObjectBaseRoot obj = (pelneRaObjectBaseRoot)Activator.CreateInstance(type);
+    void* block = NewBlock(Load(store, oid), sizeof(nint));
+    obj.Assign((belnotiaCUDSRecord*)block);
+    delete(block);
+    return obj;
+  }
+
+  /// <summary>
+  /// Copies a stored record, and the records it links, from one store to another: over the
+  /// record target, or as a new record when target is 0. Both then count as synchronized.
+  /// </summary>
+  internal static uint CopyRow(UdsStore from, uint oid, UdsStore to, uint target, Dictionary<uint, uint> copied)
+  {
+    UdsRow row = from.Data.Rows[oid];
+    copied[oid] = target = target == 0 ? to.Data.NextOid++ : target;
+    Dictionary<string, object> fields = Copy(row.Fields);
+    foreach (KeyValuePair<string, object> field in row.Fields)
+    {
+      if (field.Value is uint && from.Data.Rows.ContainsKey((uint)field.Value))
+      {
+        fields[field.Key] = copied.ContainsKey((uint)field.Value) ? copied[(uint)field.Value] : CopyRow(from, (uint)field.Value, to, 0, copied);
+      }
+      else if (field.Value is List<uint>)
+      {
+        fields[field.Key] = ((List<uint>)field.Value).ConvertAll(o => copied.ContainsKey(o) ? copied[o] : CopyRow(from, o, to, 0, copied));
+      }
+    }
+    row.SyncId = row.SyncId ?? Guid.NewGuid().ToString();
+    row.SyncVersion = row.Version;
+    to.Data.Rows[target] = new UdsRow { Type = row.Type, Fields = fields, Version = row.Version, SyncId = row.SyncId, SyncVersion = row.Version };
+    return target;
+  }
+
+  /// <summary>The stored record of the given type and synchronization identity, or 0.</summary>
+  internal static uint FindSynced(UdsStore store, int type, string syncId)
+  {
+    foreach (KeyValuePair<uint, UdsRow> row in store.Data.Rows)
+    {
+      if (row.Value.Type == type && syncId != null && row.Value.SyncId == syncId)
+      {
+        return row.Key;
+      }
+    }
+    return 0;
+  }
+
+  /// <summary>
+  /// Synchronizes the selected record types of two stores, each in a transaction that Complete
+  /// ends. A record new on one side is copied to the other; a record changed on one side is
+  /// copied over its twin; changed on both, OnConflict chooses; a record whose twin is gone is
+  /// deleted with UdsSynchDelete, else copied again. BeforeSync answering true leaves a record
+  /// out; progress answering true stops the synchronization.
+  /// </summary>
+  internal static unsafe bool NetSyncStart(belnotiaCUdsSynchCtxt* pSynch, belnotiaCUdsContext* pPc, belnotiaCUdsContext* pUnit)
+  {
+    object[] synch = (object[])Target(pSynch);
+    belnotiaCUdsNetSynchronization owner = (belnotiaCUdsNetSynchronization)synch[0];
+    UdsStore[] stores = { Store(pPc), Store(pUnit) };
+    synch[2] = (IntPtr)pPc;
+    synch[3] = (IntPtr)pUnit;
+    cs_belnotiaCUdsContext_Begin((belnotiaBCUdsContext*)pPc);
+    cs_belnotiaCUdsContext_Begin((belnotiaBCUdsContext*)pUnit);
+    foreach (KeyValuePair<uint, Type> selected in SyncTypes)
+    {
+      if (((uint)synch[1] & selected.Key) == 0)
+      {
+        continue;
+      }
+      int type = (int)selected.Value.GetMethod("UDSObjectType").Invoke(null, null);
+      List<KeyValuePair<int, uint>> records = new List<KeyValuePair<int, uint>>();
+      for (int side = 0; side < 2; side++)
+      {
+        foreach (KeyValuePair<uint, UdsRow> row in stores[side].Data.Rows)
+        {
+          if (row.Value.Type == type && (side == 0 || FindSynced(stores[0], type, row.Value.SyncId) == 0))
+          {
+            records.Add(new KeyValuePair<int, uint>(side, row.Key));
+          }
+        }
+      }
+      uint done = 0;
+      foreach (KeyValuePair<int, uint> record in records)
+      {
+        int side = record.Key;
+        uint oid = record.Value;
+        UdsRow row = stores[side].Data.Rows[oid];
+        uint twin = FindSynced(stores[1 - side], type, row.SyncId);
+        if (twin == 0 && row.SyncId != null && ((uint)synch[1] & belnotiaCUdsNetSynchronization.UdsSynchDelete) != 0)
+        {
+          stores[side].Data.Rows.Remove(oid);
+          continue;
+        }
+        bool mine = row.Version != row.SyncVersion;
+        bool theirs = twin != 0 && stores[1 - side].Data.Rows[twin].Version != stores[1 - side].Data.Rows[twin].SyncVersion;
+        if (twin != 0 && !mine && !theirs)
+        {
+          continue;
+        }
+        if (twin != 0 && theirs && (!mine || owner.RaiseConflict(belnotiaNetSyncDirection.PCToUnit, Wrap(selected.Value, stores[0], oid), Wrap(selected.Value, stores[1], twin)) == belnotiaNetConflictResolution.CR_TARGET))
+        {
+          uint other = twin;
+          twin = oid;
+          oid = other;
+          side = 1 - side;
+        }
+        belnotiaNetSyncDirection direction = (belnotiaNetSyncDirection)side;
+        if (owner.RaiseBeforeSyncObject(Wrap(selected.Value, stores[side], oid), direction))
+        {
+          continue;
+        }
+        twin = CopyRow(stores[side], oid, stores[1 - side], twin, new Dictionary<uint, uint>());
+        if (owner.RaiseProgress(Wrap(selected.Value, stores[1 - side], twin), direction, ++done, (uint)records.Count))
+        {
+          return true;
+        }
+      }
+    }
+    return true;
+  }
+
+  /// <summary>Ends the transactions of both stores: commits or restores them.</summary>
+  internal static unsafe void NetSyncComplete(belnotiaCUdsSynchCtxt* pSynch, bool bCommit)
+  {
+    object[] synch = (object[])Target(pSynch);
+    for (int side = 2; side < 4; side++)
+    {
+      if (synch[side] != null && bCommit)
+      {
+        cs_belnotiaCUdsContext_Commit((belnotiaBCUdsContext*)(IntPtr)synch[side]);
+      }
+      else if (synch[side] != null)
+      {
+        cs_belnotiaCUdsContext_Abort((belnotiaBCUdsContext*)(IntPtr)synch[side]);
+      }
+      synch[side] = null;
+    }
+  }
+
+  /// <summary>A query: its parameters by name.</summary>
+  internal static unsafe belnotiaCUdsQuery* NewQuery()
+  {
+    return (belnotiaCUdsQuery*)NewBlock(new Dictionary<string, object>(), sizeof(nint));
+  }
+
+  internal static unsafe object GetQueryParameter(belnotiaCUdsQuery* query, string name)
+  {
+    object value;
+    ((Dictionary<string, object>)Target(query)).TryGetValue(name, out value);
+    return value;
+  }
+
+  internal static unsafe void SetQueryParameter(belnotiaCUdsQuery* query, string name, object value)
+  {
+    ((Dictionary<string, object>)Target(query)).Remove(name);
+    if (value != null)
+    {
+      ((Dictionary<string, object>)Target(query)).Add(name, value);
+    }
+  }
+
+  internal static unsafe void DeleteQuery(belnotiaCUdsQuery* query)
+  {
+    delete(query);
+  }
+
+  /// <summary>
+  /// The native record filter of a managed filter, laid out as ApplyRecordFilter reads it: the
+  /// filter's handle at 8, the handle of the record type it wraps records in at 12.
+  /// </summary>
+  internal static unsafe NativeFilterHost* CreateFilterHost(pelneRaFilterBase filter, Type type)
+  {
+    byte* host = (byte*)NewBlock(null, 16);
+    SetFilterHandleTarget(AllocFilterHandle((jk*)(host + 8)), filter);
+    SetTypeHandleTarget(AllocTypeHandle((lb*)(host + 12)), type);
+    return (NativeFilterHost*)host;
+  }
+
+  internal static unsafe void GetHostFilter(NativeFilterHost* host, belnotiaCUDSRecordFilter** ppFilter)
+  {
+    *ppFilter = (belnotiaCUDSRecordFilter*)host;
+  }
+
+  internal static unsafe void DeleteFilterHost(NativeFilterHost* host)
+  {
+    FreeFilterHandle((jk*)((byte*)host + 8));
+    FreeTypeHandle((lb*)((byte*)host + 12));
+    delete(host);
   }
 
   /// <summary>The object of the current record, owned by the collection until the next call.</summary>
@@ -432,167 +980,167 @@ internal partial class Module1
 
   internal static unsafe void CreateAddressBookList(ea* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1022());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1022(), query);
   }
 
   internal static unsafe void CreateAddressList(dz* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1007());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1007(), query);
   }
 
   internal static unsafe void CreateAddressGroupList(eb* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1023());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1023(), query);
   }
 
   internal static unsafe void CreateAdventureChainList(ed* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1028());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1028(), query);
   }
 
   internal static unsafe void CreateAdventureList(ec* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1026());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1026(), query);
   }
 
   internal static unsafe void CreateAdventureDiaryList(CollectionSlot01* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1027());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1027(), query);
   }
 
   internal static unsafe void InitAlertsCollection(CollectionSlot02* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1010());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1010(), query);
   }
 
   internal static unsafe void InitCategoryCollection(CollectionSlot03* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1008());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1008(), query);
   }
 
   internal static unsafe void InitContactCollection(CollectionSlot04* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1024());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1024(), query);
   }
 
   internal static unsafe void InitDestinationHistoryCollection(CollectionSlot06* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1031());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1031(), query);
   }
 
   internal static unsafe void InitDestinationCollection(CollectionSlot05* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1030());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1030(), query);
   }
 
   internal static unsafe void InitDirectionsCollection(CollectionSlot07* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1021());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1021(), query);
   }
 
   internal static unsafe void InitEnumerableCollection(CollectionSlot10* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1012());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1012(), query);
   }
 
   internal static unsafe void InitGeoCacheAttributeCollection(CollectionSlot09* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1014());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1014(), query);
   }
 
   internal static unsafe void InitGeoCacheCollection(CollectionSlot08* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1011());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1011(), query);
   }
 
   internal static unsafe void CreateGeoCacheOwnerList(CollectionSlot11* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1033());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1033(), query);
   }
 
   internal static unsafe void CreateGeoPointList(CollectionSlot12* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1003());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1003(), query);
   }
 
   internal static unsafe void CreateGpsFixList(CollectionSlot13* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1002());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1002(), query);
   }
 
   internal static unsafe void CreateIconsList(CollectionSlot14* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1009());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1009(), query);
   }
 
   internal static unsafe void CreateMultiMediaList(CollectionSlot15* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1025());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1025(), query);
   }
 
   internal static unsafe void CreatePoiList(CollectionSlot17* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1006());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1006(), query);
   }
 
   internal static unsafe void CreatePartnershipList(CollectionSlot16* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1004());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1004(), query);
   }
 
   internal static unsafe void CreateRouteList(CollectionSlot18* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1015());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1015(), query);
   }
 
   internal static unsafe void CreateRouteSegmentList(CollectionSlot19* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1016());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1016(), query);
   }
 
   internal static unsafe void CreateSavedRouteCollection(CollectionSlot20* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1032());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1032(), query);
   }
 
   internal static unsafe void CreateSynchLogCollection(CollectionSlot21* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1029());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1029(), query);
   }
 
   internal static unsafe void CreateTagCollection(CollectionSlot22* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1001());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1001(), query);
   }
 
   internal static unsafe void CreateTrackCollection(CollectionSlot23* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1017());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1017(), query);
   }
 
   internal static unsafe void CreateTrackPointCollection(CollectionSlot24* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1019());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1019(), query);
   }
 
   internal static unsafe void CreateTrackSegmentCollection(CollectionSlot25* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1018());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1018(), query);
   }
 
   internal static unsafe void CreateTravelBugCollection(CollectionSlot26* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1013());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1013(), query);
   }
 
   internal static unsafe void CreateViaPointCollection(CollectionSlot27* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1020());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1020(), query);
   }
 
   internal static unsafe void CreateWayPointCollection(CollectionSlot28* coll, belnotiaCUDSContext* ctxt, belnotiaBCUdsQuery* query)
   {
-    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1005());
+    InitCollection((belnotiaBCUdsCollectionRW*)coll, ctxt, GetErrorCode1005(), query);
   }
 
   // The C runtime's start-up state of a mixed-mode module.
@@ -633,32 +1181,16 @@ internal partial class Module1
   [DllImport(NativeLibrary)]
   internal static extern unsafe int _atexit_m_appdomain(delegate*<void> p0);
 
-  [DllImport(NativeLibrary)]
-  internal static extern unsafe void* GetSingleList(belnotiaCUDSRecord* p0, string p1);
 
-  [DllImport(NativeLibrary)]
-  internal static extern unsafe NativeFilterHost* CreateFilterHost(pelneRaFilterBase p0, Type p1);
 
-  [DllImport(NativeLibrary)]
-  internal static extern unsafe void GetHostFilter(NativeFilterHost* p0, belnotiaCUDSRecordFilter** p1);
 
-  [DllImport(NativeLibrary)]
-  internal static extern unsafe void DeleteFilterHost(NativeFilterHost* p0);
 
-  [DllImport(NativeLibrary)]
-  internal static extern unsafe object GetQueryParameter(belnotiaCUdsQuery* p0, string p1);
 
-  [DllImport(NativeLibrary)]
-  internal static extern unsafe void SetQueryParameter(belnotiaCUdsQuery* p0, string p1, object p2);
 
-  [DllImport(NativeLibrary)]
-  internal static extern unsafe void DeleteQuery(belnotiaCUdsQuery* p0);
 
   [DllImport(NativeLibrary)]
   internal static extern unsafe void DestroyGpsFix(belnotiaGpsFix_t* p0);
 
-  [DllImport(NativeLibrary)]
-  internal static extern unsafe void cs_belnotiaCUdsContext_ReleaseHandler(belnotiaBCUdsContext* p0, belnotiaBCUdsEventHandler* p1);
 
   [DllImport(NativeLibrary)]
   internal static extern unsafe void _app_exit_callback();
@@ -711,14 +1243,8 @@ internal partial class Module1
   [DllImport(NativeLibrary)]
   internal static extern unsafe void bdh(c.m* p0, object p1);
 
-  [DllImport(NativeLibrary)]
-  internal static extern unsafe void bdz(pelneRaEventHandler* p0);
 
-  [DllImport(NativeLibrary)]
-  internal static extern unsafe void belnotiaBCUdsSingleList_Checkpoint(belnotiaBCUdsSingleList* p0);
 
-  [DllImport(NativeLibrary)]
-  internal static extern unsafe void belnotiaBCUdsSingleList_Reset(belnotiaBCUdsSingleList* p0);
 
   [DllImport(NativeLibrary)]
   internal static extern unsafe NativeContext* bmq(NativeContext* p0, belnotiaCUDSContext* p1);
@@ -870,8 +1396,6 @@ internal partial class Module1
   [DllImport(NativeLibrary)]
   internal static extern unsafe void cja(VariantPtr* p0, VariantPtr* p1, bool p2);
 
-  [DllImport(NativeLibrary)]
-  internal static extern unsafe int ClearSingleList(belnotiaBCUdsSingleList* p0);
 
   [DllImport(NativeLibrary)]
   internal static extern unsafe ushort cmj(belnotiaCEdbVarData* p0, int p1);
@@ -891,8 +1415,6 @@ internal partial class Module1
   [DllImport(NativeLibrary)]
   internal static extern unsafe sbyte cmo(belnotiaCEdbVarData* p0, int p1);
 
-  [DllImport(NativeLibrary)]
-  internal static extern unsafe int CompareSingleListNode(belnotiaBCUdsSingleList* p0, belnotiaBCUdsSingleList* p1);
 
   [DllImport(NativeLibrary)]
   internal static extern unsafe void coo(belnotiaCEdbVarData* p0, float p1);
@@ -912,8 +1434,6 @@ internal partial class Module1
   [DllImport(NativeLibrary)]
   internal static extern unsafe void cos(belnotiaCEdbVarData* p0, short p1);
 
-  [DllImport(NativeLibrary)]
-  internal static extern unsafe int CountSingleListEntries(belnotiaBCUdsSingleList* p0);
 
   [DllImport(NativeLibrary)]
   internal static extern unsafe void cqf(belnotiaCEdbVarData* p0, byte p1);
@@ -1017,8 +1537,6 @@ internal partial class Module1
   [DllImport(NativeLibrary)]
   internal static extern unsafe void DestroyViaPointType(belnotiaViaPointType_t* p0);
 
-  [DllImport(NativeLibrary)]
-  internal static extern unsafe void dhs(belnotiaBCUdsSingleList* p0);
 
   [DllImport(NativeLibrary)]
   internal static extern unsafe void dhu(belnotiaCUdsTrackPoint* p0);
@@ -1035,17 +1553,11 @@ internal partial class Module1
   [DllImport(NativeLibrary)]
   internal static extern unsafe sbyte* dxn(std.StdPgHandle* p0);
 
-  [DllImport(NativeLibrary)]
-  internal static extern unsafe int FindSingleListEntry(belnotiaBCUdsSingleList* p0, belnotiaCUDSRecord* p1);
 
-  [DllImport(NativeLibrary)]
-  internal static extern unsafe int GetSingleListLength(belnotiaBCUdsSingleList* p0);
 
   [DllImport(NativeLibrary)]
   internal static extern unsafe void* GetVariantObject(VariantPtr* p0);
 
-  [DllImport(NativeLibrary)]
-  internal static extern unsafe int InsertSingleListEntry(belnotiaBCUdsSingleList* p0, belnotiaCUDSRecord* p1, bool p2);
 
   [DllImport(NativeLibrary)]
   internal static extern unsafe bool Parse(belnotiaCUdsQuery* p0);
@@ -1053,11 +1565,7 @@ internal partial class Module1
   [DllImport(NativeLibrary)]
   internal static extern unsafe void ReleaseTrack(belnotiaCUdsTrack* p0);
 
-  [DllImport(NativeLibrary)]
-  internal static extern unsafe int RemoveSingleListEntry(belnotiaBCUdsSingleList* p0, belnotiaCUDSRecord* p1);
 
-  [DllImport(NativeLibrary)]
-  internal static extern unsafe int ResizeSingleList(belnotiaBCUdsSingleList* p0, int p1);
 
   [DllImport(NativeLibrary)]
   internal static extern unsafe void RevertFilter(belnotiaCUdsQuery* p0);
@@ -1074,8 +1582,6 @@ internal partial class Module1
   [DllImport(NativeLibrary)]
   internal static extern unsafe sbyte* strncpy(sbyte* p0, sbyte* p1, uint p2);
 
-  [DllImport(NativeLibrary)]
-  internal static extern unsafe int TrimSingleList(belnotiaBCUdsSingleList* p0, int p1);
 
   [DllImport(NativeLibrary)]
   internal static extern unsafe ushort* wcscpy(ushort* p0, ushort* p1);

@@ -125,10 +125,21 @@ namespace MapEngine
 
     public enum ECopyingImagesState
     {
+        ECIS_NOT_STARTED,
+        ECIS_IN_PROGRESS,
+        ECIS_FINISHED
     }
 
+    /// <summary>
+    /// ECIR_NOT_ALL_COPIED: an image could not be read or written, the others are copied.
+    /// ECIR_GPX_ERROR: the GPX file could not be read or written back.
+    /// </summary>
     public enum ECopyingImagesResult
     {
+        ECIR_OK,
+        ECIR_STOPPED,
+        ECIR_NOT_ALL_COPIED,
+        ECIR_GPX_ERROR
     }
 
     public delegate void MapPositionChangedEventHandler(object sender, MapPositionChangedEventArgs e);

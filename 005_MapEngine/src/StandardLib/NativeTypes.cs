@@ -2,6 +2,8 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.VisualC;
 
+// Native structures of the map engine, C++ namespace StandardLib. The code reaches them only through
+// pointers and raw offsets, so they are opaque here.
 namespace StandardLib
 {
     [StructLayout(LayoutKind.Sequential, Size = 1)]

@@ -118,9 +118,9 @@ namespace NavigationData
 				Module1.manageUDSException(num);
 			}
 		}
-		public virtual object Current
+		public unsafe virtual object Current
 		{
-			get;
+			get { return new belnotiaCUdsAdventureChain((global::belnotiaCUdsAdventureChain*)Module1.SingleListCurrent((belnotiaBCUdsSingleList*)this.m_pList)); }
 		}
 		/// <summary>
 		/// Captures native list state without checking any result code.

@@ -31,12 +31,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
   }
 
@@ -66,12 +66,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
   }
 
@@ -101,12 +101,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
   }
 
@@ -186,12 +186,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.m_pT);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.m_pT, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.m_pT);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.m_pT, this);
     }
   }
 
@@ -221,12 +221,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.m_pT);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.m_pT, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.m_pT);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.m_pT, this);
     }
   }
 
@@ -256,12 +256,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.m_pT);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.m_pT, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.m_pT);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.m_pT, this);
     }
   }
 
@@ -291,12 +291,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.m_pT);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.m_pT, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.m_pT);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.m_pT, this);
     }
   }
 
@@ -326,12 +326,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativeHandle);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativeHandle, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativeHandle);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativeHandle, this);
     }
   }
 
@@ -361,12 +361,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
   }
 
@@ -396,12 +396,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
   }
 
@@ -456,12 +456,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
   }
 
@@ -491,12 +491,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
   }
 
@@ -526,12 +526,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
   }
 
@@ -561,12 +561,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
   }
 
@@ -596,12 +596,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
   }
 
@@ -631,12 +631,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
   }
 
@@ -666,12 +666,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.m_pT);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.m_pT, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.m_pT);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.m_pT, this);
     }
   }
 
@@ -701,12 +701,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
   }
 
@@ -736,12 +736,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
   }
 
@@ -821,12 +821,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
   }
 
@@ -856,12 +856,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
   }
 
@@ -891,12 +891,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
   }
 
@@ -926,12 +926,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
   }
 
@@ -961,12 +961,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
   }
 
@@ -996,12 +996,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
   }
 
@@ -1031,12 +1031,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
   }
 
@@ -1066,12 +1066,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
   }
 
@@ -1101,12 +1101,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
   }
 
@@ -1136,12 +1136,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.NativePointer, this);
     }
   }
 
@@ -1171,12 +1171,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.AdventurePointer);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.AdventurePointer, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.AdventurePointer);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.AdventurePointer, this);
     }
   }
 
@@ -1206,12 +1206,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.AdventureChainPointer);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.AdventureChainPointer, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.AdventureChainPointer);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.AdventureChainPointer, this);
     }
   }
 
@@ -1241,12 +1241,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.AdventureDiaryPointer);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.AdventureDiaryPointer, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.AdventureDiaryPointer);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.AdventureDiaryPointer, this);
     }
   }
 
@@ -1276,12 +1276,12 @@ namespace NavigationData
 
     public unsafe void Write()
     {
-      Module1.WriteRecord((belnotiaCUDSRecord*)this.AlertsPointer);
+      Module1.WriteRecord((belnotiaCUDSRecord*)this.AlertsPointer, this);
     }
 
     public unsafe void Delete()
     {
-      Module1.DeleteRecord((belnotiaCUDSRecord*)this.AlertsPointer);
+      Module1.DeleteRecord((belnotiaCUDSRecord*)this.AlertsPointer, this);
     }
   }
 

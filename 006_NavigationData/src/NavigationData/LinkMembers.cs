@@ -330,7 +330,8 @@ namespace NavigationData
 
     protected unsafe belnotiaCUdsGpsFix _getFix()
     {
-      return Module1.GetLink(this.GetRecord(), "Fix", p => new belnotiaCUdsGpsFix((global::belnotiaCUdsGpsFix*)p));
+      // The fix links its geo point, not the other way round.
+      return Module1.GetLinking(this.GetRecord(), Module1.GetErrorCode1002(), "GeoPoint", p => new belnotiaCUdsGpsFix((global::belnotiaCUdsGpsFix*)p));
     }
   }
 

@@ -897,9 +897,9 @@ namespace NavigationData
       return this;
     }
 
-    public virtual object Current
+    public unsafe virtual object Current
     {
-      get;
+      get { return new belnotiaCUdsDestinationHistory((global::belnotiaCUdsDestinationHistory*)Module1.SingleListCurrent((belnotiaBCUdsSingleList*)this.m_pList)); }
     }
   }
 

@@ -13,18 +13,25 @@ namespace NavigationData
     public unsafe pelneRaContextBase(pelneRaContextBase pUdsContext)
     {
       this.m_pCtxt = Module1.NewContext(Module1.Target(pUdsContext.UDS()));
+      this.m_pHandler = Module1.NewEventHandler(this, this.m_pCtxt);
     }
 
     /// <summary>Opens the store that lives in the file strDbName of the folder strCatalog.</summary>
     public unsafe void Open(string strCatalog, string strDbName, string strLayout, int kbBufferPool, int flags, string strPwd, [MarshalAs(UnmanagedType.U1)] bool bRemote, string strHost, string strConn)
     {
       this.unmanagedOnly();
-      this.m_pCtxt = Module1.OpenUdsContext(strCatalog, strDbName);
+      this.m_pCtxt = Module1.OpenUdsContext(strCatalog, strDbName, bRemote);
+      this.m_pHandler = Module1.NewEventHandler(this, this.m_pCtxt);
     }
   }
 
   public partial class pelneRaQuery
   {
+    public unsafe pelneRaQuery()
+    {
+      this.m_pQuery = Module1.NewQuery();
+    }
+
     public unsafe void GetParameter<T>(string name, ref T val)
     {
       val = (T)Module1.GetQueryParameter(this.m_pQuery, name);
@@ -69,6 +76,12 @@ namespace NavigationData
 
   public partial class belnotiaCUdsNetSynchronization
   {
+    /// <summary>A synchronization of the record types that flags selects (UdsSynchWayPoint | ...).</summary>
+    public unsafe belnotiaCUdsNetSynchronization(uint flags)
+    {
+      this.m_pNetSynchCtxt = (belnotiaCUdsNetSynchCtxt*)Module1.NewBlock(new object[] { this, flags, null, null }, sizeof(nint));
+    }
+
     private unsafe void Free()
     {
       if (this.m_pNetSynchCtxt != null)
@@ -79,14 +92,17 @@ namespace NavigationData
     }
   }
 
-  /// <summary>The synchronization of the native library that this part does not hold.</summary>
+  /// <summary>The synchronization of two stores (UdsStore.cs).</summary>
   internal static class NativeMethods
   {
-    [DllImport(Module1.NativeLibrary)]
-    [return: MarshalAs(UnmanagedType.U1)]
-    public static extern unsafe bool udsNetSyncStart(belnotiaCUdsSynchCtxt* pSynch, belnotiaCUdsContext* pPc, belnotiaCUdsContext* pUnit);
+    public static unsafe bool udsNetSyncStart(belnotiaCUdsSynchCtxt* pSynch, belnotiaCUdsContext* pPc, belnotiaCUdsContext* pUnit)
+    {
+      return Module1.NetSyncStart(pSynch, pPc, pUnit);
+    }
 
-    [DllImport(Module1.NativeLibrary)]
-    public static extern unsafe void udsNetSyncComplete(belnotiaCUdsSynchCtxt* pSynch, [MarshalAs(UnmanagedType.U1)] bool bCommit);
+    public static unsafe void udsNetSyncComplete(belnotiaCUdsSynchCtxt* pSynch, bool bCommit)
+    {
+      Module1.NetSyncComplete(pSynch, bCommit);
+    }
   }
 }

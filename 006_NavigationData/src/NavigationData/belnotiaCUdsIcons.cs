@@ -3,7 +3,7 @@ namespace NavigationData
     /// <summary>
     /// Wraps a native icons object. Equality and the id come from its stored record.
     /// </summary>
-    public class belnotiaCUdsIcons : IconsBase, System.IDisposable
+    public partial class belnotiaCUdsIcons : IconsBase, System.IDisposable
     {
         private void ReleaseManaged()
         {

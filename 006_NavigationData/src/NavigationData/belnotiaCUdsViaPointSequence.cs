@@ -88,7 +88,7 @@ namespace NavigationData
         }
 
         public virtual object Current
-        {get;}
+        {get { return new belnotiaCUdsViaPoint((global::belnotiaCUdsViaPoint*)Module1.SingleListCurrent((belnotiaBCUdsSingleList*)m_pList)); }}
 
         /// <summary>
         /// Passes null as the second argument to the native call. Native 0 gives true, a negative

@@ -26,6 +26,18 @@ public struct pelneRaField<T>
 		m_bIsNull = true;
 	}
 
+	/// <summary>The value as text in the given format; a null field raises -65563.</summary>
+	public string ToString(System.IFormatProvider provider)
+	{
+		return System.Convert.ToString((T)this, provider);
+	}
+
+	/// <summary>A text field in lower case; a null field raises -65563.</summary>
+	public string ToLower()
+	{
+		return ((string)(object)(T)this).ToLower();
+	}
+
 	[return: MarshalAs(UnmanagedType.U1)]
 	public bool IsNull()
 	{
