@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization.Formatters.Binary;
 using Xunit;
 
 namespace NavigationDataTests
@@ -284,6 +285,14 @@ namespace NavigationDataTests
             Assert.Equal(new List<string> { "ctx False", "other False", "ctx True", "other True" }, seen);
         }
 
+        private pelneRaContext OpenUnit()
+        {
+            pelneRaContext device = new pelneRaContext();
+            contexts.Add(device);
+            device.Open("user.uds", "", 0, 0, "", true, "", "");
+            return device;
+        }
+
         private static belnotiaCUdsWayPoint WayPoint(pelneRaContext ctx, string name, double latitude)
         {
             belnotiaCUdsGeoPoint point = new belnotiaCUdsGeoPoint(ctx);
@@ -306,9 +315,7 @@ namespace NavigationDataTests
             using (UnitFolder unit = new UnitFolder())
             {
                 pelneRaContext pc = Open();
-                pelneRaContext device = new pelneRaContext();
-                contexts.Add(device);
-                device.Open("user.uds", "", 0, 0, "", true, "", "");
+                pelneRaContext device = OpenUnit();
                 belnotiaCUdsWayPoint home = WayPoint(pc, "home", 1);
                 WayPoint(device, "mill", 2);
                 new belnotiaCUdsRoute(pc).Write();
@@ -340,6 +347,35 @@ namespace NavigationDataTests
                 Assert.Equal(new List<string> { "home on pc / home on unit" }, conflicts);
                 Assert.Equal(new List<string> { "home on unit 1", "mill 2" }, Names(pc));
                 Assert.Equal(new List<string> { "home on unit 1", "mill 2" }, Names(device));
+            }
+        }
+
+        private static void Synchronize(pelneRaContext pc, pelneRaContext device)
+        {
+            belnotiaCUdsNetSynchronization sync = new belnotiaCUdsNetSynchronization(belnotiaCUdsNetSynchronization.UdsSynchWayPoint);
+            sync.Start(pc, device);
+            sync.Complete(true);
+        }
+
+        [Fact]
+        public void SynchronizingAChangedWayPointAgainUpdatesItsTwinAndGeoPointInPlace()
+        {
+            using (UnitFolder unit = new UnitFolder())
+            {
+                pelneRaContext pc = Open();
+                pelneRaContext device = OpenUnit();
+                belnotiaCUdsWayPoint home = WayPoint(pc, "home", 1);
+                Synchronize(pc, device);
+                belnotiaCUdsGeoPoint point = home.GeoPoint;
+                point.Latitude = 3;
+                point.Write();
+                home.Name = "moved";
+                home.Write();
+                Synchronize(pc, device);
+                Assert.Equal(new List<string> { "moved 3" }, Names(device));
+                // The unit's file holds the waypoint and its geo point, no older copies.
+                object data = new BinaryFormatter().Deserialize(new MemoryStream(File.ReadAllBytes(Path.Combine(unit.Root, "user.uds"))));
+                Assert.Equal(2, ((IDictionary)data.GetType().GetField("Rows").GetValue(data)).Count);
             }
         }
 

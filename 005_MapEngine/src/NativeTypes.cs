@@ -293,14 +293,6 @@ public struct CMapObject
 [NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-public struct CMapSession
-{
-}
-
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-[NativeCppClass]
-[MiscellaneousBits(64)]
-[DebugInfoInPDB]
 public struct CMapSpatialDB
 {
 }
@@ -310,14 +302,6 @@ public struct CMapSpatialDB
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
 public struct CMapThreadContext
-{
-}
-
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-[NativeCppClass]
-[MiscellaneousBits(64)]
-[DebugInfoInPDB]
-public struct CMapWorkspace
 {
 }
 
@@ -546,14 +530,6 @@ public struct CameraParams
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
 public struct CollageGenerator
-{
-}
-
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-[NativeCppClass]
-[MiscellaneousBits(64)]
-[DebugInfoInPDB]
-public struct CoordinateSystemBase
 {
 }
 
@@ -1339,12 +1315,17 @@ public struct UnmanagedAddrSearchImpl
 {
 }
 
-[StructLayout(LayoutKind.Sequential, Size = 1)]
+/// <summary>
+/// The display flags of the user data (UserDisplayOptions) and the id of the object drawn in front.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
 public struct UserDisplayData
 {
+    public int flags;
+    public int front_id;
 }
 
 /// <summary>
@@ -1468,14 +1449,6 @@ public struct CRoutingExecuter
 [NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-public struct IDirect3DSwapChain9
-{
-}
-
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-[NativeCppClass]
-[MiscellaneousBits(64)]
-[DebugInfoInPDB]
 public struct IDirect3DTexture9
 {
 }
@@ -1504,12 +1477,15 @@ public struct TopoDataProvider
 {
 }
 
-[StructLayout(LayoutKind.Sequential, Size = 1)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 [NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
 public struct UserDataDisplayObject
 {
+    public int type;
+    public int origin;
+    public int objectID;
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 1)]
@@ -1540,14 +1516,6 @@ public struct _D3DPRESENT_PARAMETERS_
 [NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-public struct CMapDisplay
-{
-}
-
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-[NativeCppClass]
-[MiscellaneousBits(64)]
-[DebugInfoInPDB]
 public struct CMediaStream
 {
 }
@@ -1564,47 +1532,7 @@ public struct ID3DXMesh
 [NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-public struct ScreenIconCentered
-{
-}
-
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-[NativeCppClass]
-[MiscellaneousBits(64)]
-[DebugInfoInPDB]
-public struct IDirect3DDevice9
-{
-}
-
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-[NativeCppClass]
-[MiscellaneousBits(64)]
-[DebugInfoInPDB]
 public struct CRoutingSession
-{
-}
-
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-[NativeCppClass]
-[MiscellaneousBits(64)]
-[DebugInfoInPDB]
-public struct TilesManager
-{
-}
-
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-[NativeCppClass]
-[MiscellaneousBits(64)]
-[DebugInfoInPDB]
-public struct IDirect3DSurface9
-{
-}
-
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-[NativeCppClass]
-[MiscellaneousBits(64)]
-[DebugInfoInPDB]
-public struct VectorMapsDataProvider
 {
 }
 
@@ -1622,22 +1550,6 @@ public struct HWND__
 [DebugInfoInPDB]
 public struct qq
 {
-}
-
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-[NativeCppClass]
-[MiscellaneousBits(64)]
-[DebugInfoInPDB]
-public struct MeasureSyst
-{
-    public enum MEASURE_SYST
-    {
-        MEASURE_SYST_NONE,
-        MEASURE_SYST_METRIC,
-        MEASURE_SYST_EN,
-        MEASURE_SYST_NAUTICAL_MT,
-        MEASURE_SYST_NAUTICAL_EN
-    }
 }
 
 namespace MapEngine

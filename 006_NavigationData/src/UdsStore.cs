@@ -789,11 +789,13 @@ internal partial class Module1
 
   /// <summary>
   /// Copies a stored record, and the records it links, from one store to another: over the
-  /// record target, or as a new record when target is 0. Both then count as synchronized.
+  /// record target, else over its twin there, or as a new record when it has none. Both then
+  /// count as synchronized.
   /// </summary>
   internal static uint CopyRow(UdsStore from, uint oid, UdsStore to, uint target, Dictionary<uint, uint> copied)
   {
     UdsRow row = from.Data.Rows[oid];
+    target = target == 0 ? FindSynced(to, row.Type, row.SyncId) : target;
     copied[oid] = target = target == 0 ? to.Data.NextOid++ : target;
     Dictionary<string, object> fields = Copy(row.Fields);
     foreach (KeyValuePair<string, object> field in row.Fields)

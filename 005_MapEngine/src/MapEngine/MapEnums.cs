@@ -32,6 +32,7 @@ namespace MapEngine
 
     public enum MapPositionChangedState
     {
+        Changed
     }
 
     public enum LineStyle

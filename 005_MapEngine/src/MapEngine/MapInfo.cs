@@ -51,6 +51,13 @@ namespace MapEngine
 
         private EMapType m_type;
 
+        internal ManPoiInMapInfo(uint map_id, string[] cats_names, string[][] subcat_names)
+        {
+            m_map_id = map_id;
+            m_cats_names = cats_names;
+            m_subcat_names = subcat_names;
+        }
+
         private uint m_map_id;
         private uint m_poi_map_id;
         private uint m_poi_group_num;

@@ -78,6 +78,7 @@ namespace MapEngine
             m_insp_tool = null;
             m_options = new MapView2Options();
             m_cs = new ManagedCoordSystem(cs_mode);
+            m_cs.MapPositionChanged += new MapPositionChangedEventHandler(OnMapPositionChanged);
 
             m_3d_lines = new List<LinearObject3D>();
 
@@ -91,6 +92,7 @@ namespace MapEngine
 
             m_map_engine.MapClosing += m_map_closing_handler;
             m_map_engine.MapDataChanged += m_map_changing_handler;
+            m_map_engine.MapViewContainer.Add(this);
             m_location_pointer = new IconPointer();
             m_profile_pointer = new IconPointer();
             m_custom_pointer = new IconPointer();

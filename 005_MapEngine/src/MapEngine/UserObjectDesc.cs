@@ -1,7 +1,7 @@
-using mgnUds;
-
 namespace MapEngine
 {
+    using NavigationData;
+
     /// <summary>
     /// Identifies a user object by type, origin and id; all three must match for two descriptors to
     /// be equal.
@@ -23,21 +23,21 @@ namespace MapEngine
         /// Objects built from the stored record types are always marked LocalUDSData, with the id
         /// taken from that record's own id field.
         /// </summary>
-        public UserObjectDesc(mgnCUdsContact contact)
+        public UserObjectDesc(belnotiaCUdsContact contact)
         {
             type = UserDataType.AddressBookContact;
             orig = UserDataOrigin.LocalUDSData;
             id = contact.COID;
         }
 
-        public UserObjectDesc(mgnCUdsMultiMedia multiMedia)
+        public UserObjectDesc(belnotiaCUdsMultiMedia multiMedia)
         {
             type = UserDataType.Media;
             orig = UserDataOrigin.LocalUDSData;
             id = multiMedia.MMID;
         }
 
-        public UserObjectDesc(mgnCUdsPOI userPOI)
+        public UserObjectDesc(PointOfInterest userPOI)
         {
             type = UserDataType.UserPOI;
             orig = UserDataOrigin.LocalUDSData;
@@ -51,21 +51,21 @@ namespace MapEngine
             id = track.TID;
         }
 
-        public UserObjectDesc(mgnCUdsRoute route)
+        public UserObjectDesc(belnotiaCUdsRoute route)
         {
             type = UserDataType.Route;
             orig = UserDataOrigin.LocalUDSData;
             id = route.RID;
         }
 
-        public UserObjectDesc(mgnCUdsGeoCache geoCache)
+        public UserObjectDesc(belnotiaCUdsGeoCache geoCache)
         {
             type = UserDataType.Geocache;
             orig = UserDataOrigin.LocalUDSData;
             id = geoCache.GCID;
         }
 
-        public UserObjectDesc(mgnCUdsWayPoint wayPoint)
+        public UserObjectDesc(belnotiaCUdsWayPoint wayPoint)
         {
             type = UserDataType.Waypoint;
             orig = UserDataOrigin.LocalUDSData;

@@ -183,8 +183,8 @@ namespace MapEngine
             MemoryLineSegmentNative* ptr2 = segmentNative;
             // The native buffer at offset 16 is freed and its fields at 16 and 20 zeroed before
             // the deletion runs.
-            Module1.ght(*(int*)((byte*)ptr2 + 16));
-            *(int*)((byte*)ptr2 + 16) = 0;
+            Module1.ght(*(void**)((byte*)ptr2 + 16));
+            *(void**)((byte*)ptr2 + 16) = null;
             *(int*)((byte*)ptr2 + 20) = 0;
             // The point indices are copied into a native array that is freed right after the call.
             Module1.eke((qq*)ptr2, ptr, num);

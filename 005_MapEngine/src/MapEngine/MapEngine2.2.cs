@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace MapEngine
+{
+    public partial class MapEngine2
+    {
+        /// <summary>
+        /// Opens the engine over the data folder (MapSession.xml and the other settings live there):
+        /// the workspace and its sessions, the maps data provider, the tile manager and the device.
+        /// </summary>
+        public unsafe MapEngine2(string data_folder)
+        {
+            dataFolder = data_folder.EndsWith(Path.DirectorySeparatorChar.ToString()) ? data_folder : data_folder + Path.DirectorySeparatorChar;
+            m_map_view_container = new List<MapView2>();
+            m_map_workspace = CMapWorkspace.Create();
+            m_vector_maps_prv_session = CreateMapSession();
+            m_search_session = CreateMapSession();
+            m_inspection_session = CreateMapSession();
+            m_map_objects_session = CreateMapSession();
+            m_vector_maps_provider = VectorMapsDataProvider.Create(m_vector_maps_prv_session);
+            m_tiles_manager = TilesManager.Create(m_vector_maps_provider);
+            m_visibility_man = new VisibilityManager(m_vector_maps_prv_session, m_vector_maps_provider);
+            m_user_display_data = new UserDataDisplayContainer();
+            m_user_display_options = new UserDisplayOptions(m_user_display_data.GetNativeObject());
+            m_map_display_options = new MapDisplayOptions();
+            InitShaders();
+            InitRouting();
+            MeasureSystem.CurrentMeasureSystemChanged += OnMeasureSystemChanged;
+            if (CheckDeviceCreation() == DeviceError.NoError && DeviceCreated != null)
+                DeviceCreated(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Opens the active maps of the map set in its order, applies their stored POI and layer
+        /// visibility (or records the maps' own), then raises MapDataChanged and redraws the views.
+        /// </summary>
+        public unsafe void LoadMaps(MapsContainer maps)
+        {
+            if (MapClosing != null)
+                MapClosing(this, EventArgs.Empty);
+            m_map_workspace->CloseMaps();
+            for (int i = 0; i < maps.Size; i++)
+            {
+                if (maps.At(i).active)
+                    m_map_workspace->OpenMap(maps.At(i).map_path);
+            }
+            m_tiles_manager->Flush();
+            SetPOIVisibility(maps);
+            SetLayersVisibility(maps);
+            if (MapDataChanged != null)
+                MapDataChanged(this, EventArgs.Empty);
+            RedrawAllMaps();
+        }
+
+        /// <summary>
+        /// Raises MapClosing, saves the camera of the first view in MapSession.xml, then frees the
+        /// native objects; a second call finds nothing to free.
+        /// </summary>
+        protected unsafe void ReleaseEngineResources()
+        {
+            if (m_map_workspace == null)
+                return;
+            if (MapClosing != null)
+                MapClosing(this, EventArgs.Empty);
+            if (m_map_view_container.Count > 0)
+                m_map_view_container[0].coordinateSystem.Save();
+            MeasureSystem.CurrentMeasureSystemChanged -= OnMeasureSystemChanged;
+            StandInHandle.Free(m_tiles_manager);
+            StandInHandle.Free(m_vector_maps_provider);
+            StandInHandle.Free(m_vector_maps_prv_session);
+            StandInHandle.Free(m_search_session);
+            StandInHandle.Free(m_inspection_session);
+            StandInHandle.Free(m_map_objects_session);
+            StandInHandle.Free(m_map_workspace);
+            m_tiles_manager = null;
+            m_vector_maps_provider = null;
+            m_map_workspace = null;
+        }
+
+        /// <summary>The name of a POI category of the first map, by its number.</summary>
+        protected unsafe char* IconsData(int mnemonic_number)
+        {
+            return m_vector_maps_prv_session->GetIconName(mnemonic_number);
+        }
+
+        /// <summary>The stand-in engine has no elevation data.</summary>
+        protected unsafe bool TopoIsAvailable()
+        {
+            return m_topo_provider != null;
+        }
+
+        protected unsafe bool TopoIsFromDetailedMap()
+        {
+            return false;
+        }
+
+        protected unsafe List<double> StoreMapViewElevations()
+        {
+            List<double> elevations = new List<double>();
+            foreach (MapView2 view in m_map_view_container)
+                elevations.Add(view.coordinateSystem.Elevation);
+            return elevations;
+        }
+
+        protected void RestoreMapViewElevations(List<double> elevations)
+        {
+            for (int i = 0; i < elevations.Count; i++)
+                m_map_view_container[i].coordinateSystem.Elevation = elevations[i];
+        }
+    }
+}

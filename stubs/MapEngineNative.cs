@@ -1,0 +1,538 @@
+// Stand-in for the native map engine of 005_MapEngine (map workspace and sessions, vector maps
+// data provider, tile manager, Direct3D 9 device, swap chains and surfaces, screen icons, Cosmos
+// map display, measure system), compiled into MapEngine as the native half was. It is not a
+// rebuilt engine: it reads a plain stand-in map file, keeps its objects in memory, answers what
+// 005's code asks and draws with GDI+ in place of Direct3D.
+//
+// Map file (XML, longitude/latitude in invariant numbers):
+//   <Map>
+//     <Layer name="Roads"><Line name="High Street" points="10,50 10.01,50"/><Area name="Park" points="..."/></Layer>
+//     <POICategory name="Food"><Subcategory name="Restaurant"/></POICategory>
+//     <POI name="Cafe" cat="0" subcat="0" point="10.005,50.001" house="1" street="High Street" city="Town" state="" zip="12345"/>
+//   </Map>
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+
+namespace MapEngine
+{
+    internal class StandInMapObject
+    {
+        public string Name, House, Street, City, State, Zip;
+        public int Map, Layer = -1, Cat = -1, Subcat = -1;
+        public bool IsArea;
+        public PointF[] Points;
+    }
+
+    internal class StandInMap
+    {
+        public List<string> Layers = new List<string>();
+        public List<string> Cats = new List<string>();
+        public List<List<string>> Subcats = new List<List<string>>();
+        public List<bool> CatVisible = new List<bool>();
+        public List<List<bool>> SubcatVisible = new List<List<bool>>();
+        public List<StandInMapObject> Objects = new List<StandInMapObject>();
+
+        public static StandInMap Read(string path, int map)
+        {
+            StandInMap result = new StandInMap();
+            XmlDocument doc = new XmlDocument();
+            doc.Load(path);
+            foreach (XmlElement cat in doc.DocumentElement.SelectNodes("POICategory"))
+            {
+                result.Cats.Add(cat.GetAttribute("name"));
+                result.CatVisible.Add(true);
+                List<string> subcats = new List<string>();
+                foreach (XmlElement sub in cat.SelectNodes("Subcategory"))
+                    subcats.Add(sub.GetAttribute("name"));
+                result.Subcats.Add(subcats);
+                result.SubcatVisible.Add(new List<bool>(new bool[subcats.Count]).ConvertAll(b => true));
+            }
+            foreach (XmlElement layer in doc.DocumentElement.SelectNodes("Layer"))
+            {
+                foreach (XmlElement shape in layer.ChildNodes)
+                    result.Objects.Add(ReadObject(shape, map, result.Layers.Count, shape.GetAttribute("points")));
+                result.Layers.Add(layer.GetAttribute("name"));
+            }
+            foreach (XmlElement poi in doc.DocumentElement.SelectNodes("POI"))
+            {
+                StandInMapObject obj = ReadObject(poi, map, -1, poi.GetAttribute("point"));
+                obj.Cat = int.Parse(poi.GetAttribute("cat"));
+                obj.Subcat = poi.HasAttribute("subcat") ? int.Parse(poi.GetAttribute("subcat")) : -1;
+                result.Objects.Add(obj);
+            }
+            return result;
+        }
+
+        private static StandInMapObject ReadObject(XmlElement e, int map, int layer, string points)
+        {
+            StandInMapObject obj = new StandInMapObject();
+            obj.Name = e.GetAttribute("name"); obj.House = e.GetAttribute("house"); obj.Street = e.GetAttribute("street");
+            obj.City = e.GetAttribute("city"); obj.State = e.GetAttribute("state"); obj.Zip = e.GetAttribute("zip");
+            obj.Map = map; obj.Layer = layer; obj.IsArea = e.Name == "Area";
+            obj.Points = Array.ConvertAll(points.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries), p =>
+            {
+                string[] xy = p.Split(',');
+                return new PointF(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
+            });
+            return obj;
+        }
+    }
+
+    /// <summary>The maps open in the workspace, with the visibility of their layers and POIs.</summary>
+    internal class StandInWorkspace
+    {
+        public List<StandInMap> Maps = new List<StandInMap>();
+        public List<bool> LayerVisible = new List<bool>();
+        public bool Metric = true;
+        public Dictionary<string, IntPtr> IconNames = new Dictionary<string, IntPtr>();
+
+        public int FirstLayer(int map)
+        {
+            int first = 0;
+            for (int i = 0; i < map; i++)
+                first += Maps[i].Layers.Count;
+            return first;
+        }
+
+        public bool IsVisible(StandInMapObject obj)
+        {
+            StandInMap map = Maps[obj.Map];
+            if (obj.Layer >= 0)
+                return LayerVisible[FirstLayer(obj.Map) + obj.Layer];
+            return map.CatVisible[obj.Cat] && (obj.Subcat < 0 || map.SubcatVisible[obj.Cat][obj.Subcat]);
+        }
+    }
+
+    /// <summary>A native object stands for a managed one through a handle at its start.</summary>
+    internal static unsafe class StandInHandle
+    {
+        public static T* New<T>(object target) where T : unmanaged
+        {
+            IntPtr* p = (IntPtr*)Marshal.AllocHGlobal(sizeof(T));
+            for (int i = 0; i < sizeof(T); i++) ((byte*)p)[i] = 0;
+            *p = GCHandle.ToIntPtr(GCHandle.Alloc(target));
+            return (T*)p;
+        }
+
+        public static object Target(IntPtr handle)
+        {
+            return GCHandle.FromIntPtr(handle).Target;
+        }
+
+        public static void Free(void* p)
+        {
+            GCHandle.FromIntPtr(*(IntPtr*)p).Free();
+            Marshal.FreeHGlobal((IntPtr)p);
+        }
+    }
+
+    /// <summary>The Direct3D device: a render target bitmap.</summary>
+    internal class StandInDevice
+    {
+        public Bitmap Target;
+    }
+
+    public static unsafe class GlobalEngine
+    {
+        private static IDirect3DDevice9* device = StandInHandle.New<IDirect3DDevice9>(new StandInDevice());
+        private static double elevation_exaggeration = 1.0;
+
+        public static IDirect3DDevice9* GetD3DDevice() { return device; }
+        public static string GetErrorDescription() { return ""; }
+        public static int GetErrorCode() { return 0; }
+        public static void SetElevationExaggeration(double value) { elevation_exaggeration = value; }
+        public static double GetElevationExaggeration() { return elevation_exaggeration; }
+        /// <summary>No raster maps in the stand-in.</summary>
+        public static sbyte* GetRasterDataFolder() { return null; }
+        /// <summary>The stand-in draws without shaders.</summary>
+        public static void shader_manager_init(sbyte* vs_file, sbyte* ps_file, IDirect3DDevice9* device) { }
+    }
+
+    public static unsafe class DirectXDrawingSurface
+    {
+        public static IDirect3DDevice9* GetD3DDevice() { return GlobalEngine.GetD3DDevice(); }
+    }
+
+    public static class ThreadsInteraction
+    {
+        private static readonly object graphics = new object();
+        public static void LockGraphics() { Monitor.Enter(graphics); }
+        public static void UnlockGraphics() { Monitor.Exit(graphics); }
+    }
+}
+
+/// <summary>
+/// The camera: a point, a height in metres (a width of twice the height is seen) and angles; the
+/// stand-in looks straight down. The offsets follow Module1 (world point +8, camera +32, bounds +72).
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 128)]
+public unsafe struct CoordinateSystemBase
+{
+    [FieldOffset(0)] public int mode;
+    [FieldOffset(8)] public double x;
+    [FieldOffset(16)] public double y;
+    [FieldOffset(24)] public double elevation;
+    [FieldOffset(32)] public double theta;
+    [FieldOffset(40)] public double phi;
+    [FieldOffset(48)] public double alpha;
+    [FieldOffset(56)] public int screen_width;
+    [FieldOffset(60)] public int screen_height;
+    [FieldOffset(72)] public double left;
+    [FieldOffset(80)] public double right;
+    [FieldOffset(88)] public double top;
+    [FieldOffset(96)] public double bottom;
+    [FieldOffset(112)] public double min_zoom;
+    [FieldOffset(120)] public double max_zoom;
+
+    private const double MetresPerDegree = 111320.0;
+
+    public void SetScreenSize(int width, int height)
+    {
+        screen_width = Math.Max(width, 1);
+        screen_height = Math.Max(height, 1);
+        UpdateBounds();
+    }
+
+    public void UpdateBounds()
+    {
+        double half_width = elevation / MetresPerDegree;
+        double half_height = half_width * screen_height / screen_width;
+        fixed (CoordinateSystemBase* self = &this)
+            Module1.SetCoordinateBounds(self, x - half_width, y + half_height, x + half_width, y - half_height);
+    }
+
+    public PointF ToScreen(double lon, double lat)
+    {
+        return new PointF((float)((lon - left) / (right - left) * screen_width), (float)((top - lat) / (top - bottom) * screen_height));
+    }
+
+    public MapEngine.MPoint ToWorld(double sx, double sy)
+    {
+        return new MapEngine.MPoint(left + sx / screen_width * (right - left), top - sy / screen_height * (top - bottom));
+    }
+}
+
+public unsafe struct CMapWorkspace
+{
+    internal IntPtr handle;
+    internal MapEngine.StandInWorkspace Workspace { get { return (MapEngine.StandInWorkspace)MapEngine.StandInHandle.Target(handle); } }
+
+    public enum E_MULTITHREAD_POLICY { MULTITHREAD_POLICY_NONE, MULTITHREAD_POLICY_ALL }
+
+    public static CMapWorkspace* Create() { return MapEngine.StandInHandle.New<CMapWorkspace>(new MapEngine.StandInWorkspace()); }
+
+    public CMapSession* CreateMapSession(E_MULTITHREAD_POLICY policy) { return MapEngine.StandInHandle.New<CMapSession>(Workspace); }
+
+    public void OpenMap(string path)
+    {
+        MapEngine.StandInMap map = MapEngine.StandInMap.Read(path, Workspace.Maps.Count);
+        Workspace.Maps.Add(map);
+        foreach (string layer in map.Layers)
+            Workspace.LayerVisible.Add(true);
+    }
+
+    public void CloseMaps()
+    {
+        Workspace.Maps.Clear();
+        Workspace.LayerVisible.Clear();
+    }
+}
+
+/// <summary>A session over the workspace's maps; a map id is the order of the map in it.</summary>
+public unsafe struct CMapSession
+{
+    internal IntPtr handle;
+    internal MapEngine.StandInWorkspace Workspace { get { return (MapEngine.StandInWorkspace)MapEngine.StandInHandle.Target(handle); } }
+
+    public uint GetLayersQty(uint map) { return (uint)Workspace.Maps[(int)map].Layers.Count; }
+    public uint GetFirstLayer(uint map) { return (uint)Workspace.FirstLayer((int)map); }
+    public string GetLayerName(uint map, uint layer) { return Workspace.Maps[(int)map].Layers[(int)layer]; }
+    public string[] GetPOICatNames(uint map) { return Workspace.Maps[(int)map].Cats.ToArray(); }
+    public string[][] GetPOISubcatNames(uint map) { return Workspace.Maps[(int)map].Subcats.ConvertAll(s => s.ToArray()).ToArray(); }
+
+    /// <summary>Icons are named after the POI categories of the first map, by their number.</summary>
+    public char* GetIconName(int mnemonic)
+    {
+        string name = Workspace.Maps.Count > 0 && mnemonic < Workspace.Maps[0].Cats.Count ? Workspace.Maps[0].Cats[mnemonic] : "";
+        if (!Workspace.IconNames.ContainsKey(name))
+            Workspace.IconNames[name] = Marshal.StringToHGlobalUni(name);
+        return (char*)Workspace.IconNames[name];
+    }
+}
+
+public unsafe struct VectorMapsDataProvider
+{
+    internal IntPtr handle;
+    internal MapEngine.StandInWorkspace Workspace { get { return (MapEngine.StandInWorkspace)MapEngine.StandInHandle.Target(handle); } }
+
+    public static VectorMapsDataProvider* Create(CMapSession* session) { return MapEngine.StandInHandle.New<VectorMapsDataProvider>(session->Workspace); }
+
+    /// <summary>True when the policy changed.</summary>
+    public bool SetMetricPolicy(bool metric)
+    {
+        bool changed = Workspace.Metric != metric;
+        Workspace.Metric = metric;
+        return changed;
+    }
+}
+
+/// <summary>Tiles are the objects found in the visible rectangle by the last query.</summary>
+public unsafe struct TilesManager
+{
+    internal IntPtr handle;
+    private Tiles Self { get { return (Tiles)MapEngine.StandInHandle.Target(handle); } }
+
+    private class Tiles
+    {
+        public MapEngine.StandInWorkspace Workspace;
+        public List<MapEngine.StandInMapObject> Query = new List<MapEngine.StandInMapObject>();
+        public List<MapEngine.StandInMapObject> Loaded = new List<MapEngine.StandInMapObject>();
+    }
+
+    public static TilesManager* Create(VectorMapsDataProvider* provider) { return MapEngine.StandInHandle.New<TilesManager>(new Tiles { Workspace = provider->Workspace }); }
+
+    public void Flush() { Self.Query.Clear(); Self.Loaded.Clear(); }
+
+    public void BTreeQuery(CoordinateSystemBase* cs, int level, bool prefetch)
+    {
+        Self.Query.Clear();
+        RectangleF visible = RectangleF.FromLTRB((float)cs->left, (float)cs->bottom, (float)cs->right, (float)cs->top);
+        foreach (MapEngine.StandInMap map in Self.Workspace.Maps)
+            foreach (MapEngine.StandInMapObject obj in map.Objects)
+                if (Array.Exists(obj.Points, visible.Contains) || obj.Points.Length > 1 && Bounds(obj.Points).IntersectsWith(visible))
+                    Self.Query.Add(obj);
+    }
+
+    public void ReadResultsForBTree() { Self.Loaded = new List<MapEngine.StandInMapObject>(Self.Query); }
+
+    /// <summary>All tiles are in memory, so nothing is left to load.</summary>
+    public bool InitializationQueryForErrorQuadTree(CoordinateSystemBase* cs, HWND__* window) { return false; }
+
+    public double GetPrefetchFilesProgress() { return 1.0; }
+
+    /// <summary>Draws the loaded, visible objects onto the device's render target.</summary>
+    public void Draw(CoordinateSystemBase* cs, IDirect3DDevice9* device)
+    {
+        using (Graphics g = Graphics.FromImage(device->Self.Target))
+        using (Pen road = new Pen(Color.DimGray, 3))
+        {
+            foreach (MapEngine.StandInMapObject obj in Self.Loaded)
+            {
+                if (!Self.Workspace.IsVisible(obj))
+                    continue;
+                PointF[] screen = Array.ConvertAll(obj.Points, p => cs->ToScreen(p.X, p.Y));
+                if (obj.IsArea)
+                    g.FillPolygon(Brushes.LightGreen, screen);
+                else if (screen.Length > 1)
+                    g.DrawLines(road, screen);
+                else
+                    g.FillEllipse(Brushes.Red, screen[0].X - 4, screen[0].Y - 4, 9, 9);
+            }
+        }
+    }
+
+    private static RectangleF Bounds(PointF[] points)
+    {
+        float l = float.MaxValue, t = float.MaxValue, r = float.MinValue, b = float.MinValue;
+        foreach (PointF p in points)
+        {
+            l = Math.Min(l, p.X); t = Math.Min(t, p.Y); r = Math.Max(r, p.X); b = Math.Max(b, p.Y);
+        }
+        return RectangleF.FromLTRB(l, t, Math.Max(r, l + 1e-6f), Math.Max(b, t + 1e-6f));
+    }
+}
+
+public unsafe struct IDirect3DDevice9
+{
+    internal IntPtr handle;
+    internal MapEngine.StandInDevice Self { get { return (MapEngine.StandInDevice)MapEngine.StandInHandle.Target(handle); } }
+
+    public IDirect3DSurface9* GetRenderTarget() { return Self.Target == null ? null : MapEngine.StandInHandle.New<IDirect3DSurface9>(Self.Target); }
+    public IDirect3DSurface9* GetDepthStencilSurface() { return null; }
+    public void SetRenderTarget(IDirect3DSurface9* surface) { Self.Target = surface == null ? null : surface->Bitmap; }
+    public void Clear(Color color) { using (Graphics g = Graphics.FromImage(Self.Target)) g.Clear(color); }
+
+    public void DrawLines(PointF[] points, Color color)
+    {
+        using (Graphics g = Graphics.FromImage(Self.Target))
+        using (Pen pen = new Pen(color, 2))
+            g.DrawLines(pen, points);
+    }
+
+    public IDirect3DSwapChain9* CreateAdditionalSwapChain(int width, int height)
+    {
+        return MapEngine.StandInHandle.New<IDirect3DSwapChain9>(new Bitmap(Math.Max(width, 1), Math.Max(height, 1)));
+    }
+}
+
+public unsafe struct IDirect3DSwapChain9
+{
+    internal IntPtr handle;
+    private Bitmap BackBuffer { get { return (Bitmap)MapEngine.StandInHandle.Target(handle); } }
+
+    public IDirect3DSurface9* GetBackBuffer() { return MapEngine.StandInHandle.New<IDirect3DSurface9>(BackBuffer); }
+
+    /// <summary>Copies the back buffer into the window.</summary>
+    public void Present(HWND__* window)
+    {
+        using (Graphics g = Graphics.FromHwnd((IntPtr)window))
+            g.DrawImageUnscaled(BackBuffer, 0, 0);
+    }
+
+    public void Release()
+    {
+        BackBuffer.Dispose();
+        fixed (IDirect3DSwapChain9* self = &this)
+            MapEngine.StandInHandle.Free(self);
+    }
+}
+
+public unsafe struct IDirect3DSurface9
+{
+    internal IntPtr handle;
+    internal Bitmap Bitmap { get { return (Bitmap)MapEngine.StandInHandle.Target(handle); } }
+
+    public void Release()
+    {
+        fixed (IDirect3DSurface9* self = &this)
+            MapEngine.StandInHandle.Free(self);
+    }
+}
+
+public unsafe struct MeasureSyst
+{
+    public enum MEASURE_SYST
+    {
+        MEASURE_SYST_NONE,
+        MEASURE_SYST_METRIC,
+        MEASURE_SYST_EN,
+        MEASURE_SYST_NAUTICAL_MT,
+        MEASURE_SYST_NAUTICAL_EN
+    }
+
+    internal static MEASURE_SYST reference;
+    internal int units_in_meters;
+
+    public static void SetReferenceMeasureSystem(MEASURE_SYST syst) { reference = syst; }
+    public void SetUnitsInMeters(int value) { units_in_meters = value; }
+}
+
+/// <summary>The Cosmos display draws the same maps; its camera is a coordinate system.</summary>
+public unsafe struct CMapDisplay
+{
+    internal CoordinateSystemBase* cs;
+    internal MeasureSyst measure;
+    internal LAYERRECT rect;
+
+    public static CMapDisplay* Create(CoordinateSystemBase* cs)
+    {
+        CMapDisplay* display = (CMapDisplay*)Marshal.AllocHGlobal(sizeof(CMapDisplay));
+        *display = new CMapDisplay();
+        display->cs = cs;
+        return display;
+    }
+
+    public LAYERRECT* GetVisibleRect()
+    {
+        rect.x0 = cs->left; rect.y0 = cs->bottom; rect.x1 = cs->right; rect.y1 = cs->top;
+        fixed (LAYERRECT* r = &rect)
+            return r;
+    }
+
+    public MeasureSyst* GetMeasureSyst()
+    {
+        fixed (MeasureSyst* m = &measure)
+            return m;
+    }
+
+    public void GetCameraPosition(ref MapEngine.MPoint pos) { pos = new MapEngine.MPoint(cs->x, cs->y); }
+
+    public void Release()
+    {
+        fixed (CMapDisplay* self = &this)
+            Marshal.FreeHGlobal((IntPtr)self);
+    }
+}
+
+/// <summary>An icon drawn centred on a world point.</summary>
+public unsafe struct ScreenIconCentered
+{
+    internal IntPtr handle;
+    internal double x, y;
+    private Image Image { get { return (Image)MapEngine.StandInHandle.Target(handle); } }
+
+    public static ScreenIconCentered* Create(string file)
+    {
+        ScreenIconCentered* icon = MapEngine.StandInHandle.New<ScreenIconCentered>(Image.FromFile(file));
+        icon->x = icon->y = -1000;
+        return icon;
+    }
+
+    /// <summary>False when the point is off the screen.</summary>
+    public bool Draw(TilesManager* tiles_manager, CoordinateSystemBase* cs, IDirect3DDevice9* device, bool selected)
+    {
+        PointF p = cs->ToScreen(x, y);
+        if (p.X < 0 || p.Y < 0 || p.X >= cs->screen_width || p.Y >= cs->screen_height)
+            return false;
+        using (Graphics g = Graphics.FromImage(device->Self.Target))
+            g.DrawImage(Image, p.X - Image.Width / 2, p.Y - Image.Height / 2);
+        return true;
+    }
+
+    public void Release()
+    {
+        Image.Dispose();
+        fixed (ScreenIconCentered* self = &this)
+            MapEngine.StandInHandle.Free(self);
+    }
+}
+
+internal partial class Module1
+{
+    /// <summary>The session's index of a map id, uint.MaxValue for an unknown one.</summary>
+    internal static unsafe uint elk(CMapSession* session, uint map_id)
+    {
+        return map_id < session->Workspace.Maps.Count ? map_id : uint.MaxValue;
+    }
+
+    internal static unsafe bool gzt(VectorMapsDataProvider* provider, uint map, uint cat)
+    {
+        return provider->Workspace.Maps[(int)map].CatVisible[(int)cat];
+    }
+
+    internal static unsafe bool gzs(VectorMapsDataProvider* provider, uint map, uint cat, uint subcat)
+    {
+        return provider->Workspace.Maps[(int)map].SubcatVisible[(int)cat][(int)subcat];
+    }
+
+    internal static unsafe void gzr(VectorMapsDataProvider* provider, uint map, uint cat, bool visible)
+    {
+        provider->Workspace.Maps[(int)map].CatVisible[(int)cat] = visible;
+    }
+
+    internal static unsafe void gzq(VectorMapsDataProvider* provider, uint map, uint cat, uint subcat, bool visible)
+    {
+        provider->Workspace.Maps[(int)map].SubcatVisible[(int)cat][(int)subcat] = visible;
+    }
+
+    internal static unsafe bool gzp(VectorMapsDataProvider* provider, uint layer)
+    {
+        return provider->Workspace.LayerVisible[(int)layer];
+    }
+
+    internal static unsafe void gzo(VectorMapsDataProvider* provider, uint layer, bool visible)
+    {
+        provider->Workspace.LayerVisible[(int)layer] = visible;
+    }
+
+    internal static unsafe IDirect3DDevice9* gnl()
+    {
+        return MapEngine.GlobalEngine.GetD3DDevice();
+    }
+}
