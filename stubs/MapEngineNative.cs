@@ -27,6 +27,38 @@ namespace MapEngine
         public int Map, Layer = -1, Cat = -1, Subcat = -1;
         public bool IsArea;
         public PointF[] Points;
+        public IntPtr Native;
+
+        public unsafe CMapObject* GetNative()
+        {
+            if (Native == IntPtr.Zero)
+                Native = (IntPtr)StandInHandle.New<CMapObject>(this);
+            return (CMapObject*)Native;
+        }
+
+        /// <summary>Screen distance from a point: 0 inside an area.</summary>
+        public unsafe double Distance(CoordinateSystemBase* cs, PointF p)
+        {
+            PointF[] screen = Array.ConvertAll(Points, q => cs->ToScreen(q.X, q.Y));
+            if (IsArea)
+            {
+                using (System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath())
+                {
+                    path.AddPolygon(screen);
+                    if (path.IsVisible(p))
+                        return 0;
+                }
+            }
+            double best = double.MaxValue;
+            for (int i = 0; i < screen.Length; i++)
+            {
+                PointF a = screen[i], b = screen[Math.Min(i + 1, screen.Length - 1)];
+                double dx = b.X - a.X, dy = b.Y - a.Y, len = dx * dx + dy * dy;
+                double t = len == 0 ? 0 : Math.Max(0, Math.Min(1, ((p.X - a.X) * dx + (p.Y - a.Y) * dy) / len));
+                best = Math.Min(best, Math.Sqrt(Math.Pow(a.X + t * dx - p.X, 2) + Math.Pow(a.Y + t * dy - p.Y, 2)));
+            }
+            return best;
+        }
     }
 
     internal class StandInMap
@@ -256,6 +288,34 @@ public unsafe struct CMapSession
     public string[] GetPOICatNames(uint map) { return Workspace.Maps[(int)map].Cats.ToArray(); }
     public string[][] GetPOISubcatNames(uint map) { return Workspace.Maps[(int)map].Subcats.ConvertAll(s => s.ToArray()).ToArray(); }
 
+    /// <summary>The visible objects within radius pixels of a screen point, nearest first.</summary>
+    public List<IntPtr> FindObjects(CoordinateSystemBase* cs, PointF point, double radius, int max)
+    {
+        List<MapEngine.StandInMapObject> found = new List<MapEngine.StandInMapObject>();
+        MapEngine.StandInWorkspace workspace = Workspace;
+        foreach (MapEngine.StandInMap map in workspace.Maps)
+            found.AddRange(map.Objects.FindAll(o => workspace.IsVisible(o) && o.Distance(cs, point) <= radius));
+        found.Sort((a, b) => a.Distance(cs, point).CompareTo(b.Distance(cs, point)));
+        return found.GetRange(0, Math.Min(max, found.Count)).ConvertAll(o => (IntPtr)o.GetNative());
+    }
+
+    /// <summary>
+    /// Roads named like street and POIs with matching address parts (empty parts match all);
+    /// exact compares whole names, otherwise the start.
+    /// </summary>
+    public List<IntPtr> SearchAddresses(string house, string street, string city, string state, string zip, bool exact, int max)
+    {
+        Func<string, string, bool> match = (value, wanted) => string.IsNullOrEmpty(wanted) || value != null &&
+            (exact ? string.Equals(value, wanted, StringComparison.OrdinalIgnoreCase) : value.StartsWith(wanted, StringComparison.OrdinalIgnoreCase));
+        List<IntPtr> found = new List<IntPtr>();
+        foreach (MapEngine.StandInMap map in Workspace.Maps)
+            foreach (MapEngine.StandInMapObject o in map.Objects)
+                if (found.Count < max && !o.IsArea && match(o.Layer >= 0 ? o.Name : o.Street, street)
+                    && match(o.House, house) && match(o.City, city) && match(o.State, state) && match(o.Zip, zip))
+                    found.Add((IntPtr)o.GetNative());
+        return found;
+    }
+
     /// <summary>Icons are named after the POI categories of the first map, by their number.</summary>
     public char* GetIconName(int mnemonic)
     {
@@ -358,11 +418,12 @@ public unsafe struct IDirect3DDevice9
     public void SetRenderTarget(IDirect3DSurface9* surface) { Self.Target = surface == null ? null : surface->Bitmap; }
     public void Clear(Color color) { using (Graphics g = Graphics.FromImage(Self.Target)) g.Clear(color); }
 
-    public void DrawLines(PointF[] points, Color color)
+    public void DrawLines(PointF[] points, Color color, float width = 2)
     {
         using (Graphics g = Graphics.FromImage(Self.Target))
-        using (Pen pen = new Pen(color, 2))
-            g.DrawLines(pen, points);
+        using (Pen pen = new Pen(color, width))
+            if (points.Length > 1)
+                g.DrawLines(pen, points);
     }
 
     public IDirect3DSwapChain9* CreateAdditionalSwapChain(int width, int height)
@@ -427,14 +488,16 @@ public unsafe struct MeasureSyst
 public unsafe struct CMapDisplay
 {
     internal CoordinateSystemBase* cs;
+    internal CMapSession* session;
     internal MeasureSyst measure;
     internal LAYERRECT rect;
 
-    public static CMapDisplay* Create(CoordinateSystemBase* cs)
+    public static CMapDisplay* Create(CoordinateSystemBase* cs, CMapSession* session)
     {
         CMapDisplay* display = (CMapDisplay*)Marshal.AllocHGlobal(sizeof(CMapDisplay));
         *display = new CMapDisplay();
         display->cs = cs;
+        display->session = session;
         return display;
     }
 
@@ -457,6 +520,29 @@ public unsafe struct CMapDisplay
     {
         fixed (CMapDisplay* self = &this)
             Marshal.FreeHGlobal((IntPtr)self);
+    }
+}
+
+/// <summary>An object of a map: a road or an area of a layer, or a POI.</summary>
+public unsafe struct CMapObject
+{
+    internal IntPtr handle;
+    internal MapEngine.StandInMapObject Self { get { return (MapEngine.StandInMapObject)MapEngine.StandInHandle.Target(handle); } }
+
+    public string GetName() { return Self.Name; }
+    public uint GetMapId() { return (uint)Self.Map; }
+    public uint GetLayer() { return (uint)Self.Layer; }
+    public string[] GetAddress() { return new[] { Self.House, Self.Layer >= 0 ? Self.Name : Self.Street, Self.City, Self.State, Self.Zip }; }
+    public PointF GetPoint() { return Self.Points[Self.Points.Length / 2]; }
+
+    public LAYERRECT GetBounds()
+    {
+        LAYERRECT r = new LAYERRECT { x0 = double.MaxValue, y0 = double.MaxValue, x1 = double.MinValue, y1 = double.MinValue };
+        foreach (PointF p in Self.Points)
+        {
+            r.x0 = Math.Min(r.x0, p.X); r.y0 = Math.Min(r.y0, p.Y); r.x1 = Math.Max(r.x1, p.X); r.y1 = Math.Max(r.y1, p.Y);
+        }
+        return r;
     }
 }
 
@@ -535,4 +621,182 @@ internal partial class Module1
     {
         return MapEngine.GlobalEngine.GetD3DDevice();
     }
+}
+
+/// <summary>
+/// The router over the road lines of the open maps: lines that share a point are joined there;
+/// a point connects to the nearest road point within 300 m; the path is the shortest.
+/// </summary>
+public unsafe struct CRoutingSession
+{
+    internal IntPtr handle;
+    private MapEngine.StandInWorkspace Workspace { get { return (MapEngine.StandInWorkspace)MapEngine.StandInHandle.Target(handle); } }
+
+    public static CRoutingSession* Create(CMapWorkspace* workspace) { return MapEngine.StandInHandle.New<CRoutingSession>(workspace->Workspace); }
+
+    private void Graph(out List<PointF> nodes, out Dictionary<int, Dictionary<int, string>> edges)
+    {
+        List<PointF> n = new List<PointF>();
+        Dictionary<int, Dictionary<int, string>> e = new Dictionary<int, Dictionary<int, string>>();
+        Func<PointF, int> node = p =>
+        {
+            int i = n.IndexOf(p);
+            if (i < 0) { n.Add(p); i = n.Count - 1; e[i] = new Dictionary<int, string>(); }
+            return i;
+        };
+        foreach (MapEngine.StandInMap map in Workspace.Maps)
+            foreach (MapEngine.StandInMapObject o in map.Objects)
+                for (int i = 0; o.Layer >= 0 && !o.IsArea && i + 1 < o.Points.Length; i++)
+                {
+                    int a = node(o.Points[i]), b = node(o.Points[i + 1]);
+                    e[a][b] = e[b][a] = o.Name;
+                }
+        nodes = n;
+        edges = e;
+    }
+
+    private static double Length(PointF a, PointF b) { return MapEngine.Calculations.GetIntervalLength(a.X, a.Y, b.X, b.Y); }
+
+    /// <summary>The nearest road point within 300 m, or -1.</summary>
+    public int Connect(MapEngine.MPoint point)
+    {
+        List<PointF> nodes; Dictionary<int, Dictionary<int, string>> edges;
+        Graph(out nodes, out edges);
+        int best = -1;
+        for (int i = 0; i < nodes.Count; i++)
+            if (Length(nodes[i], new PointF((float)point.x, (float)point.y)) <= 300 && (best < 0 ||
+                Length(nodes[i], new PointF((float)point.x, (float)point.y)) < Length(nodes[best], new PointF((float)point.x, (float)point.y))))
+                best = i;
+        return best;
+    }
+
+    /// <summary>
+    /// Writes the maneuvers of the shortest path through the connected points: a start, a turn
+    /// where the road changes, a via point (25) at each middle point, a finish. False when two
+    /// points are not joined by roads.
+    /// </summary>
+    public bool Explicate(List<int> stops, CManeuversList* list, out double length)
+    {
+        List<PointF> nodes; Dictionary<int, Dictionary<int, string>> edges;
+        Graph(out nodes, out edges);
+        List<int> path = new List<int> { stops[0] };
+        List<int> via = new List<int>();
+        for (int s = 1; s < stops.Count; s++)
+        {
+            Dictionary<int, double> dist = new Dictionary<int, double> { { stops[s - 1], 0 } };
+            Dictionary<int, int> from = new Dictionary<int, int>();
+            List<int> open = new List<int> { stops[s - 1] };
+            while (open.Count > 0 && !from.ContainsKey(stops[s]) && stops[s] != stops[s - 1])
+            {
+                open.Sort((a, b) => dist[a].CompareTo(dist[b]));
+                int at = open[0];
+                open.RemoveAt(0);
+                foreach (int next in edges[at].Keys)
+                    if (!dist.ContainsKey(next) || dist[at] + Length(nodes[at], nodes[next]) < dist[next])
+                    {
+                        dist[next] = dist[at] + Length(nodes[at], nodes[next]);
+                        from[next] = at;
+                        open.Add(next);
+                    }
+            }
+            if (!from.ContainsKey(stops[s]) && stops[s] != stops[s - 1])
+            {
+                length = 0;
+                return false;
+            }
+            List<int> leg = new List<int>();
+            for (int at = stops[s]; at != stops[s - 1]; at = from[at])
+                leg.Insert(0, at);
+            path.AddRange(leg);
+            via.Add(path.Count - 1);
+        }
+        List<int> at_path = new List<int> { 0 };
+        List<int> types = new List<int> { 1 };
+        for (int i = 1; i < path.Count; i++)
+        {
+            bool last = i == path.Count - 1, turn = !last && edges[path[i - 1]][path[i]] != edges[path[i]][path[i + 1]];
+            if (last || turn || via.Contains(i))
+            {
+                at_path.Add(i);
+                types.Add(last ? 3 : via.Contains(i) ? 25 : 2);
+            }
+        }
+        list->Clear();
+        list->first = (CManeuverPathElt*)Marshal.AllocHGlobal(sizeof(CManeuverPathElt) * at_path.Count);
+        list->count = (ushort)at_path.Count;
+        length = 0;
+        for (int m = 0; m < at_path.Count; m++)
+        {
+            CManeuverPathElt* elt = list->first + m;
+            *elt = new CManeuverPathElt();
+            int i = at_path[m], begin = m == 0 ? 0 : at_path[m - 1];
+            string road = i + 1 < path.Count ? edges[path[i]][path[i + 1]] : "";
+            byte[] name = System.Text.Encoding.Default.GetBytes(road);
+            for (int c = 0; c < Math.Min(name.Length, 47); c++)
+                elt->name[c] = (sbyte)name[c];
+            elt->x = nodes[path[i]].X;
+            elt->y = nodes[path[i]].Y;
+            elt->maneuver_type = types[m];
+            elt->points_qty = i - begin + 1;
+            elt->points = (double*)Marshal.AllocHGlobal(16 * elt->points_qty);
+            for (int p = begin; p <= i; p++)
+            {
+                elt->points[2 * (p - begin)] = nodes[path[p]].X;
+                elt->points[2 * (p - begin) + 1] = nodes[path[p]].Y;
+                if (p > begin)
+                    elt->length += (float)Length(nodes[path[p - 1]], nodes[path[p]]);
+            }
+            elt->time = elt->length / (50 / 3.6f);
+            length += elt->length;
+        }
+        return true;
+    }
+}
+
+/// <summary>A maneuver record; its fields lie where Module1.5 reads them, none is a pointer before +128.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 136)]
+public unsafe struct CManeuverPathElt
+{
+    [FieldOffset(0)] public fixed sbyte name[48];
+    [FieldOffset(48)] public double x;
+    [FieldOffset(56)] public double y;
+    [FieldOffset(68)] public int maneuver_type;
+    [FieldOffset(108)] public float length;
+    [FieldOffset(112)] public float time;
+    [FieldOffset(124)] public int points_qty;
+    [FieldOffset(128)] public double* points;
+}
+
+/// <summary>The maneuvers of a path: a vector (three pointers after the table) and a 16-bit count.</summary>
+[StructLayout(LayoutKind.Sequential)]
+public unsafe struct CManeuversList
+{
+    public void* table;
+    public CManeuverPathElt* first;
+    public CManeuverPathElt* last;
+    public CManeuverPathElt* end;
+    public int flags;
+    public ushort count;
+
+    public void Clear()
+    {
+        for (int i = 0; i < count; i++)
+            Marshal.FreeHGlobal((IntPtr)first[i].points);
+        if (first != null)
+            Marshal.FreeHGlobal((IntPtr)first);
+        first = null;
+        count = 0;
+    }
+}
+
+/// <summary>A point of the route tied to a road point of the router.</summary>
+public struct CRteConnection
+{
+    public int node;
+}
+
+/// <summary>The connected points of the route in their order.</summary>
+public struct CIntermediatePointsContainer
+{
+    public int count;
 }

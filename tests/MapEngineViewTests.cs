@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -17,6 +18,8 @@ public class MapEngineViewTests : IDisposable
         // Two maps: a road along latitude 50 and a POI north of it.
         AddMap("roads.xml", "<Map><Layer name='Roads'><Line name='High Street' points='9.9,50 10.1,50'/></Layer></Map>");
         AddMap("pois.xml", "<Map><POICategory name='Food'/><POI name='Cafe' cat='0' point='10,50.005'/></Map>");
+        // Hill Road joins High Street at its east end; Island Road is joined to nothing.
+        AddMap("more.xml", "<Map><Layer name='Roads'><Line name='Hill Road' points='10.1,50 10.1,50.01'/><Line name='Island Road' points='11,51 11.01,51'/></Layer></Map>");
         form.Show();
     }
 
@@ -122,6 +125,85 @@ public class MapEngineViewTests : IDisposable
             // The main view's left edge, 1000 m west of the centre, is a quarter of the overview.
             Color frame = ScreenPixel(panel, 50, 70);
             Assert.True(frame.B > 200 && frame.R < 50, frame.ToString());
+        }
+    }
+
+    [Fact]
+    public void ClickFindsTheObjectsUnderItAndAStoreWaypointHidesWithItsOption()
+    {
+        using (MapEngine2 engine = new MapEngine2(folder))
+        {
+            MapView2 view = OpenView(engine);
+            view.coordinateSystem.Center = new MPoint(10, 50);
+            view.coordinateSystem.Elevation = 1000;
+            NavigationData.pelneRaContext ctx = new NavigationData.pelneRaContext();
+            ctx.Open(folder, "user.uds", "", 0, 0);
+            ctx.BeginTrans();
+            NavigationData.belnotiaCUdsGeoPoint point = new NavigationData.belnotiaCUdsGeoPoint(ctx);
+            point.Longitude = 10.005;
+            point.Latitude = 49.995;
+            NavigationData.belnotiaCUdsWayPoint written = new NavigationData.belnotiaCUdsWayPoint(ctx);
+            written.GeoPoint = point;
+            written.Name = "Camp";
+            written.Write();
+            ctx.Commit();
+            foreach (NavigationData.belnotiaCUdsWayPoint wp in ctx.WayPoint())
+                engine.GetUserDataDisplayContainer().Add(new WaypointCachedData(wp));
+            ctx.Terminate();
+            view.DrawMap(true);
+
+            List<InspectionInfoBase> cafe = view.inspectionTool.ExecuteObjectsInspection(new Point(101, 45), 5, InspectionTool.ObjectsType.UserAndMapObjects);
+            Assert.Equal("Cafe", cafe[0].mapObjectInfo.Name);
+            Assert.Empty(view.inspectionTool.ExecuteObjectsInspection(new Point(160, 160), 5, InspectionTool.ObjectsType.UserAndMapObjects));
+            // The waypoint lies 56 pixels east and south of the centre, on the road's side.
+            List<InspectionInfoBase> camp = view.inspectionTool.ExecuteObjectsInspection(new Point(156, 156), 5, InspectionTool.ObjectsType.UserAndMapObjects);
+            Assert.Equal(written.WPID, camp[0].userObjectDesc.id);
+            Assert.False(IsBackground(ScreenPixel(form, 156, 156)));
+
+            engine.userDisplayOptions.WayPointsVisible = false;
+            view.DrawMap(true);
+            Assert.True(IsBackground(ScreenPixel(form, 156, 156)));
+            Assert.Empty(view.inspectionTool.ExecuteObjectsInspection(new Point(156, 156), 5, InspectionTool.ObjectsType.UserObjects));
+        }
+    }
+
+    [Fact]
+    public void AddressSearchFindsAStreetAndListsAPrefix()
+    {
+        using (MapEngine2 engine = new MapEngine2(folder))
+        {
+            OpenView(engine);
+            ManagedAddressSearcher searcher = engine.CreateAddressSearcher();
+            Assert.True(searcher.SearchByString("high street", true, 10));
+            Assert.Equal(1u, searcher.GetResultCount());
+            Assert.Equal("High Street", searcher.GetAddress(0).street);
+            Assert.Equal(50, searcher.GetSearchPoint(0).y, 6);
+            Assert.True(searcher.SearchByString("Hi", false, 10));
+            Assert.Equal(2u, searcher.GetResultCount());
+            Assert.False(searcher.SearchByString("Hi", true, 10));
+        }
+    }
+
+    [Fact]
+    public void StreetRouteFollowsJoinedRoadsAndFailsBetweenUnjoinedOnes()
+    {
+        using (MapEngine2 engine = new MapEngine2(folder))
+        {
+            OpenView(engine);
+            StreetRoute route = engine.CreateStreetRoute();
+            Assert.Equal(ERoutingCalcResult.ERCR_NO_ERRORS, route.CalculateRoute(new List<MPoint> { new MPoint(9.9, 50), new MPoint(10.1, 50.01) }, default(EStreetRouteMode)));
+            // 0.2 degrees of longitude at 50 N and 0.01 of latitude: about 14.3 km and 1.1 km.
+            Assert.InRange(route.TravelDistance, 15000, 15800);
+            Assert.Equal(3u, route.ManeuversQty);
+            Assert.Equal(EManeuverNo.EMN_TURN, route.GetManeuverNo(1));
+            Assert.Equal("Hill Road", route.GetNextRoadName(1));
+            LinearObject3D line = new LinearObject3D();
+            route.FillLinearObject(line);
+            Assert.Equal(new MPoint(10.1, 50.01).y, line.Nodes[line.Nodes.Count - 1].y, 5);
+
+            Assert.Equal(ERoutingCalcResult.ERCR_ROUTE_NOT_FOUND, route.CalculateRoute(new List<MPoint> { new MPoint(9.9, 50), new MPoint(11, 51) }, default(EStreetRouteMode)));
+            Assert.Equal(ERoutingCalcResult.ERCR_CONNECTION_FAILED, route.CalculateRoute(new List<MPoint> { new MPoint(9.9, 50), new MPoint(12, 52) }, default(EStreetRouteMode)));
+            Assert.Equal(1, route.FailedConnectionsQty);
         }
     }
 }

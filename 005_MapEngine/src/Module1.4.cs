@@ -397,7 +397,7 @@ internal partial class Module1
     /// <summary>
     /// Computes the deviation of point `number` from its nearest neighbours on each side whose
     /// height is non-zero. Zero heights are skipped as if those points were not there. The left
-    /// walk stops at index 0 and the right walk at count-1 (count at +8), even if the height at the
+    /// walk stops at index 0 and the right walk at count-1, even if the height at the
     /// stopping index is itself zero.
     /// </summary>
     internal static unsafe double ComputeMaxDeviation(MemoryLineSegmentNative* a, double* heights, int number)
@@ -417,7 +417,7 @@ internal partial class Module1
         int num2 = number + 1;
         if (*((double*)((IntPtr)heights + num2 * 8)) == 0.0)
         {
-            int num3 = *((int*)((IntPtr)a + 8)) - 1;
+            int num3 = a->points.count - 1;
             while (num2 < num3)
             {
                 num2++;
@@ -427,11 +427,11 @@ internal partial class Module1
                 }
             }
         }
-        // Points are 40-byte records starting at the pointer at +4. For example, index 3 is at
-        // base + 120.
-        MemoryPointNative* ptr = (MemoryPointNative*)(*((int*)((IntPtr)a + 4)) + num * 40);
-        MemoryPointNative* ptr2 = (MemoryPointNative*)(*((int*)((IntPtr)a + 4)) + number * 40);
-        MemoryPointNative* ptr3 = (MemoryPointNative*)(*((int*)((IntPtr)a + 4)) + num2 * 40);
+        // Points are 40-byte records starting at the segment's point buffer. For example, index 3
+        // is at base + 120.
+        MemoryPointNative* ptr = a->points.points + num;
+        MemoryPointNative* ptr2 = a->points.points + number;
+        MemoryPointNative* ptr3 = a->points.points + num2;
         return Module1.ComputePointDeviation(a, ref *ptr, ref *ptr2, ref *ptr3);
     }
 
@@ -474,7 +474,7 @@ internal partial class Module1
             {
                 Module1.SimplifyLineRecursive(a, simplePoints, heights, min, num2, eps);
             }
-            Module1.AppendLinePoint(simplePoints, (MemoryPointNative*)(num2 * 40 + *((int*)((IntPtr)a + 4))));
+            Module1.AppendLinePoint(simplePoints, a->points.points + num2);
             // If num2 is the last interior point, nothing remains between it and max.
             if (num2 >= max - 1)
             {

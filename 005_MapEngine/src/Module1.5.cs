@@ -809,8 +809,9 @@ internal unsafe partial class Module1
     internal static uint GetElementCount(
         CManeuversList* pThis)
     {
-        // The count is read as 16 bits, so it never exceeds 65535.
-        return (uint)(*(ushort*)((byte*)pThis + 20));
+        // The count is read as 16 bits, so it never exceeds 65535; it follows the table and
+        // vector pointers and an int.
+        return (uint)(*(ushort*)((byte*)pThis + 4 * sizeof(void*) + 4));
     }
 
     internal static void CopyOptionsToExplicator(

@@ -51,8 +51,6 @@ internal partial class Module1
     [DllImport(NativeEngine), SuppressUnmanagedCodeSecurity]
     internal static extern unsafe tag_GPOINT* AllocateVectorStorage(StandardLib.Allocator2* allocator, uint count);
 
-    [DllImport(NativeEngine), SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void AppendLinePoint(LinePointVector* points, MemoryPointNative* point);
 
     [DllImport(NativeEngine), SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void AssignCString(NativeString* target, sbyte* value);
@@ -84,8 +82,6 @@ internal partial class Module1
     [DllImport(NativeEngine), SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int CompareText(NativeBindings.NativeHandle* left, sbyte* right);
 
-    [DllImport(NativeEngine), SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe double ComputePointDeviation(MemoryLineSegmentNative* segment, ref MemoryPointNative point, ref MemoryPointNative first, ref MemoryPointNative last);
 
     [DllImport(NativeEngine), SuppressUnmanagedCodeSecurity]
     internal static extern unsafe AddressSearcherImpl.AddressInfoVec* ComputeTotalPerformableTasks(AddressSearcherImpl.AddressInfo* tasks, uint count);
@@ -135,8 +131,6 @@ internal partial class Module1
     [DllImport(NativeEngine), SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void DestroyMapNodeValue(StandardLib.MapNodeValue* value);
 
-    [DllImport(NativeEngine), SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void DestroyMemoryLine(MemoryLineNative* line);
 
     [DllImport(NativeEngine), SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void DestroyScreenIcon(ScreenIcon* icon);

@@ -221,14 +221,6 @@ public struct CIntermediatePoint
 [NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-public struct CIntermediatePointsContainer
-{
-}
-
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-[NativeCppClass]
-[MiscellaneousBits(64)]
-[DebugInfoInPDB]
 public struct CLayer
 {
 }
@@ -238,22 +230,6 @@ public struct CLayer
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
 public struct CMainRecInfo
-{
-}
-
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-[NativeCppClass]
-[MiscellaneousBits(64)]
-[DebugInfoInPDB]
-public struct CManeuverPathElt
-{
-}
-
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-[NativeCppClass]
-[MiscellaneousBits(64)]
-[DebugInfoInPDB]
-public struct CManeuversList
 {
 }
 
@@ -278,14 +254,6 @@ public struct CMapDatasetEntry
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
 public struct CMapInfo
-{
-}
-
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-[NativeCppClass]
-[MiscellaneousBits(64)]
-[DebugInfoInPDB]
-public struct CMapObject
 {
 }
 
@@ -398,14 +366,6 @@ public struct CRawLineAttributes
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
 public struct CRoutingOptions
-{
-}
-
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-[NativeCppClass]
-[MiscellaneousBits(64)]
-[DebugInfoInPDB]
-public struct CRteConnection
 {
 }
 
@@ -724,22 +684,6 @@ public struct LayersGroup
 [NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-public struct LinePointVector
-{
-}
-
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-[NativeCppClass]
-[MiscellaneousBits(64)]
-[DebugInfoInPDB]
-public struct LineSegmentVector
-{
-}
-
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-[NativeCppClass]
-[MiscellaneousBits(64)]
-[DebugInfoInPDB]
 public struct LinkHandle
 {
 }
@@ -843,30 +787,6 @@ public struct MapTree
     public struct _Node
     {
     }
-}
-
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-[NativeCppClass]
-[MiscellaneousBits(64)]
-[DebugInfoInPDB]
-public struct MemoryLineNative
-{
-}
-
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-[NativeCppClass]
-[MiscellaneousBits(64)]
-[DebugInfoInPDB]
-public struct MemoryLineSegmentNative
-{
-}
-
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-[NativeCppClass]
-[MiscellaneousBits(64)]
-[DebugInfoInPDB]
-public struct MemoryPointNative
-{
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 1)]
@@ -1316,9 +1236,10 @@ public struct UnmanagedAddrSearchImpl
 }
 
 /// <summary>
-/// The display flags of the user data (UserDisplayOptions) and the id of the object drawn in front.
+/// The display flags of the user data (UserDisplayOptions), the id of the object drawn in front,
+/// and the handle of its UserDataDisplayContainer.
 /// </summary>
-[StructLayout(LayoutKind.Sequential, Size = 8)]
+[StructLayout(LayoutKind.Sequential)]
 [NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
@@ -1326,6 +1247,7 @@ public struct UserDisplayData
 {
     public int flags;
     public int front_id;
+    public System.IntPtr container;
 }
 
 /// <summary>
@@ -1525,14 +1447,6 @@ public struct CMediaStream
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
 public struct ID3DXMesh
-{
-}
-
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-[NativeCppClass]
-[MiscellaneousBits(64)]
-[DebugInfoInPDB]
-public struct CRoutingSession
 {
 }
 

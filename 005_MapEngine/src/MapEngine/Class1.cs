@@ -229,6 +229,18 @@ namespace MapEngine
 		private string comment;
 		private string urlName;
 
+		public WaypointCachedData(NavigationData.belnotiaCUdsWayPoint wayPoint)
+		{
+			origin = UserDataOrigin.LocalUDSData;
+			WPID = wayPoint.WPID;
+			name = wayPoint.Name.IsNull() ? "" : (string)wayPoint.Name;
+			comment = wayPoint.Comment.IsNull() ? "" : (string)wayPoint.Comment;
+			symbolName = wayPoint.SymbolName.IsNull() ? "" : (string)wayPoint.SymbolName;
+			lat = wayPoint.GeoPoint.Latitude;
+			lon = wayPoint.GeoPoint.Longitude;
+			is_geometry_initialized = true;
+		}
+
 		public override void Assign(UDSCachedData another, UDSObjectPart part_to_assign)
 		{
 			if (another.UDSType == UserDataType.Waypoint)
@@ -389,17 +401,17 @@ namespace MapEngine
 			get { return is_geometry_initialized; }
 		}
 
-		private bool IsFound(mgnUds.mgnCUdsGeoCache cache)
+		private bool IsFound(NavigationData.belnotiaCUdsGeoCache cache)
 		{
 			bool found = false;
-			foreach (mgnUds.mgnCUdsGeoCacheLog log in cache.Log())
+			foreach (NavigationData.belnotiaCUdsGeoCacheLog log in cache.Log())
 			{
 				// Only logs whose LogID is "VPID" count. Logs without a type are skipped.
 				if ((string)log.LogID != "VPID")
 				{
 					continue;
 				}
-				mgnUds.mgnUdsField<string> logTypeField = log.Type;
+				NavigationData.pelneRaField<string> logTypeField = log.Type;
 				if (logTypeField.IsNull())
 				{
 					continue;
@@ -425,9 +437,9 @@ namespace MapEngine
 		public double lat;
 		public double lon;
 
-		public RoutePointCachedData(mgnUds.mgnCUdsViaPoint vpt)
+		public RoutePointCachedData(NavigationData.belnotiaCUdsViaPoint vpt)
 		{
-			mgnUds.mgnCUdsGeoPoint geoPoint = vpt.GeoPoint;
+			NavigationData.belnotiaCUdsGeoPoint geoPoint = vpt.GeoPoint;
 			lon = (double)geoPoint.Longitude;
 			lat = (double)geoPoint.Latitude;
 		}
@@ -554,10 +566,10 @@ namespace MapEngine
 		public double altitude;
 		public DateTime timeStamp;
 
-		public TrackPointCachedData(mgnUds.mgnCUdsTrackPoint point)
+		public TrackPointCachedData(NavigationData.mgnCUdsTrackPoint point)
 		{
-			mgnUds.mgnUdsField<double> longitudeField = point.Longitude;
-			mgnUds.mgnUdsField<double> latitudeField = point.Latitude;
+			NavigationData.pelneRaField<double> longitudeField = point.Longitude;
+			NavigationData.pelneRaField<double> latitudeField = point.Latitude;
 			// A track point without both coordinates is rejected by throwing. A missing time stamp
 			// or altitude gets a sentinel value instead.
 			if (longitudeField.IsNull() || latitudeField.IsNull())
@@ -567,7 +579,7 @@ namespace MapEngine
 			lat = (double)point.Latitude;
 			lon = (double)point.Longitude;
 
-			mgnUds.mgnUdsField<DateTime> timeStampField = point.TimeStamp;
+			NavigationData.pelneRaField<DateTime> timeStampField = point.TimeStamp;
 			if (!timeStampField.IsNull())
 			{
 				timeStamp = (DateTime)point.TimeStamp;
@@ -577,7 +589,7 @@ namespace MapEngine
 				timeStamp = DateTime.MinValue;
 			}
 
-			mgnUds.mgnUdsField<double> altitudeField = point.Altitude;
+			NavigationData.pelneRaField<double> altitudeField = point.Altitude;
 			if (!altitudeField.IsNull())
 			{
 				altitude = (double)point.Altitude;

@@ -73,7 +73,9 @@ namespace MapEngine
             StandInHandle.Free(m_search_session);
             StandInHandle.Free(m_inspection_session);
             StandInHandle.Free(m_map_objects_session);
+            StandInHandle.Free(m_rte_session);
             StandInHandle.Free(m_map_workspace);
+            m_rte_session = null;
             m_tiles_manager = null;
             m_vector_maps_provider = null;
             m_map_workspace = null;
@@ -94,6 +96,24 @@ namespace MapEngine
         protected unsafe bool TopoIsFromDetailedMap()
         {
             return false;
+        }
+
+        protected unsafe void InitRoutingDB()
+        {
+            m_rte_session = CRoutingSession.Create(m_map_workspace);
+        }
+
+        /// <summary>The stand-in's routing session connects, routes and explains by itself.</summary>
+        protected void InitConnection()
+        {
+        }
+
+        protected void InitExplication()
+        {
+        }
+
+        protected void InitRoutingAlgorithm()
+        {
         }
 
         protected unsafe List<double> StoreMapViewElevations()

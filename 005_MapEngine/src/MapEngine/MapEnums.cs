@@ -112,7 +112,9 @@ namespace MapEngine
 
     public enum ERoutingCalcResult
     {
-        ERCR_NO_ERRORS
+        ERCR_NO_ERRORS,
+        ERCR_CONNECTION_FAILED,
+        ERCR_ROUTE_NOT_FOUND
     }
 
     public enum EStreetRouteMode
@@ -121,7 +123,11 @@ namespace MapEngine
 
     public enum EManeuverNo
     {
-        EMN_UNKNOWN_MANEUVER
+        EMN_UNKNOWN_MANEUVER,
+        EMN_START,
+        EMN_TURN,
+        EMN_FINISH,
+        EMN_VIA_POINT = 25
     }
 
     public enum ECopyingImagesState

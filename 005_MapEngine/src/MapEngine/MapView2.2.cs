@@ -31,6 +31,8 @@ namespace MapEngine
             UpdateTilesQuery();
             tiles_manager->Draw(m_cs.GetNativeObject(), device);
             m_map_engine.GetUserDataDisplayContainer().Draw(m_cs.GetNativeObject(), device);
+            foreach (LinearObject3D line in m_3d_lines)
+                device->DrawLines(line.Nodes.ConvertAll(n => m_cs.GetNativeObject()->ToScreen(n.x, n.y)).ToArray(), Color.Red);
             DrawIconPointer(m_location_pointer, tiles_manager, device);
             DrawIconPointer(m_profile_pointer, tiles_manager, device);
             DrawIconPointer(m_custom_pointer, tiles_manager, device);
@@ -49,7 +51,7 @@ namespace MapEngine
         protected unsafe void CreateMapDisplay()
         {
             if (m_map_display == null)
-                m_map_display = CMapDisplay.Create(m_cs.GetNativeObject());
+                m_map_display = CMapDisplay.Create(m_cs.GetNativeObject(), m_map_engine.GetInspectionSession());
             SetMeasureSystemForMapDisplay();
         }
 

@@ -301,9 +301,8 @@ namespace MapEngine
 		{
 			get
 			{
-				// The maneuver count is a 16-bit value at offset 20 of the native list, so it
-				// never exceeds 65535.
-				return (uint)(*(ushort*)((byte*)this.m_man_list + 20));
+				// The maneuver count is a 16-bit value of the native list, so it never exceeds 65535.
+				return Module1.GetElementCount(this.m_man_list);
 			}
 		}
 
@@ -361,7 +360,7 @@ namespace MapEngine
 			// The last maneuver has no following road, so it and any index past it return an empty
 			// string; with zero maneuvers the count minus one is -1, which cast to uint makes
 			// every index return an empty string.
-			bool flag = man_index >= (uint)(*(ushort*)((byte*)man_list + 20) - 1);
+			bool flag = man_index >= Module1.GetElementCount(man_list) - 1;
 			string result;
 			if (flag)
 			{
@@ -369,7 +368,7 @@ namespace MapEngine
 			}
 			else
 			{
-				IntPtr pointer = (IntPtr)Module1.hca(man_list, man_index);
+				IntPtr pointer = (IntPtr)(void*)Module1.hca(man_list, man_index);
 				// The native name is read as a null-terminated 8-bit string and converted with the
 				// system default code page.
 				result = new string((sbyte*)((void*)pointer));
@@ -386,7 +385,7 @@ namespace MapEngine
 			// point".
 			MPoint result = new MPoint(-1.0, -1.0);
 			CManeuversList* man_list = this.m_man_list;
-			bool flag = man_index < (uint)(*(ushort*)((byte*)man_list + 20));
+			bool flag = man_index < Module1.GetElementCount(man_list);
 			if (flag)
 			{
 				// The point is two doubles at offsets 48 and 56 of the maneuver record: x first,
@@ -404,7 +403,7 @@ namespace MapEngine
 		public unsafe EManeuverNo GetManeuverNo(uint man_index)
 		{
 			CManeuversList* man_list = this.m_man_list;
-			bool flag = man_index < (uint)(*(ushort*)((byte*)man_list + 20));
+			bool flag = man_index < Module1.GetElementCount(man_list);
 			EManeuverNo result;
 			if (flag)
 			{
@@ -433,7 +432,7 @@ namespace MapEngine
 		public unsafe float GetManeuverLength(uint man_index)
 		{
 			CManeuversList* man_list = this.m_man_list;
-			bool flag = man_index < (uint)(*(ushort*)((byte*)man_list + 20));
+			bool flag = man_index < Module1.GetElementCount(man_list);
 			float result;
 			if (flag)
 			{
@@ -455,7 +454,7 @@ namespace MapEngine
 		public unsafe float GetManeuverTime(uint man_index)
 		{
 			CManeuversList* man_list = this.m_man_list;
-			bool flag = man_index < (uint)(*(ushort*)((byte*)man_list + 20));
+			bool flag = man_index < Module1.GetElementCount(man_list);
 			float result;
 			if (flag)
 			{
@@ -481,7 +480,7 @@ namespace MapEngine
 			do
 			{
 				CManeuversList* man_list = this.m_man_list;
-				if (manIndex >= (uint)(*(ushort*)((byte*)man_list + 20)))
+				if (manIndex >= Module1.GetElementCount(man_list))
 				{
 					break;
 				}
@@ -549,7 +548,7 @@ namespace MapEngine
 		private unsafe void ObtainMansToIPAccordance()
 		{
 			// The table has one int per maneuver; any previous table is freed before reallocating.
-			int mansQty = *(ushort*)((byte*)this.m_man_list + 20);
+			int mansQty = (int)Module1.GetElementCount(this.m_man_list);
 			bool flag = this.m_man_to_ip_accordance != null;
 			if (flag)
 			{

@@ -150,7 +150,7 @@ namespace MapEngine
 
         public unsafe int GetPointsCount()
         {
-            return *(int*)((byte*)segmentNative + 8);
+            return segmentNative->points.count;
         }
 
         public unsafe void DeletePoints(List<int> points)
@@ -181,11 +181,10 @@ namespace MapEngine
                 while (num3 < num);
             }
             MemoryLineSegmentNative* ptr2 = segmentNative;
-            // The native buffer at offset 16 is freed and its fields at 16 and 20 zeroed before
-            // the deletion runs.
-            Module1.ght(*(void**)((byte*)ptr2 + 16));
-            *(void**)((byte*)ptr2 + 16) = null;
-            *(int*)((byte*)ptr2 + 20) = 0;
+            // The selected points are freed and their count zeroed before the deletion runs.
+            Module1.ght(ptr2->selected);
+            ptr2->selected = null;
+            ptr2->selected_count = 0;
             // The point indices are copied into a native array that is freed right after the call.
             Module1.eke((qq*)ptr2, ptr, num);
             Module1.ght(ptr);
@@ -215,7 +214,7 @@ namespace MapEngine
         }
     }
 
-    public class MemoryLine : IDisposable
+    public partial class MemoryLine : IDisposable
     {
         public uint TID;
 
@@ -232,14 +231,14 @@ namespace MapEngine
             bool flag = ptr != null;
             if (flag)
             {
-                Module1.eju(ptr);
+                Module1.DestroyMemoryLine(ptr);
                 Module1.delete(ptr);
             }
         }
 
         public unsafe int GetSegmentsCount()
         {
-            return *(int*)((byte*)lineNative + 8);
+            return lineNative->segments.count;
         }
 
         public unsafe void SetSelectedPoints(List<int> selectedPoints)
@@ -326,7 +325,7 @@ namespace MapEngine
                 bool flag2 = ptr != null;
                 if (flag2)
                 {
-                    Module1.eju(ptr);
+                    Module1.DestroyMemoryLine(ptr);
                     Module1.delete(ptr);
                 }
             }
