@@ -83,7 +83,7 @@ namespace MapEngine
                 foreach (XmlElement sub in cat.SelectNodes("Subcategory"))
                     subcats.Add(sub.GetAttribute("name"));
                 result.Subcats.Add(subcats);
-                result.SubcatVisible.Add(new List<bool>(new bool[subcats.Count]).ConvertAll(b => true));
+                result.SubcatVisible.Add(subcats.ConvertAll(name => true));
             }
             foreach (XmlElement layer in doc.DocumentElement.SelectNodes("Layer"))
             {
@@ -617,6 +617,11 @@ internal partial class Module1
         provider->Workspace.LayerVisible[(int)layer] = visible;
     }
 
+    /// <summary>The stand-in serves no raster web services.</summary>
+    internal static unsafe uint GetWebServicesCount() { return 0; }
+    internal static unsafe void* GetWebServiceAt(uint index) { throw new ArgumentOutOfRangeException("index"); }
+    internal static unsafe sbyte* GetWebServiceName(void* service) { throw new ArgumentNullException("service"); }
+
     internal static unsafe IDirect3DDevice9* gnl()
     {
         return MapEngine.GlobalEngine.GetD3DDevice();
@@ -799,4 +804,34 @@ public struct CRteConnection
 public struct CIntermediatePointsContainer
 {
     public int count;
+}
+
+/// <summary>A media file of the Cosmos display, read as a stream.</summary>
+public unsafe struct CMediaStream
+{
+    internal IntPtr handle;
+    private System.IO.Stream Self { get { return (System.IO.Stream)MapEngine.StandInHandle.Target(handle); } }
+
+    public enum SEEK_TYPE { SEEK_SET, SEEK_CUR, SEEK_END }
+
+    public static CMediaStream* Open(string path) { return MapEngine.StandInHandle.New<CMediaStream>(System.IO.File.OpenRead(path)); }
+
+    public long GetSize() { return Self.Length; }
+    public long GetSeekPosition() { return Self.Position; }
+    public long Seek(int offset, SEEK_TYPE type) { return Self.Seek(offset, (System.IO.SeekOrigin)type); }
+
+    public uint Read(byte* buffer, uint count)
+    {
+        byte[] bytes = new byte[count];
+        int read = Self.Read(bytes, 0, (int)count);
+        Marshal.Copy(bytes, 0, (IntPtr)buffer, read);
+        return (uint)read;
+    }
+
+    public void Release()
+    {
+        Self.Dispose();
+        fixed (CMediaStream* self = &this)
+            MapEngine.StandInHandle.Free(self);
+    }
 }

@@ -206,4 +206,115 @@ public class MapEngineViewTests : IDisposable
             Assert.Equal(1, route.FailedConnectionsQty);
         }
     }
+
+    [Fact]
+    public void MemoryLineSimplifiesAZigZagAndKeepsItsPeak()
+    {
+        // Nine points 70 m apart along latitude 50, wavering by a metre, with or without a 110 m peak in the middle.
+        Func<bool, MemoryLine> zigzag = peak =>
+        {
+            List<MemoryPoint> points = new List<MemoryPoint>();
+            for (int i = 0; i < 9; i++)
+                points.Add(new MemoryPoint(10 + i * 0.001, 50 + (peak && i == 4 ? 0.001 : i % 2 * 0.00001), 0, DateTime.Now, 0));
+            return new MemoryLine(new List<List<MemoryPoint>> { points });
+        };
+        MemoryLine line = zigzag(false);
+        Assert.True(line.Simplify(10.0));
+        Assert.Equal(2, line.GetSegment(0).GetPointsCount());
+        line = zigzag(false);
+        Assert.True(line.Simplify(0.5));
+        Assert.Equal(9, line.GetSegment(0).GetPointsCount());
+
+        line = zigzag(true);
+        Assert.True(line.Simplify(3));
+        Assert.Equal(3, line.GetSegment(0).GetPointsCount());
+        Assert.Equal(50.001, line.GetSegment(0).GetPoint(1).latitude, 9);
+        line.DeletePoints(new List<int> { 1 });
+        Assert.Equal(2, line.GetSegment(0).GetPointsCount());
+        Assert.False(line.Simplify(2));
+    }
+
+    [Fact]
+    public void PrintedPageShowsTheMainViewArea()
+    {
+        using (MapEngine2 engine = new MapEngine2(folder))
+        using (Bitmap page = new Bitmap(400, 300))
+        using (Graphics g = Graphics.FromImage(page))
+        {
+            MapView2 view = OpenView(engine);
+            view.coordinateSystem.Center = new MPoint(10, 50);
+            view.coordinateSystem.Elevation = 1000;
+            engine.CreatePrintImage(new System.Drawing.Printing.PrintPageEventArgs(g, new Rectangle(50, 50, 300, 200), new Rectangle(0, 0, 400, 300), null), "Town", "(c) nobody");
+            // High Street crosses the middle of the printed area; the margin stays blank.
+            Color road = page.GetPixel(200, 150);
+            Assert.True(road.A == 255 && !IsBackground(road), road.ToString());
+            Assert.Equal(0, page.GetPixel(200, 20).A);
+        }
+    }
+
+    [Fact]
+    public void RmpFileHoldsTheAreaAtEachLevel()
+    {
+        string rmp = Path.Combine(folder, "town.rmp");
+        double progress = 0;
+        RMPCreator.RMPProgressChanged handler = p => progress = p;
+        RMPCreator.ProgressChanged += handler;
+        using (MapEngine2 engine = new MapEngine2(folder))
+        {
+            OpenView(engine);
+            RMPCreator.CreateRMPFile(rmp, new MWorldRect(9.95, 49.99, 10.05, 50.01), 1, 2, "UNIT1");
+            for (int i = 0; i < 100 && !(progress == 100 && File.Exists(rmp)); i++)
+                System.Threading.Thread.Sleep(100);
+        }
+        RMPCreator.ProgressChanged -= handler;
+        System.Threading.Thread.Sleep(200);
+        using (System.IO.Compression.ZipArchive zip = System.IO.Compression.ZipFile.OpenRead(rmp))
+        using (Bitmap level2 = new Bitmap(zip.GetEntry("L2.png").Open()))
+        {
+            Assert.NotNull(zip.GetEntry("L1.png"));
+            Assert.Equal(512, level2.Width);
+            // High Street runs along the middle of the area.
+            Assert.False(IsBackground(level2.GetPixel(256, level2.Height / 2)));
+        }
+    }
+
+    [Fact]
+    public unsafe void MediaStreamReadsBackWhatTheFileHolds()
+    {
+        string file = Path.Combine(folder, "media.bin");
+        byte[] bytes = new byte[100];
+        for (int i = 0; i < bytes.Length; i++)
+            bytes[i] = (byte)i;
+        File.WriteAllBytes(file, bytes);
+        using (CosmosMediaStream stream = new CosmosMediaStream(CMediaStream.Open(file)))
+        {
+            Assert.Equal(100, stream.Length);
+            stream.Seek(10, SeekOrigin.Begin);
+            byte[] read = new byte[5];
+            Assert.Equal(5, stream.Read(read, 0, 5));
+            Assert.Equal(new byte[] { 10, 11, 12, 13, 14 }, read);
+            Assert.Equal(15, stream.Position);
+            stream.Seek(-2, SeekOrigin.End);
+            Assert.Equal(2, stream.Read(read, 0, 5));
+        }
+    }
+
+    [Fact]
+    public void TrackLegendsAreSavedForTheNextStart()
+    {
+        using (new MapEngine2(folder))
+        {
+            File.WriteAllText(Path.Combine(folder, "TracksLegends.xml"), "<TracksLegends><TrackLegendInfo><ID>7</ID></TrackLegendInfo></TracksLegends>");
+            using (TrackLegendsContainer legends = new TrackLegendsContainer())
+                legends.GetTrackLegend(UserDataOrigin.LocalUDSData, 7).GetDataInfo(LegendMode.Speed).AddData(Color.Red, 50);
+            using (TrackLegendsContainer legends = new TrackLegendsContainer())
+            {
+                DataInfo speed = legends.GetTrackLegend(UserDataOrigin.LocalUDSData, 7).GetDataInfo(LegendMode.Speed);
+                Assert.Equal(Color.Red.ToArgb(), speed.GetColor(0).ToArgb());
+                Assert.True(legends.DeleteTrackLegend(UserDataOrigin.LocalUDSData, 7));
+            }
+            using (TrackLegendsContainer legends = new TrackLegendsContainer())
+                Assert.Null(legends.GetTrackLegend(UserDataOrigin.LocalUDSData, 7));
+        }
+    }
 }

@@ -59,8 +59,8 @@ internal partial class Module1
         points->points[points->count++] = *point;
     }
 
-    /// <summary>The distance in metres of point from the line through first and last.</summary>
-    internal static unsafe double ComputePointDeviation(MemoryLineSegmentNative* segment, ref MemoryPointNative point, ref MemoryPointNative first, ref MemoryPointNative last)
+    /// <summary>The distance in metres of point from the line through first and last (ComputeMaxDeviation passes them in line order).</summary>
+    internal static unsafe double ComputePointDeviation(MemoryLineSegmentNative* segment, ref MemoryPointNative first, ref MemoryPointNative point, ref MemoryPointNative last)
     {
         double coslat = Math.Cos(point.latitude * Math.PI / 180);
         double ax = (first.longitude - point.longitude) * coslat, ay = first.latitude - point.latitude;

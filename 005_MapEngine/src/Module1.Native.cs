@@ -51,7 +51,6 @@ internal partial class Module1
     [DllImport(NativeEngine), SuppressUnmanagedCodeSecurity]
     internal static extern unsafe tag_GPOINT* AllocateVectorStorage(StandardLib.Allocator2* allocator, uint count);
 
-
     [DllImport(NativeEngine), SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void AssignCString(NativeString* target, sbyte* value);
 
@@ -81,7 +80,6 @@ internal partial class Module1
 
     [DllImport(NativeEngine), SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int CompareText(NativeBindings.NativeHandle* left, sbyte* right);
-
 
     [DllImport(NativeEngine), SuppressUnmanagedCodeSecurity]
     internal static extern unsafe AddressSearcherImpl.AddressInfoVec* ComputeTotalPerformableTasks(AddressSearcherImpl.AddressInfo* tasks, uint count);
@@ -130,7 +128,6 @@ internal partial class Module1
 
     [DllImport(NativeEngine), SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void DestroyMapNodeValue(StandardLib.MapNodeValue* value);
-
 
     [DllImport(NativeEngine), SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void DestroyScreenIcon(ScreenIcon* icon);
@@ -194,15 +191,6 @@ internal partial class Module1
 
     [DllImport(NativeEngine), SuppressUnmanagedCodeSecurity]
     internal static extern unsafe sbyte* GetText(NativeBindings.FieldPointer* field);
-
-    [DllImport(NativeEngine), SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void* GetWebServiceAt(uint index);
-
-    [DllImport(NativeEngine), SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe sbyte* GetWebServiceName(void* service);
-
-    [DllImport(NativeEngine), SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe uint GetWebServicesCount();
 
     [DllImport(NativeEngine), SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void InsertBmRangeTagged(StandardLib.InsertSink* sink, StandardLib.IteratorBox where, NativeBindings.NativeHandle* first, NativeBindings.NativeHandle* last, StandardLib.forward_iterator_tag tag);

@@ -46,6 +46,8 @@ internal partial class Module1
 
     internal static unsafe void* _recalloc(void* memory, uint count, uint size)
     {
+        if (memory == null)
+            return calloc(count, size);
         return Marshal.ReAllocHGlobal((IntPtr)memory, (IntPtr)(count * size)).ToPointer();
     }
 

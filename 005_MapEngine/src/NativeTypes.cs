@@ -1438,14 +1438,6 @@ public struct _D3DPRESENT_PARAMETERS_
 [NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-public struct CMediaStream
-{
-}
-
-[StructLayout(LayoutKind.Sequential, Size = 1)]
-[NativeCppClass]
-[MiscellaneousBits(64)]
-[DebugInfoInPDB]
 public struct ID3DXMesh
 {
 }

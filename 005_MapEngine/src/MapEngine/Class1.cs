@@ -206,6 +206,12 @@ namespace MapEngine
 
 		public abstract bool IsGeometryLoaded { get; }
 
+		/// <summary>The text of a field of the store, empty when it has none.</summary>
+		protected static string Text(NavigationData.pelneRaField<string> field)
+		{
+			return field.IsNull() ? "" : (string)field;
+		}
+
 		protected virtual void Dispose(bool disposing)
 		{
 		}
@@ -233,9 +239,9 @@ namespace MapEngine
 		{
 			origin = UserDataOrigin.LocalUDSData;
 			WPID = wayPoint.WPID;
-			name = wayPoint.Name.IsNull() ? "" : (string)wayPoint.Name;
-			comment = wayPoint.Comment.IsNull() ? "" : (string)wayPoint.Comment;
-			symbolName = wayPoint.SymbolName.IsNull() ? "" : (string)wayPoint.SymbolName;
+			name = Text(wayPoint.Name);
+			comment = Text(wayPoint.Comment);
+			symbolName = Text(wayPoint.SymbolName);
 			lat = wayPoint.GeoPoint.Latitude;
 			lon = wayPoint.GeoPoint.Longitude;
 			is_geometry_initialized = true;
@@ -327,6 +333,19 @@ namespace MapEngine
 		private string cacheID;
 		private string name;
 		private string comment;
+
+		public GeocacheCachedData(NavigationData.belnotiaCUdsGeoCache cache)
+		{
+			origin = UserDataOrigin.LocalUDSData;
+			GCID = cache.GCID;
+			cacheID = Text(cache.CacheID);
+			name = Text(cache.CacheName);
+			cacheType = Text(cache.CacheType);
+			comment = "";
+			lat = cache.WayPoint.GeoPoint.Latitude;
+			lon = cache.WayPoint.GeoPoint.Longitude;
+			is_geometry_initialized = true;
+		}
 
 		public override void Assign(UDSCachedData another, UDSObjectPart part_to_assign)
 		{
@@ -456,6 +475,21 @@ namespace MapEngine
 		private List<RoutePointCachedData> points;
 		private string name;
 		private string comment;
+
+		/// <summary>The via points of every segment of the route, in order.</summary>
+		public RouteCachedData(NavigationData.belnotiaCUdsRoute route)
+		{
+			origin = UserDataOrigin.LocalUDSData;
+			RID = route.RID;
+			name = Text(route.Name);
+			comment = Text(route.Comment);
+			points = new List<RoutePointCachedData>();
+			foreach (NavigationData.belnotiaCUdsRouteSegment segment in route.RouteSegments())
+			{
+				foreach (NavigationData.belnotiaCUdsViaPoint via_point in segment.ViaPointList)
+					points.Add(new RoutePointCachedData(via_point));
+			}
+		}
 
 		public override void Assign(UDSCachedData another, UDSObjectPart part_to_assign)
 		{
@@ -616,6 +650,28 @@ namespace MapEngine
 		private MWorldRect boundingBox;
 		private string name;
 		private string comment;
+
+		/// <summary>The points of every segment of the track, in order; points without a position are left out.</summary>
+		public TrackCachedData(NavigationData.mgnCUdsTrack track)
+		{
+			origin = UserDataOrigin.LocalUDSData;
+			TID = track.TID;
+			name = Text(track.Name);
+			comment = Text(track.Comment);
+			points = new List<TrackPointCachedData>();
+			boundingBox = new MWorldRect(180, 90, -180, -90);
+			foreach (NavigationData.mgnCUdsTrackSegment segment in track.TrackSegments())
+			{
+				foreach (NavigationData.mgnCUdsTrackPoint point in segment.TrackPoints())
+				{
+					if (point.Latitude.IsNull() || point.Longitude.IsNull())
+						continue;
+					TrackPointCachedData data = new TrackPointCachedData(point);
+					points.Add(data);
+					boundingBox = new MWorldRect(Math.Min(data.lon, boundingBox.x0), Math.Min(data.lat, boundingBox.y0), Math.Max(data.lon, boundingBox.x1), Math.Max(data.lat, boundingBox.y1));
+				}
+			}
+		}
 
 		public override void Assign(UDSCachedData another, UDSObjectPart part_to_assign)
 		{

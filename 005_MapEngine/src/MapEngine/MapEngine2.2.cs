@@ -1,11 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 
 namespace MapEngine
 {
     public partial class MapEngine2
     {
+        /// <summary>The objects the user hid, kept in ObjectsVisData.dat of the data folder.</summary>
+        private ObjectsVisData m_objects_vis_data;
+
         /// <summary>
         /// Opens the engine over the data folder (MapSession.xml and the other settings live there):
         /// the workspace and its sessions, the maps data provider, the tile manager and the device.
@@ -22,9 +27,11 @@ namespace MapEngine
             m_vector_maps_provider = VectorMapsDataProvider.Create(m_vector_maps_prv_session);
             m_tiles_manager = TilesManager.Create(m_vector_maps_provider);
             m_visibility_man = new VisibilityManager(m_vector_maps_prv_session, m_vector_maps_provider);
+            RMPCreator.SetDataProvider(m_vector_maps_provider);
             m_user_display_data = new UserDataDisplayContainer();
             m_user_display_options = new UserDisplayOptions(m_user_display_data.GetNativeObject());
             m_map_display_options = new MapDisplayOptions();
+            m_objects_vis_data = new ObjectsVisData();
             InitShaders();
             InitRouting();
             MeasureSystem.CurrentMeasureSystemChanged += OnMeasureSystemChanged;
@@ -55,8 +62,9 @@ namespace MapEngine
         }
 
         /// <summary>
-        /// Raises MapClosing, saves the camera of the first view in MapSession.xml, then frees the
-        /// native objects; a second call finds nothing to free.
+        /// Raises MapClosing, saves the camera of the first view and the user display options in
+        /// MapSession.xml and the hidden objects, disposes the views, then frees the native
+        /// objects; a second call finds nothing to free.
         /// </summary>
         protected unsafe void ReleaseEngineResources()
         {
@@ -66,6 +74,11 @@ namespace MapEngine
                 MapClosing(this, EventArgs.Empty);
             if (m_map_view_container.Count > 0)
                 m_map_view_container[0].coordinateSystem.Save();
+            m_user_display_options.Dispose();
+            m_objects_vis_data.Dispose();
+            // The views belong to the engine and draw from its objects.
+            foreach (MapView2 view in m_map_view_container.ToArray())
+                view.Dispose();
             MeasureSystem.CurrentMeasureSystemChanged -= OnMeasureSystemChanged;
             StandInHandle.Free(m_tiles_manager);
             StandInHandle.Free(m_vector_maps_provider);
@@ -79,6 +92,51 @@ namespace MapEngine
             m_tiles_manager = null;
             m_vector_maps_provider = null;
             m_map_workspace = null;
+        }
+
+        /// <summary>
+        /// Prints the area of the main view (the first) into the page's margins, the project name
+        /// above it and the copyright below.
+        /// </summary>
+        private unsafe void DrawPrintImage(PrintPageEventArgs page, string project_name, string copyright)
+        {
+            if (m_map_view_container.Count == 0)
+                return;
+            Rectangle area = page.MarginBounds;
+            CoordinateSystemBase cs = *m_map_view_container[0].coordinateSystem.GetNativeObject();
+            cs.SetScreenSize(area.Width, area.Height);
+            using (Bitmap image = RenderArea(m_tiles_manager, &cs, m_user_display_data))
+                page.Graphics.DrawImage(image, area);
+            using (Font font = new Font(FontFamily.GenericSansSerif, 10))
+            {
+                page.Graphics.DrawString(project_name, font, Brushes.Black, area.Left, area.Top - font.Height);
+                page.Graphics.DrawString(copyright, font, Brushes.Black, area.Left, area.Bottom);
+            }
+        }
+
+        /// <summary>Draws the maps and the user data under a camera into a new image of its screen size.</summary>
+        internal static unsafe Bitmap RenderArea(TilesManager* tiles_manager, CoordinateSystemBase* cs, UserDataDisplayContainer user_data)
+        {
+            ThreadsInteraction.LockGraphics();
+            IDirect3DDevice9* device = GlobalEngine.GetD3DDevice();
+            IDirect3DSurface9* old_target = device->GetRenderTarget();
+            IDirect3DSwapChain9* chain = device->CreateAdditionalSwapChain(cs->screen_width, cs->screen_height);
+            IDirect3DSurface9* surface = chain->GetBackBuffer();
+            device->SetRenderTarget(surface);
+            device->Clear(Color.White);
+            tiles_manager->BTreeQuery(cs, 0, false);
+            tiles_manager->ReadResultsForBTree();
+            tiles_manager->Draw(cs, device);
+            if (user_data != null)
+                user_data.Draw(cs, device);
+            Bitmap image = new Bitmap(surface->Bitmap);
+            device->SetRenderTarget(old_target);
+            if (old_target != null)
+                old_target->Release();
+            surface->Release();
+            chain->Release();
+            ThreadsInteraction.UnlockGraphics();
+            return image;
         }
 
         /// <summary>The name of a POI category of the first map, by its number.</summary>

@@ -237,6 +237,7 @@ namespace MapEngine
 
         public void CreatePrintImage(PrintPageEventArgs rect, string project_name, string copyright)
         {
+            DrawPrintImage(rect, project_name, copyright);
         }
 
 		unsafe public CMapSession* GetInspectionSession()

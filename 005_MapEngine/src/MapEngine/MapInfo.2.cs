@@ -42,20 +42,11 @@ namespace MapEngine
         }
 
         /// <summary>
-        /// A web service has no file: its path is the name of a service the engine lists. Without
-        /// the native engine there is no service.
+        /// A web service has no file: its path is the name of a service the engine lists.
         /// </summary>
         public unsafe bool IsWebService()
         {
-            uint number;
-            try
-            {
-                number = Module1.GetWebServicesCount();
-            }
-            catch (DllNotFoundException)
-            {
-                return false;
-            }
+            uint number = Module1.GetWebServicesCount();
             for (uint i = 0; i < number; ++i)
             {
                 if (new string(Module1.GetWebServiceName(Module1.GetWebServiceAt(i))) == map_path)

@@ -25,17 +25,26 @@ namespace MapEngine
                 back_buffer = m_swap_chain->GetBackBuffer();
                 m_back_buffer_size = size;
             }
-            device->SetRenderTarget(back_buffer);
-            device->Clear(Color.White);
-            TilesManager* tiles_manager = m_map_engine.GetTilesManager();
-            UpdateTilesQuery();
-            tiles_manager->Draw(m_cs.GetNativeObject(), device);
-            m_map_engine.GetUserDataDisplayContainer().Draw(m_cs.GetNativeObject(), device);
-            foreach (LinearObject3D line in m_3d_lines)
-                device->DrawLines(line.Nodes.ConvertAll(n => m_cs.GetNativeObject()->ToScreen(n.x, n.y)).ToArray(), Color.Red);
-            DrawIconPointer(m_location_pointer, tiles_manager, device);
-            DrawIconPointer(m_profile_pointer, tiles_manager, device);
-            DrawIconPointer(m_custom_pointer, tiles_manager, device);
+            // The device is shared with other views and the RMP export's thread.
+            ThreadsInteraction.LockGraphics();
+            try
+            {
+                device->SetRenderTarget(back_buffer);
+                device->Clear(Color.White);
+                TilesManager* tiles_manager = m_map_engine.GetTilesManager();
+                UpdateTilesQuery();
+                tiles_manager->Draw(m_cs.GetNativeObject(), device);
+                m_map_engine.GetUserDataDisplayContainer().Draw(m_cs.GetNativeObject(), device);
+                foreach (LinearObject3D line in m_3d_lines)
+                    device->DrawLines(line.Nodes.ConvertAll(n => m_cs.GetNativeObject()->ToScreen(n.x, n.y)).ToArray(), Color.Red);
+                DrawIconPointer(m_location_pointer, tiles_manager, device);
+                DrawIconPointer(m_profile_pointer, tiles_manager, device);
+                DrawIconPointer(m_custom_pointer, tiles_manager, device);
+            }
+            finally
+            {
+                ThreadsInteraction.UnlockGraphics();
+            }
             if (present)
                 Present();
         }

@@ -651,7 +651,7 @@ namespace MapEngine
 			int dotIndex = tempPath.LastIndexOf('.');
 			if (dotIndex > 0)
 			{
-				tempPath = tempPath.Substring(0, dotIndex) + "\\";
+				tempPath = tempPath.Substring(0, dotIndex) + Path.DirectorySeparatorChar;
 			}
 			RMPCreator.outRMPFile = outRMPFile;
 			RMPCreator.WorldRect = wr;
