@@ -129,7 +129,7 @@ public class MapEngineViewTests : IDisposable
     }
 
     [Fact]
-    public void ClickFindsTheObjectsUnderItAndAStoreWaypointHidesWithItsOption()
+    public void ClickFindsTheObjectsUnderItAndAStoreWaypointAndPOIHideWithTheirOptions()
     {
         using (MapEngine2 engine = new MapEngine2(folder))
         {
@@ -146,9 +146,18 @@ public class MapEngineViewTests : IDisposable
             written.GeoPoint = point;
             written.Name = "Camp";
             written.Write();
+            NavigationData.belnotiaCUdsGeoPoint wellPoint = new NavigationData.belnotiaCUdsGeoPoint(ctx);
+            wellPoint.Longitude = 9.995;
+            wellPoint.Latitude = 49.995;
+            NavigationData.PointOfInterest well = new NavigationData.PointOfInterest(ctx);
+            well.GeoPoint = wellPoint;
+            well.Name = "Well";
+            well.Write();
             ctx.Commit();
             foreach (NavigationData.belnotiaCUdsWayPoint wp in ctx.WayPoint())
                 engine.GetUserDataDisplayContainer().Add(new WaypointCachedData(wp));
+            foreach (NavigationData.PointOfInterest poi in ctx.POI())
+                engine.GetUserDataDisplayContainer().Add(new UserPOICachedData(poi));
             ctx.Terminate();
             view.DrawMap(true);
 
@@ -159,11 +168,21 @@ public class MapEngineViewTests : IDisposable
             List<InspectionInfoBase> camp = view.inspectionTool.ExecuteObjectsInspection(new Point(156, 156), 5, InspectionTool.ObjectsType.UserAndMapObjects);
             Assert.Equal(written.WPID, camp[0].userObjectDesc.id);
             Assert.False(IsBackground(ScreenPixel(form, 156, 156)));
+            // The POI lies 56 pixels west and south of the centre.
+            UserObjectDesc found = view.inspectionTool.ExecuteObjectsInspection(new Point(44, 156), 5, InspectionTool.ObjectsType.UserAndMapObjects)[0].userObjectDesc;
+            Assert.Equal(UserDataType.UserPOI, found.type);
+            Assert.Equal(well.POIID, found.id);
 
             engine.userDisplayOptions.WayPointsVisible = false;
             view.DrawMap(true);
             Assert.True(IsBackground(ScreenPixel(form, 156, 156)));
             Assert.Empty(view.inspectionTool.ExecuteObjectsInspection(new Point(156, 156), 5, InspectionTool.ObjectsType.UserObjects));
+            Assert.False(IsBackground(ScreenPixel(form, 44, 156)));
+
+            engine.userDisplayOptions.UserPOIsVisible = false;
+            view.DrawMap(true);
+            Assert.True(IsBackground(ScreenPixel(form, 44, 156)));
+            Assert.Empty(view.inspectionTool.ExecuteObjectsInspection(new Point(44, 156), 5, InspectionTool.ObjectsType.UserObjects));
         }
     }
 

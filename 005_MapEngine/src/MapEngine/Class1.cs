@@ -451,6 +451,94 @@ namespace MapEngine
 		}
 	}
 
+	public class UserPOICachedData : UDSCachedData
+	{
+		private UserDataOrigin origin;
+		private uint POIID;
+		private bool is_geometry_initialized;
+		private double lat;
+		private double lon;
+		private string name;
+		private string comment;
+
+		public UserPOICachedData(NavigationData.PointOfInterest poi)
+		{
+			origin = UserDataOrigin.LocalUDSData;
+			POIID = poi.POIID;
+			name = Text(poi.Name);
+			comment = Text(poi.Description);
+			lat = poi.GeoPoint.Latitude;
+			lon = poi.GeoPoint.Longitude;
+			is_geometry_initialized = true;
+		}
+
+		public override void Assign(UDSCachedData another, UDSObjectPart part_to_assign)
+		{
+			if (another.UDSType == UserDataType.UserPOI)
+			{
+				UserPOICachedData source = (UserPOICachedData)another;
+				if (part_to_assign == UDSObjectPart.WithoutGeometry || part_to_assign == UDSObjectPart.Full)
+				{
+					origin = source.origin;
+					POIID = source.POIID;
+					name = source.name;
+					comment = source.comment;
+				}
+				if (part_to_assign == UDSObjectPart.GeometryOnly || part_to_assign == UDSObjectPart.Full)
+				{
+					lat = source.lat;
+					lon = source.lon;
+					is_geometry_initialized = true;
+				}
+			}
+		}
+
+		public override UserDataOrigin Origin
+		{
+			get { return origin; }
+		}
+
+		public override uint ID
+		{
+			get { return POIID; }
+		}
+
+		public override UserDataType UDSType
+		{
+			get { return UserDataType.UserPOI; }
+		}
+
+		public override string Name
+		{
+			get { return name; }
+		}
+
+		public override string Comment
+		{
+			get { return comment; }
+		}
+
+		public override string SymbolName
+		{
+			get { return ""; }
+		}
+
+		public double Latitude
+		{
+			get { return lat; }
+		}
+
+		public double Longitude
+		{
+			get { return lon; }
+		}
+
+		public override bool IsGeometryLoaded
+		{
+			get { return is_geometry_initialized; }
+		}
+	}
+
 	public class RoutePointCachedData
 	{
 		public double lat;

@@ -55,6 +55,8 @@ namespace MapEngine
                 points.Add(new PointF((float)((WaypointCachedData)data).Longitude, (float)((WaypointCachedData)data).Latitude));
             else if (data is GeocacheCachedData)
                 points.Add(new PointF((float)((GeocacheCachedData)data).Longitude, (float)((GeocacheCachedData)data).Latitude));
+            else if (data is UserPOICachedData)
+                points.Add(new PointF((float)((UserPOICachedData)data).Longitude, (float)((UserPOICachedData)data).Latitude));
             else if (data is RouteCachedData && data.IsGeometryLoaded)
                 ((RouteCachedData)data).Points.ForEach(p => points.Add(new PointF((float)p.lon, (float)p.lat)));
             else if (data is TrackCachedData && data.IsGeometryLoaded)
