@@ -89,10 +89,6 @@ internal static class RemoteApi
         {
             lastError = ErrorFileNotFound;
         }
-        catch (UnauthorizedAccessException)
-        {
-            lastError = ErrorFileNotFound;
-        }
         return InvalidHandle;
     }
 

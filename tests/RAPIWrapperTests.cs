@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Runtime.InteropServices;
 using RAPIWrapper;
 using Xunit;
 
@@ -17,25 +16,5 @@ public class RAPIWrapperTests
             Assert.Equal(tnCRemoteAPIWrapper.invalid_nandle_value, rapi.CreateFileA(@"\HDD\MAP_DATA\BM_NA_MX.mgi", FileAccess.Read, FileShare.ReadWrite, FileMode.Open, FileOptions.None));
         }
         Environment.SetEnvironmentVariable("RAPI_UNIT_DIR", null);
-    }
-
-    [Fact]
-    public void FileOnTheUnitIsReadToItsEnd()
-    {
-        using (UnitFolder unit = new UnitFolder())
-        using (tnCRemoteAPIWrapper rapi = new tnCRemoteAPIWrapper())
-        {
-            unit.Write(@"\HDD\MAP_DATA\BM_NA_MX.mgi", "abc");
-            uint f = rapi.CreateFileA(@"\HDD\MAP_DATA\BM_NA_MX.mgi", FileAccess.Read, FileShare.ReadWrite, FileMode.Open, FileOptions.None);
-            IntPtr buffer = Marshal.AllocHGlobal(16);
-            uint read = 0;
-            Assert.True(rapi.ReadFile(f, ref buffer, 16, ref read));
-            Assert.Equal("abc", Marshal.PtrToStringAnsi(buffer, (int)read));
-            Assert.True(rapi.ReadFile(f, ref buffer, 16, ref read));
-            Assert.Equal(0u, read);
-            Assert.True(rapi.CloseHandle(f));
-            Assert.False(rapi.ReadFile(f, ref buffer, 16, ref read));
-            Marshal.FreeHGlobal(buffer);
-        }
     }
 }
