@@ -751,7 +751,7 @@ public unsafe struct CRoutingSession
                 if (p > begin)
                     elt->length += (float)Length(nodes[path[p - 1]], nodes[path[p]]);
             }
-            elt->time = elt->length / (50 / 3.6f);
+            elt->time = elt->length / (50 / 3.6f) / 60;
             length += elt->length;
         }
         return true;

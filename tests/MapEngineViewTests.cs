@@ -213,6 +213,8 @@ public class MapEngineViewTests : IDisposable
             Assert.Equal(ERoutingCalcResult.ERCR_NO_ERRORS, route.CalculateRoute(new List<MPoint> { new MPoint(9.9, 50), new MPoint(10.1, 50.01) }, default(EStreetRouteMode)));
             // 0.2 degrees of longitude at 50 N and 0.01 of latitude: about 14.3 km and 1.1 km.
             Assert.InRange(route.TravelDistance, 15000, 15800);
+            // At 50 km/h, in minutes.
+            Assert.Equal(route.TravelDistance / 1000 / 50 * 60, route.TravelTime, 1);
             Assert.Equal(3u, route.ManeuversQty);
             Assert.Equal(EManeuverNo.EMN_TURN, route.GetManeuverNo(1));
             Assert.Equal("Hill Road", route.GetNextRoadName(1));

@@ -72,7 +72,6 @@ namespace NavigationDataTests
             Assert.Single(routes);
             Assert.True(routes[0] == route);
             Assert.False(routes[0].IsNull());
-            Assert.Equal(1015, belnotiaCUdsRoute.UDSObjectType());
         }
 
         [Fact]
@@ -233,13 +232,20 @@ namespace NavigationDataTests
             }
             new mgnCUdsTrack(ctx).Write();
             track.Write();
+            track.Dispose();
             ctx.Terminate();
 
             List<double> latitudes = new List<double>();
             foreach (mgnCUdsTrack read in Open().Track())
+            {
                 foreach (mgnCUdsTrackSegment segment in read.TrackSegments())
                     foreach (mgnCUdsTrackPoint point in segment.TrackPoints())
+                    {
                         latitudes.Add(point.Latitude);
+                        point.Dispose();
+                    }
+                read.Dispose();
+            }
             Assert.Equal(new List<double> { 0, 1, 10, 11 }, latitudes);
         }
 

@@ -64,7 +64,7 @@ namespace MapEngineExample
                         case Keys.Subtract: case Keys.OemMinus: view.coordinateSystem.Zoom(0.5); break;
                     }
                 };
-                main.MouseWheel += (s, e) => view.coordinateSystem.Zoom(e.Delta > 0 ? 2 : 0.5);
+                form.MouseWheel += (s, e) => view.coordinateSystem.Zoom(e.Delta > 0 ? 2 : 0.5);
                 Point drag = Point.Empty;
                 main.MouseDown += (s, e) => drag = e.Location;
                 main.MouseClick += (s, e) =>

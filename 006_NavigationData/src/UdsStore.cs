@@ -168,6 +168,18 @@ internal partial class Module1
   {
   }
 
+  /// <summary>~belnotiaCUdsTrack: a track record holds nothing beyond its block, which delete frees.</summary>
+  internal static unsafe void csa(belnotiaCUdsTrack* track)
+  {
+    dhw((belnotiaBCObject*)track);
+  }
+
+  /// <summary>~belnotiaCUdsTrackPoint: a track point holds nothing beyond its block, which delete frees.</summary>
+  internal static unsafe void dhu(belnotiaCUdsTrackPoint* point)
+  {
+    dhw((belnotiaBCObject*)point);
+  }
+
   /// <summary>~belnotiaCUdsContext: the store lives in the block's handle, which delete frees.</summary>
   internal static unsafe void dui(belnotiaCUdsContext* ctxt)
   {
@@ -1456,9 +1468,6 @@ internal partial class Module1
   internal static extern unsafe void crz(jh* p0);
 
   [DllImport(NativeLibrary)]
-  internal static extern unsafe void csa(belnotiaCUdsTrack* p0);
-
-  [DllImport(NativeLibrary)]
   internal static extern unsafe void ctl(jf* p0);
 
   [DllImport(NativeLibrary)]
@@ -1539,9 +1548,6 @@ internal partial class Module1
   [DllImport(NativeLibrary)]
   internal static extern unsafe void DestroyViaPointType(belnotiaViaPointType_t* p0);
 
-
-  [DllImport(NativeLibrary)]
-  internal static extern unsafe void dhu(belnotiaCUdsTrackPoint* p0);
 
   [DllImport(NativeLibrary)]
   internal static extern unsafe ushort* dtz(mgnstring_t* p0);
