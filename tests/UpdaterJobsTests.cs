@@ -79,7 +79,7 @@ public sealed class UpdateService : IDisposable
 /// </summary>
 public static class User
 {
-    public static void Will(params Func<Form, bool>[] steps)
+    public static Timer Will(params Func<Form, bool>[] steps)
     {
         Queue<Func<Form, bool>> queue = new Queue<Func<Form, bool>>(steps);
         Timer timer = new Timer();
@@ -93,6 +93,7 @@ public static class User
                 timer.Dispose();
         };
         timer.Start();
+        return timer;
     }
 
     /// <summary>In the list of updates, checks only the products whose text holds one of the names, then presses the button.</summary>
@@ -107,6 +108,18 @@ public static class User
                 list.SetItemChecked(i, names.Any(n => list.Items[i].ToString().Contains(n)));
             form.Controls.OfType<Button>().Single(b => b.Text == button).PerformClick();
             return true;
+        };
+    }
+
+    /// <summary>Takes down the products of the list of updates, then closes it.</summary>
+    public static Func<Form, bool> List(List<string> listed)
+    {
+        return form =>
+        {
+            if (!(form is UpdatesListForm) || !form.Visible)
+                return false;
+            listed.AddRange(form.Controls.OfType<CheckedListBox>().Single().Items.Cast<object>().Select(item => item.ToString()));
+            return Choose("Close")(form);
         };
     }
 
@@ -155,11 +168,18 @@ public class UpdaterJobsTests
         unit.Write(@"\HDD\MAP_DATA\BM_NA_MX.mgi:cvg_map.msf", "PRODUCT_ID=2600108\nPRODUCT_VERSION=" + mapVersion + "\n");
     }
 
-    static LookForUpdateResult CheckNow(UpdateManager manager)
+    /// <summary>Shows the window and presses its check button, as the user does; the button is returned.</summary>
+    static Button Check(MainForm form)
     {
-        ConnectionData data = ConnectHelper.Connect();
-        bool linked = data.status == ConnectionResult.GPSLinked;
-        return manager.CheckUpdatesAvailability(linked ? data.gpsGUID : null, linked ? data.mapsGUIDs : null);
+        form.Show();
+        Button check = form.Controls.OfType<Button>().Single();
+        check.PerformClick();
+        return check;
+    }
+
+    static string Map(UnitFolder unit)
+    {
+        return File.ReadAllText(Path.Combine(unit.Root, "HDD/MAP_DATA/BM_NA_MX.mgi"));
     }
 
     [Fact]
@@ -174,17 +194,15 @@ public class UpdaterJobsTests
         {
             using (new CommonFolder())
             using (UnitFolder unit = new UnitFolder())
-            using (UpdateService service = new UpdateService(UpdateService.Product("UNIT-100", "1.1.0.0", "fw", "Firmware", "fw.zip"), UpdateService.Product("2600108", "1.1", "mp", "Basemap", "map.zip"),
+            using (new UpdateService(UpdateService.Product("UNIT-100", "1.1.0.0", "fw", "Firmware", "fw.zip"), UpdateService.Product("2600108", "1.1", "mp", "Basemap", "map.zip"),
                 UpdateService.Product("VP-1", "2.1", "sw", "VantagePoint", "vp.zip"), UpdateService.Product("VPL-1", "1.81", "sw", "Lite", "lite.zip")))
+            using (MainForm form = new MainForm())
             {
                 PlugUnit(unit, "1.0");
-                UpdateManager manager = new UpdateManager(false);
-                Assert.Equal(LookForUpdateResult.Available, CheckNow(manager));
-                UpdateAvailableInfo found = manager.AvailableUpdates;
-                Assert.Equal(new[] { "Firmware", "VantagePoint", "Lite", "Basemap" }, new[] { found.firmware.name, found.VantagePoint.name, found.VPLite.name, found.maps.Single().name });
-                Assert.Equal(ProductType.Map, found.maps[0].type);
-                Assert.Equal(@"\HDD\MAP_DATA\BM_NA_MX.mgi", found.maps[0].pathOfFileToBeUpdated);
-                Assert.Equal("http://127.0.0.1:" + service.Port + "/files/fw.zip", found.firmware.url);
+                List<string> listed = new List<string>();
+                User.Will(User.List(listed));
+                Check(form);
+                Assert.Equal(new[] { "Firmware v.1.1.0.0", "VantagePoint v.2.1", "Basemap v.1.1", "Lite v.1.81" }, listed);
             }
         }
         finally
@@ -201,9 +219,13 @@ public class UpdaterJobsTests
         using (new CommonFolder())
         using (UnitFolder unit = new UnitFolder())
         using (new UpdateService(UpdateService.Product("UNIT-100", "1.0.0.0", "fw", "Firmware", "fw.zip")))
+        using (MainForm form = new MainForm())
         {
             PlugUnit(unit, "1.0");
-            Assert.Equal(LookForUpdateResult.NotAvailable, CheckNow(new UpdateManager(false)));
+            List<string> seen = new List<string>();
+            User.Will(User.Press("OK", "up to date", seen));
+            Check(form);
+            Assert.Single(seen);
         }
     }
 
@@ -212,10 +234,14 @@ public class UpdaterJobsTests
     {
         using (new CommonFolder())
         using (UnitFolder unit = new UnitFolder())
+        using (MainForm form = new MainForm())
         {
             PlugUnit(unit, "1.0");
             UpdateService.PointTo(UpdateService.FreePort());
-            Assert.Equal(LookForUpdateResult.ServerFail, CheckNow(new UpdateManager(false)));
+            List<string> seen = new List<string>();
+            User.Will(User.Press("OK", "could not be reached", seen));
+            Check(form);
+            Assert.Single(seen);
         }
     }
 
@@ -247,15 +273,14 @@ public class UpdaterJobsTests
         {
             PlugUnit(unit, "1.0");
             service.Package("map.zip", "BM_NA_MX.mgi", "map 1.1", "BM_NA_MX.mgi:cvg_map.msf", "PRODUCT_ID=2600108\nPRODUCT_VERSION=1.1\n");
-            UpdateManager manager = new UpdateManager(false);
-            Assert.Equal(LookForUpdateResult.Available, CheckNow(manager));
-
             User.Will(User.Choose("Install", "Basemap"));
-            manager.OfferToUpdate();
+            Button check = Check(form);
 
-            User.WaitFor(() => File.ReadAllText(Path.Combine(unit.Root, "HDD/MAP_DATA/BM_NA_MX.mgi")) == "map 1.1");
-            Assert.Equal(LookForUpdateResult.Available, CheckNow(manager));
-            Assert.Null(manager.AvailableUpdates.maps);
+            User.WaitFor(() => Map(unit) == "map 1.1" && check.Enabled);
+            List<string> listed = new List<string>();
+            User.Will(User.List(listed));
+            Check(form);
+            Assert.Equal(new[] { "Firmware v.1.1.0.0" }, listed);
         }
     }
 
@@ -269,11 +294,9 @@ public class UpdaterJobsTests
         {
             PlugUnit(unit, "1.0");
             File.WriteAllText(Path.Combine(service.Folder, "map.zip"), "not a zip");
-            UpdateManager manager = new UpdateManager(false);
-            Assert.Equal(LookForUpdateResult.Available, CheckNow(manager));
             List<string> seen = new List<string>();
             User.Will(User.Choose("Install", "Firmware", "Basemap"), User.Press("Yes", "could not be downloaded", seen), User.Press("OK", "could not be unpacked", seen));
-            manager.OfferToUpdate();
+            Check(form);
             User.WaitFor(() => seen.Count == 2);
             Assert.Contains("continue", seen[0]);
         }
@@ -282,21 +305,40 @@ public class UpdaterJobsTests
     [Fact]
     public void CloseKeepsRemindingAndDontRemindStopsTheAutomaticCheck()
     {
-        using (new CommonFolder())
+        using (CommonFolder common = new CommonFolder())
         using (UnitFolder unit = new UnitFolder())
         using (new UpdateService(UpdateService.Product("UNIT-100", "1.1.0.0", "fw", "Firmware", "fw.zip")))
-        using (MainForm form = new MainForm())
         {
-            PlugUnit(unit, "1.0");
-            UpdateManager manager = new UpdateManager(true);
-            Assert.Equal(LookForUpdateResult.Available, CheckNow(manager));
-            User.Will(User.Choose("Close"));
-            manager.OfferToUpdate();
-            Assert.True(manager.CheckAutomatically);
-            User.Will(User.Choose("Don't remind me"));
-            manager.OfferToUpdate();
-            Assert.False(manager.CheckAutomatically);
+            File.WriteAllText(common.File("VPLiteSettings.xml"), "<Settings><CheckAutomatically>True</CheckAutomatically></Settings>");
+            using (MainForm form = new MainForm())
+            {
+                PlugUnit(unit, "1.0");
+                CheckBox automatically = form.Controls.OfType<CheckBox>().Single();
+                User.Will(User.Choose("Close"));
+                Check(form);
+                Assert.True(automatically.Checked);
+                User.Will(User.Choose("Don't remind me"));
+                Check(form);
+                Assert.False(automatically.Checked);
+            }
         }
+    }
+
+    /// <summary>Steps that hide the download of the product of that name to the tray, once it is shown.</summary>
+    static Func<Form, bool> Hide(string product, Action<DownloadForm> hidden)
+    {
+        return form =>
+        {
+            if (!(form is DownloadForm) || !form.Visible || !form.Controls.OfType<Label>().Any(l => l.Text.Contains(product)))
+                return false;
+            hidden((DownloadForm)form);
+            return User.Press("Minimize", "")(form);
+        };
+    }
+
+    static void ClickTray(MainForm form, string handler)
+    {
+        typeof(MainForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
     }
 
     [Fact]
@@ -311,18 +353,58 @@ public class UpdaterJobsTests
         using (MainForm form = new MainForm())
         {
             PlugUnit(unit, "1.0");
-            UpdateManager manager = new UpdateManager(false);
-            Assert.Equal(LookForUpdateResult.Available, CheckNow(manager));
             DownloadForm download = null;
-            User.Will(User.Choose("Install", "Firmware"), f => (download = f as DownloadForm) != null && User.Press("Minimize", "")(f));
-            manager.OfferToUpdate();
+            User.Will(User.Choose("Install", "Firmware"), Hide("Firmware", f => download = f));
+            Check(form);
             Assert.False(download.Visible);
-            typeof(MainForm).GetMethod("trayIcon_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
+            ClickTray(form, "trayIcon_MouseClick");
             Assert.True(download.Visible);
             download.Controls.OfType<Button>().Single(b => b.Text == "Cancel").PerformClick();
             Assert.Equal(DownloadResult.Cancel, download.Result);
             Assert.True(download.IsDisposed);
             Assert.Contains("<Major>1</Major><Minor>0</Minor>", File.ReadAllText(Path.Combine(unit.Root, "HDD/APP_DATA/GUID.xml")));
+        }
+        stalled.Stop();
+    }
+
+    [Fact]
+    public void SecondDownloadHiddenToTheTrayComesBackOnATrayClickAndIsInstalled()
+    {
+        File.Copy(Path.Combine(Application.StartupPath, "Updater.exe"), Path.Combine(Application.StartupPath, "MapUpdate.exe"), true);
+        System.Net.Sockets.TcpListener stalled = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        stalled.Start();
+        string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)stalled.LocalEndpoint).Port + "/map.zip";
+        using (new CommonFolder())
+        using (UnitFolder unit = new UnitFolder())
+        using (UpdateService service = new UpdateService(UpdateService.Product("UNIT-100", "1.1.0.0", "fw", "Firmware", "fw.zip"),
+            UpdateService.Product("2600108", "1.1", "mp", "Basemap", "map.zip").Replace("</Product>", "<FilePath>" + url + "</FilePath></Product>")))
+        using (MainForm form = new MainForm())
+        {
+            PlugUnit(unit, "1.0");
+            service.Package("fw.zip", "mgnfwupd.exe", File.ReadAllBytes(Path.Combine(Application.StartupPath, "Updater.exe")), "GUID.xml", Guid("UNIT-100", "1", "1", "FirmwarePackage"));
+            service.Package("map.zip", "BM_NA_MX.mgi", "map 1.1");
+            DownloadForm download = null;
+            User.Will(User.Choose("Install", "Firmware", "Basemap"), User.Press("No", "back it up"), Hide("Basemap", f => download = f));
+            Button check = Check(form);
+            User.WaitFor(() => download != null && !download.Visible);
+
+            // The balloon of the hidden download only tells of it; the list of updates stays closed.
+            List<string> listed = new List<string>();
+            using (User.Will(User.List(listed)))
+                ClickTray(form, "trayIcon_BalloonTipClicked");
+            Assert.Empty(listed);
+            ClickTray(form, "trayIcon_MouseClick");
+            Assert.True(download.Visible);
+
+            byte[] zip = File.ReadAllBytes(Path.Combine(service.Folder, "map.zip"));
+            using (System.Net.Sockets.TcpClient client = stalled.AcceptTcpClient())
+            using (System.Net.Sockets.NetworkStream stream = client.GetStream())
+            {
+                byte[] head = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: " + zip.Length + "\r\n\r\n");
+                stream.Write(head, 0, head.Length);
+                stream.Write(zip, 0, zip.Length);
+            }
+            User.WaitFor(() => Map(unit) == "map 1.1" && check.Enabled);
         }
         stalled.Stop();
     }
@@ -346,13 +428,14 @@ public class UpdaterJobsTests
                 PlugUnit(unit, "1.0");
                 service.Package("fw.zip", "mgnfwupd.exe", File.ReadAllBytes(Path.Combine(Application.StartupPath, "Updater.exe")), "GUID.xml", Guid("UNIT-100", "1", "1", "FirmwarePackage"));
                 service.Package("vp.zip", "Data/GUID.xml", Guid("VP-1", "2", "1"));
-                UpdateManager manager = new UpdateManager(false);
-                Assert.Equal(LookForUpdateResult.Available, CheckNow(manager));
                 User.Will(User.Choose("Install", "Firmware", "VantagePoint"), User.Press("Yes", "back it up"));
-                manager.OfferToUpdate();
-                User.WaitFor(() => File.ReadAllText(vp + "Data/GUID.xml").Contains("<Minor>1</Minor>"));
+                Button check = Check(form);
+                User.WaitFor(() => File.ReadAllText(vp + "Data/GUID.xml").Contains("<Minor>1</Minor>") && check.Enabled);
                 Assert.True(File.Exists(Path.Combine(Application.StartupPath, "Backup", "BM_NA_MX.mgi")));
-                Assert.Equal(LookForUpdateResult.NotAvailable, CheckNow(manager));
+                List<string> seen = new List<string>();
+                User.Will(User.Press("OK", "up to date", seen));
+                Check(form);
+                Assert.Single(seen);
             }
         }
         finally
@@ -363,22 +446,33 @@ public class UpdaterJobsTests
     }
 
     [Fact]
-    public void TheUpdaterUpdatesItselfAndTellsSoAtTheNextStart()
+    public void TheUpdaterUpdatesItselfAfterAMapThenEndsAndTellsSoAtTheNextStart()
     {
+        File.Copy(Path.Combine(Application.StartupPath, "Updater.exe"), Path.Combine(Application.StartupPath, "MapUpdate.exe"), true);
         File.Copy(Path.Combine(Application.StartupPath, "Updater.exe"), Path.Combine(Application.StartupPath, "Update.exe"), true);
         File.WriteAllText(Path.Combine(Application.StartupPath, "VPLite.xml"), Guid("VPL-1", "1", "80"));
-        using (CommonFolder common = new CommonFolder())
-        using (UpdateService service = new UpdateService(UpdateService.Product("VPL-1", "1.81", "sw", "Lite", "lite.zip")))
+        using (new CommonFolder())
+        using (UnitFolder unit = new UnitFolder())
+        using (UpdateService service = new UpdateService(UpdateService.Product("2600108", "1.1", "mp", "Basemap", "map.zip"), UpdateService.Product("VPL-1", "1.81", "sw", "Lite", "lite.zip")))
         {
+            PlugUnit(unit, "1.0");
+            service.Package("map.zip", "BM_NA_MX.mgi", "map 1.1");
             service.Package("lite.zip", "VPLite.xml", Guid("VPL-1", "1", "81"));
+            bool leftRunning = false;
             using (MainForm form = new MainForm())
+            using (Timer guard = new Timer())
             {
-                UpdateManager manager = new UpdateManager(false);
-                Assert.Equal(LookForUpdateResult.Available, CheckNow(manager));
-                User.Will(User.Choose("Install", "Lite"));
-                manager.OfferToUpdate();
-                User.WaitFor(() => File.ReadAllText(Path.Combine(Application.StartupPath, "VPLite.xml")).Contains("<Minor>81</Minor>"));
+                ApplicationContext program = new ApplicationContext(form);
+                User.Will(User.Choose("Install", "Basemap", "Lite"));
+                form.Shown += (sender, e) => Check(form);
+                guard.Interval = 30000;
+                guard.Tick += (sender, e) => { leftRunning = true; program.MainForm = null; Application.ExitThread(); };
+                guard.Start();
+                Application.Run(program);
             }
+            Assert.False(leftRunning);
+            Assert.Equal("map 1.1", Map(unit));
+            User.WaitFor(() => File.ReadAllText(Path.Combine(Application.StartupPath, "VPLite.xml")).Contains("<Minor>81</Minor>"));
             List<string> seen = new List<string>();
             User.Will(User.Press("OK", "updated", seen));
             new MainForm().Dispose();

@@ -194,6 +194,7 @@ namespace VantagePointLite
 
             System.Diagnostics.Process updater = System.Diagnostics.Process.Start(updateExecPath);
             updater.EnableRaisingEvents = true;
+            updater.SynchronizingObject = MainForm.Instance; // Exited runs on the window's thread
             updater.Exited += new EventHandler(UpdateProcess_Exited);
             return true;
         }
@@ -279,13 +280,18 @@ namespace VantagePointLite
                 {
                     manager.SaveSettings(true);
                     System.Diagnostics.Process.Start(startInfo);
-                    Application.Exit();
+                    // Exits once the download dialog is gone, so that the main loop ends too (under
+                    // Mono an Exit inside the dialog's loop ends only that loop)
+                    Timer exit = new Timer();
+                    exit.Tick += delegate { if (!downloadForm.IsHandleCreated) { exit.Dispose(); Application.Exit(); } };
+                    exit.Start();
                 }
                 else
                 {
                     // run the update executable and proceed when it exits
                     System.Diagnostics.Process updater = System.Diagnostics.Process.Start(startInfo);
                     updater.EnableRaisingEvents = true;
+                    updater.SynchronizingObject = MainForm.Instance; // Exited runs on the window's thread
                     updater.Exited += new EventHandler(UpdateProcess_Exited);
                 }
             }
@@ -325,6 +331,7 @@ namespace VantagePointLite
                 // Start mapUpdate.exe process and wait for its exit
                 System.Diagnostics.Process updater = System.Diagnostics.Process.Start(startInfo);
                 updater.EnableRaisingEvents = true;
+                updater.SynchronizingObject = MainForm.Instance; // Exited runs on the window's thread
                 updater.Exited += new EventHandler(UpdateProcess_Exited);
             }
             catch

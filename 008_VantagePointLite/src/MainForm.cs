@@ -18,6 +18,7 @@ namespace VantagePointLite
 		private Button buttonCheck = new Button();
 		private CheckBox checkBoxAutomatically = new CheckBox();
 		private bool isNeedToRestart = false;
+		private bool balloonOffersUpdates = false;
 
 		public event EventHandler TrayIconClicked;
 
@@ -111,6 +112,7 @@ namespace VantagePointLite
 
 		private void manager_UpdateAvailable(object sender, UpdateAvailableEventArgs e)
 		{
+			balloonOffersUpdates = true;
 			trayIcon.ShowBalloonTip(10000, Resources.stringValnotixUpdates,
 				e.isAvailForLastConnectedDevice ? Resources.stringBalloonUpdateForDisconnectedUnit : Resources.stringBalloonUpdateAvailable,
 				ToolTipIcon.Info);
@@ -118,7 +120,9 @@ namespace VantagePointLite
 
 		private void trayIcon_BalloonTipClicked(object sender, EventArgs e)
 		{
-			manager.OfferToUpdate();
+			// Only the balloon of available updates offers them; the one of a hidden download only tells of it
+			if (balloonOffersUpdates)
+				manager.OfferToUpdate();
 		}
 
 		private void trayIcon_MouseClick(object sender, MouseEventArgs e)
@@ -133,6 +137,7 @@ namespace VantagePointLite
 
 		private void DownloadForm_DownloadIsHidden(object sender, EventArgs e)
 		{
+			balloonOffersUpdates = false;
 			trayIcon.ShowBalloonTip(5000, Resources.stringValnotixUpdates, Resources.stringDownloadProcess, ToolTipIcon.Info);
 		}
 	}
