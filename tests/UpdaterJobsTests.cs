@@ -393,8 +393,16 @@ public class UpdaterJobsTests
             using (User.Will(User.List(listed)))
                 ClickTray(form, "trayIcon_BalloonTipClicked");
             Assert.Empty(listed);
-            ClickTray(form, "trayIcon_MouseClick");
+            // Shown again, the download goes on rather than starting anew over its own file.
+            List<string> errors = new List<string>();
+            using (User.Will(User.Press("OK", "could not be downloaded", errors)))
+            {
+                ClickTray(form, "trayIcon_MouseClick");
+                for (int i = 0; i < 10; i++, System.Threading.Thread.Sleep(100))
+                    Application.DoEvents();
+            }
             Assert.True(download.Visible);
+            Assert.Empty(errors);
 
             byte[] zip = File.ReadAllBytes(Path.Combine(service.Folder, "map.zip"));
             using (System.Net.Sockets.TcpClient client = stalled.AcceptTcpClient())

@@ -124,7 +124,9 @@ namespace VantagePointLite
         #region Event Handlers (private)
         private void DownloadForm_Shown(object sender, EventArgs e)
         {
-            DownloadProduct();
+            // Mono raises Shown again when the hidden download is shown from the tray: it goes on
+            if (!timer.Enabled)
+                DownloadProduct();
         }
 
         private void OnTrayIconClicked(object sender, EventArgs e)
