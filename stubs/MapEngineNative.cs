@@ -530,8 +530,6 @@ public unsafe struct CMapObject
     internal MapEngine.StandInMapObject Self { get { return (MapEngine.StandInMapObject)MapEngine.StandInHandle.Target(handle); } }
 
     public string GetName() { return Self.Name; }
-    public uint GetMapId() { return (uint)Self.Map; }
-    public uint GetLayer() { return (uint)Self.Layer; }
     public string[] GetAddress() { return new[] { Self.House, Self.Layer >= 0 ? Self.Name : Self.Street, Self.City, Self.State, Self.Zip }; }
     public PointF GetPoint() { return Self.Points[Self.Points.Length / 2]; }
 

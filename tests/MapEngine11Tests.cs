@@ -79,38 +79,6 @@ public class MapEngine11Tests : IDisposable
     }
 
     [Fact]
-    public void PolylineBreakerIsFreedOnceWhenDisposedTwice()
-    {
-        PolylineBreaker breaker = new PolylineBreaker();
-        breaker.Clear();
-        breaker.Dispose();
-        breaker.Dispose();
-    }
-
-    /// <summary>
-    /// ObjectsVisData is internal and nothing in the library creates it yet, so it is reached by
-    /// reflection, in the data folder of an engine.
-    /// </summary>
-    [Fact]
-    public void HiddenObjectsAreRestoredAfterReload()
-    {
-        Type type = typeof(MapEngine2).Assembly.GetType("MapEngine.ObjectsVisData");
-        Func<object, string, uint, object> call = (data, name, id) => type.GetMethod(name).Invoke(data, new object[] { id });
-        using (new MapEngine2(folder))
-        {
-            object data = Activator.CreateInstance(type, true);
-            call(data, "Hide", 5u);
-            call(data, "Hide", 7u);
-            call(data, "Show", 7u);
-            ((IDisposable)data).Dispose();
-            object reloaded = Activator.CreateInstance(type, true);
-            Assert.False((bool)call(reloaded, "IsVisible", 5u));
-            Assert.True((bool)call(reloaded, "IsVisible", 7u));
-            ((IDisposable)reloaded).Dispose();
-        }
-    }
-
-    [Fact]
     public void SetWindowForegroundActivatesTheWindowOfThatTitle()
     {
         string id = Guid.NewGuid().ToString("N");

@@ -239,6 +239,15 @@ internal partial class Module1
     internal static extern unsafe bool PlaceLess(AddressSearcherImpl.PlacesInfo* left, AddressSearcherImpl.PlacesInfo* right);
 
     [DllImport(NativeEngine), SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void PolylineBreakerImplClear(PolylineBreakerImpl* self);
+
+    [DllImport(NativeEngine), SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe PolylineBreakerImpl* PolylineBreakerImplConstruct(PolylineBreakerImpl* self);
+
+    [DllImport(NativeEngine), SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void PolylineBreakerImplDelete(PolylineBreakerImpl* self, uint flags);
+
+    [DllImport(NativeEngine), SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void PopHeapPlaces(AddressSearcherImpl.PlacesInfo* first, AddressSearcherImpl.PlacesInfo* last, AddressSearcherImpl.PlacesInfo* value);
 
     [DllImport(NativeEngine), SuppressUnmanagedCodeSecurity]

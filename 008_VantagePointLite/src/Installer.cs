@@ -156,7 +156,7 @@ namespace VantagePointLite
                 }
                 else
                 {
-                    // run "MapUpdate.exe ru-RU BACKUP_ONLY \HDD\MAP_DATA\BM_NA_MX.mgi"
+                    // run MapUpdate.exe ru-RU BACKUP_ONLY "\HDD\MAP_DATA\BM_NA_MX.mgi"
                     string fileName = Application.StartupPath + "\\MapUpdate.exe";
                     string args = System.Threading.Thread.CurrentThread.CurrentUICulture + " BACKUP_ONLY \"\\HDD\\MAP_DATA\\BM_NA_MX.mgi\"";
                     System.Diagnostics.Process backup = System.Diagnostics.Process.Start(fileName, args);

@@ -334,19 +334,6 @@ namespace MapEngine
 		private string name;
 		private string comment;
 
-		public GeocacheCachedData(NavigationData.belnotiaCUdsGeoCache cache)
-		{
-			origin = UserDataOrigin.LocalUDSData;
-			GCID = cache.GCID;
-			cacheID = Text(cache.CacheID);
-			name = Text(cache.CacheName);
-			cacheType = Text(cache.CacheType);
-			comment = "";
-			lat = cache.WayPoint.GeoPoint.Latitude;
-			lon = cache.WayPoint.GeoPoint.Longitude;
-			is_geometry_initialized = true;
-		}
-
 		public override void Assign(UDSCachedData another, UDSObjectPart part_to_assign)
 		{
 			if (another.UDSType == UserDataType.Geocache)
@@ -563,21 +550,6 @@ namespace MapEngine
 		private List<RoutePointCachedData> points;
 		private string name;
 		private string comment;
-
-		/// <summary>The via points of every segment of the route, in order.</summary>
-		public RouteCachedData(NavigationData.belnotiaCUdsRoute route)
-		{
-			origin = UserDataOrigin.LocalUDSData;
-			RID = route.RID;
-			name = Text(route.Name);
-			comment = Text(route.Comment);
-			points = new List<RoutePointCachedData>();
-			foreach (NavigationData.belnotiaCUdsRouteSegment segment in route.RouteSegments())
-			{
-				foreach (NavigationData.belnotiaCUdsViaPoint via_point in segment.ViaPointList)
-					points.Add(new RoutePointCachedData(via_point));
-			}
-		}
 
 		public override void Assign(UDSCachedData another, UDSObjectPart part_to_assign)
 		{

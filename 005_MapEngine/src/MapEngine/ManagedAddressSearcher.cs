@@ -47,15 +47,6 @@ namespace MapEngine
             return address;
         }
 
-        public unsafe ObjDescr GetObjDescr(int index)
-        {
-            CMapObject* found = (CMapObject*)m_results[index];
-            ObjDescr descr = new ObjDescr();
-            descr.map_id = found->GetMapId();
-            descr.layer_id = found->GetLayer();
-            return descr;
-        }
-
         /// <summary>A point of the street, or the POI.</summary>
         public unsafe MPoint GetSearchPoint(int index)
         {

@@ -85,12 +85,6 @@ namespace MapEngine
             Elevation = Elevation / factor;
         }
 
-        /// <summary>The world point under a screen point.</summary>
-        public unsafe MPoint ScreenToWorld(int x, int y)
-        {
-            return m_coord_system->ToWorld(x, y);
-        }
-
         internal unsafe void SetScreenSize(int width, int height)
         {
             m_coord_system->SetScreenSize(width, height);

@@ -8,9 +8,6 @@ namespace MapEngine
 {
     public partial class MapEngine2
     {
-        /// <summary>The objects the user hid, kept in ObjectsVisData.dat of the data folder.</summary>
-        private ObjectsVisData m_objects_vis_data;
-
         /// <summary>
         /// Opens the engine over the data folder (MapSession.xml and the other settings live there):
         /// the workspace and its sessions, the maps data provider, the tile manager and the device.
@@ -31,7 +28,6 @@ namespace MapEngine
             m_user_display_data = new UserDataDisplayContainer();
             m_user_display_options = new UserDisplayOptions(m_user_display_data.GetNativeObject());
             m_map_display_options = new MapDisplayOptions();
-            m_objects_vis_data = new ObjectsVisData();
             InitShaders();
             InitRouting();
             MeasureSystem.CurrentMeasureSystemChanged += OnMeasureSystemChanged;
@@ -63,7 +59,7 @@ namespace MapEngine
 
         /// <summary>
         /// Raises MapClosing, saves the camera of the first view and the user display options in
-        /// MapSession.xml and the hidden objects, disposes the views, then frees the native
+        /// MapSession.xml, disposes the views, then frees the native
         /// objects; a second call finds nothing to free.
         /// </summary>
         protected unsafe void ReleaseEngineResources()
@@ -75,7 +71,6 @@ namespace MapEngine
             if (m_map_view_container.Count > 0)
                 m_map_view_container[0].coordinateSystem.Save();
             m_user_display_options.Dispose();
-            m_objects_vis_data.Dispose();
             // The views belong to the engine and draw from its objects.
             foreach (MapView2 view in m_map_view_container.ToArray())
                 view.Dispose();
