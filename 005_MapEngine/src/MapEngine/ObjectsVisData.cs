@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 using Microsoft.VisualC;
 namespace MapEngine
 {
-    partial class ObjectsVisData : IDisposable
+    class ObjectsVisData : IDisposable
     {
         // Fields
         private Dictionary<uint, bool> hiddenObjects;
