@@ -61,7 +61,7 @@ namespace ImportExportKML
                 {
                     // Each folder is created lazily on its first object, so the folder order in
                     // the file follows the order of the first export calls.
-                    waypointsNode = doc.CreateElement("element", "Folder", "");
+                    waypointsNode = doc.CreateNode("element", "Folder", "");
                     documentNode.AppendChild(waypointsNode);
                     XmlNode nameNode1 = doc.CreateNode("element", "name", "");
                     nameNode1.InnerText = "WayPoints";
@@ -99,7 +99,7 @@ namespace ImportExportKML
                 // Wenn Ordner geocaches noch nicht vorhanden ist, erzeugen
                 if (geocachesNode == null)
                 {
-                    geocachesNode = doc.CreateElement("element", "Folder", "");
+                    geocachesNode = doc.CreateNode("element", "Folder", "");
                     documentNode.AppendChild(geocachesNode);
                     XmlNode nameNode1 = doc.CreateNode("element", "name", "");
                     nameNode1.InnerText = "GeoCaches";
@@ -133,7 +133,7 @@ namespace ImportExportKML
                 // Wenn Ordner pois noch nicht vorhanden ist, erzeugen
                 if (poisNode == null)
                 {
-                    poisNode = doc.CreateElement("element", "Folder", "");
+                    poisNode = doc.CreateNode("element", "Folder", "");
                     documentNode.AppendChild(poisNode);
                     XmlNode nameNode1 = doc.CreateNode("element", "name", "");
                     nameNode1.InnerText = "POIs";
@@ -161,7 +161,7 @@ namespace ImportExportKML
                 // Wenn Ordner routes noch nicht vorhanden ist, erzeugen
                 if (routesNode == null)
                 {
-                    routesNode = doc.CreateElement("element", "Folder", "");
+                    routesNode = doc.CreateNode("element", "Folder", "");
                     documentNode.AppendChild(routesNode);
                     XmlNode nameNode1 = doc.CreateNode("element", "name", "");
                     nameNode1.InnerText = "Routes";
@@ -236,7 +236,7 @@ namespace ImportExportKML
             {
                 if (tracksNode == null)
                 {
-                    tracksNode = doc.CreateElement("element", "Folder", "");
+                    tracksNode = doc.CreateNode("element", "Folder", "");
                     documentNode.AppendChild(tracksNode);
                     XmlNode nameNode1 = doc.CreateNode("element", "name", "");
                     nameNode1.InnerText = "Tracks";
