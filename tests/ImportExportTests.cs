@@ -81,6 +81,12 @@ namespace ImportExportTests
             pelneRaContext again = Open("again.uds");
             ImportExportKML.ImportKML.Import(exported, again, true, false, true);
             Assert.Equal(imported, Contents(again));
+
+            // A line's points may stand on lines of their own and leave out the altitude.
+            pelneRaContext lines = Open("lines.uds");
+            ImportExportKML.ImportKML.Import(File("lines.kml", Kml.Replace("8.5,47.3,410 8.51,47.31,415 8.52,47.32,416", "\n\t8.5,47.3\n\t8.51,47.31\n")), lines, false, false, true);
+            Assert.Equal(new[] { "8.5,47.3", "8.51,47.31" }, lines.Route().Cast<belnotiaCUdsRoute>().Single().RouteSegments().Cast<belnotiaCUdsRouteSegment>()
+                .SelectMany(s => s.ViaPointList.Cast<belnotiaCUdsViaPoint>()).Select(vp => (double)vp.GeoPoint.Longitude + "," + (double)vp.GeoPoint.Latitude));
         }
 
         [Fact]
@@ -95,6 +101,16 @@ namespace ImportExportTests
             Assert.Equal(new[] { 300.0, 1000.0 }, ctx.Alerts().Cast<belnotiaCUdsAlerts>().Select(a => (double)a.Distance).OrderBy(d => d));
             Assert.Equal(new[] { "Home", "Work" }, ctx.POI().Cast<PointOfInterest>().Select(p => (string)p.Name + (p.Category == category ? "" : "?")));
             Assert.Empty(ctx.Route());
+
+            // Beside a category of that name with another icon, all the points share one numbered category.
+            pelneRaContext other = Open("other.uds");
+            belnotiaCUdsCategory taken = new belnotiaCUdsCategory(other);
+            taken.Name = "default";
+            taken.Icons = new belnotiaCUdsIcons(other) { Name = "Flag" };
+            taken.Write();
+            ImportExportKML.ImportKML.Import(File("in.kml", Kml), other, false, true, false);
+            Assert.Equal(new[] { "default", "Default_1" }, other.Category().Cast<belnotiaCUdsCategory>().Select(c => (string)c.Name));
+            Assert.Equal(new[] { "Default_1", "Default_1" }, other.POI().Cast<PointOfInterest>().Select(p => (string)p.Category.Name));
         }
 
         [Fact]

@@ -175,7 +175,7 @@ namespace ImportExportKML
             }
             string coords = coordinatesNode.InnerText;
             // Koordinatenstring splitten
-            string[] coordsString = coords.Split(' ');
+            string[] coordsString = coords.Split(new char[] { ' ', '\t', '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries);
             string name = nameNode.InnerText;
             XmlNode descriptionNode = placemarkNode.SelectSingleNode("root:description", manager);
             string description = descriptionNode == null ? null : descriptionNode.InnerText;
@@ -255,8 +255,9 @@ namespace ImportExportKML
             categoryList.Reset();
             bool write = true;
             // Names are compared case-insensitively. A match with the same icon reuses the stored
-            // category. A match by name only gets a numbered name, and the scan then stops, so
-            // later categories are not checked.
+            // category. A match by name only reuses a numbered category with the same icon, or
+            // else gets a new numbered name.
+            bool nameTaken = false;
             while (categoryList.MoveNext())
             {
                 if (categoryList.Get().Name.ToLower() == category.Name.ToLower() && categoryList.Get().Icons.Name == category.Icons.Name)
@@ -267,10 +268,28 @@ namespace ImportExportKML
                 }
                 if (categoryList.Get().Name.ToLower() == category.Name.ToLower())
                 {
-                    category.Name = GetCategoryName(category.Name, UDSContext);
-                    break;
+                    nameTaken = true;
                 }
 
+            }
+            if (write && nameTaken)
+            {
+                int i = 1;
+                belnotiaCUdsCategory numbered = GetCategoryByName(category.Name + "_" + i.ToString(), UDSContext);
+                while (numbered != null && numbered.Icons.Name != category.Icons.Name)
+                {
+                    i++;
+                    numbered = GetCategoryByName(category.Name + "_" + i.ToString(), UDSContext);
+                }
+                if (numbered != null)
+                {
+                    category = numbered;
+                    write = false;
+                }
+                else
+                {
+                    category.Name = GetCategoryName(category.Name, UDSContext);
+                }
             }
             if (write)
             {
@@ -326,9 +345,8 @@ namespace ImportExportKML
             // Auswertung der Koordinaten
             foreach (string coords in coordsString)
             {
-                // A malformed tuple or an empty piece (for example from a trailing space) is
-                // dropped without error, so a route can end up with fewer points than the file
-                // has.
+                // A malformed tuple is dropped without error, so a route can end up with fewer
+                // points than the file has.
                 try
                 {
                     // Stützpunkt erstellen
@@ -340,7 +358,10 @@ namespace ImportExportKML
                     geoPoint.Longitude = Convert.ToDouble(parts[0], gpxFormatProvider);
                     geoPoint.Latitude = Convert.ToDouble(parts[1], gpxFormatProvider);
                     belnotiaCUdsGpsFix fix = new belnotiaCUdsGpsFix(UDSContext);
-                    fix.Altitude = (int)Math.Floor(Convert.ToDouble(parts[2], gpxFormatProvider) + 0.5);
+                    if (parts.Length > 2)
+                    {
+                        fix.Altitude = (int)Math.Floor(Convert.ToDouble(parts[2], gpxFormatProvider) + 0.5);
+                    }
                     fix.GeoPoint = geoPoint;
                     point.GeoPoint = geoPoint;
                     point.RouteSegment = routeSegment;
