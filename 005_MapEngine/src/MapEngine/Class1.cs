@@ -259,6 +259,7 @@ namespace MapEngine
 					name = source.name;
 					symbolName = source.symbolName;
 					comment = source.comment;
+					urlName = source.urlName;
 				}
 				if (part_to_assign == UDSObjectPart.GeometryOnly || part_to_assign == UDSObjectPart.Full)
 				{
@@ -748,9 +749,10 @@ namespace MapEngine
 				}
 				if (part_to_assign == UDSObjectPart.GeometryOnly || part_to_assign == UDSObjectPart.Full)
 				{
-					// The point list is shared, and boundingBox is never set by Assign, so
-					// WorldRect keeps its previous value.
+					// The point list is shared, and boundingBox is copied with it, so
+					// WorldRect matches the new points.
 					points = source.points;
+					boundingBox = source.boundingBox;
 				}
 			}
 		}
