@@ -315,9 +315,14 @@ public class MapEngineViewTests : IDisposable
             Assert.Equal(5, stream.Read(read, 0, 5));
             Assert.Equal(new byte[] { 10, 11, 12, 13, 14 }, read);
             Assert.Equal(15, stream.Position);
+            // Read at an offset fills the buffer from there, without skipping in the stream.
+            Assert.Equal(3, stream.Read(read, 2, 3));
+            Assert.Equal(new byte[] { 10, 11, 15, 16, 17 }, read);
             stream.Seek(-2, SeekOrigin.End);
             Assert.Equal(2, stream.Read(read, 0, 5));
         }
+        // Disposing closes the file.
+        File.WriteAllBytes(file, bytes);
     }
 
     [Fact]

@@ -34,8 +34,8 @@ namespace MapEngine
         }
 
         /// <summary>
-        /// The finalizer takes the Dispose(false) path, which is the only path that calls Release
-        /// on the native stream.
+        /// The finalizer takes the Dispose(false) path, which calls Release on the native stream
+        /// if it has not been released already.
         /// </summary>
         ~CosmosMediaStream()
         {
@@ -55,6 +55,7 @@ namespace MapEngine
             if (stream != null)
             {
                 stream->Release();
+                m_stream = null;
             }
         }
 
@@ -122,12 +123,12 @@ namespace MapEngine
             int result;
             fixed (byte* bytes = new byte[count])
             {
-                m_stream->Seek(ofs, CMediaStream.SEEK_TYPE.SEEK_CUR);
+                m_stream->Seek(0, CMediaStream.SEEK_TYPE.SEEK_CUR);
                 result = (int)m_stream->Read(bytes, (uint)count);
                 IntPtr buffer = new IntPtr(bytes);
                 // A result of zero or less copies nothing, so buf keeps its earlier contents.
                 if (result > 0)
-                    Marshal.Copy(buffer, buf, 0, result);
+                    Marshal.Copy(buffer, buf, ofs, result);
             }
             return result;
         }
@@ -138,7 +139,7 @@ namespace MapEngine
         }
 
         /// <summary>
-        /// Only the finalizer path (disposing false) calls Dispose_core. Both paths always reach
+        /// Both paths call Dispose_core. Both paths always reach
         /// base.Dispose.
         /// </summary>
         protected override void Dispose([MarshalAs(UnmanagedType.I1)] bool disposing)
@@ -147,6 +148,7 @@ namespace MapEngine
             {
                 try
                 {
+                    Dispose_core();
                 }
                 finally
                 {
