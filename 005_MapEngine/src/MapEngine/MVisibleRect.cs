@@ -114,6 +114,7 @@ namespace MapEngine
 			} else {
 				ReleaseRect();
 			}
+			visible_rect = null;
 		}
 		public void Dispose() {
 			Dispose(true);
