@@ -53,6 +53,7 @@ public class MapEngineTests : IDisposable
         detailed.POIVisData = new List<POICat> { food, new POICat { catOrd = 4, isVisible = true } };
         detailed.layer_vis_data = new List<Layer> { new Layer { name = "Roads", layer_id = 0, isVisible = true }, new Layer { name = "Rivers", layer_id = 1, isVisible = false } };
         maps.AddMap(Map("Relief.jpg", MapType.Raster, true));
+        maps.AddMap(Map("City.b3d", MapType.Buildings3D, true));
         maps.AddMap(Map("Gone.mgi", MapType.Detailed, false));
         Assert.True(maps.CheckBasemap());
         string file = Path.Combine(folder, "MapsContainer.xml");
@@ -64,8 +65,8 @@ public class MapEngineTests : IDisposable
         Assert.True(loaded.Load(file));
         Assert.True(loaded.CheckBasemap());
 
-        Assert.Equal(3, loaded.Size);
-        Assert.Equal(new[] { MapType.Base, MapType.Detailed, MapType.Raster }, new[] { loaded.At(0).map_type, loaded.At(1).map_type, loaded.At(2).map_type });
+        Assert.Equal(4, loaded.Size);
+        Assert.Equal(new[] { MapType.Base, MapType.Detailed, MapType.Raster, MapType.Buildings3D }, new[] { loaded.At(0).map_type, loaded.At(1).map_type, loaded.At(2).map_type, loaded.At(3).map_type });
         Assert.Equal(basemap, Path.GetFullPath(loaded.At(0).map_path.Replace('\\', '/')));
         Assert.True(loaded.At(0).active && loaded.At(1).active && loaded.At(2).active);
         Assert.Equal(1, loaded.GetActiveMapsNumber(MapType.Base));

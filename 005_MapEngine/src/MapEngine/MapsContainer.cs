@@ -335,8 +335,8 @@ namespace MapEngine
 
                 if (System.IO.File.Exists (map_path) || map_info.IsWebService()) 
                 {
-                    // Only these four type names are read back. Save also writes "WebService" for
-                    // InternetData, and those entries keep the MapInfo default type.
+                    // Each type name written by Save is read back; an unknown name keeps the
+                    // MapInfo default type.
                     string str = nodes[i].SelectSingleNode("map_type").InnerText;
                     if ( str == "Base" )      
                         map_info.map_type = MapType.Base;
@@ -346,6 +346,10 @@ namespace MapEngine
                         map_info.map_type = MapType.POI;
                     if ( str == "Raster" )    
                         map_info.map_type = MapType.Raster;
+                    if ( str == "WebService" )
+                        map_info.map_type = MapType.InternetData;
+                    if ( str == "Buildings3D" )
+                        map_info.map_type = MapType.Buildings3D;
 
                     if ( nodes[i].SelectSingleNode("is_active").InnerText == "True" )
                         map_info.active = true;
@@ -536,9 +540,8 @@ namespace MapEngine
 
             System.Xml.XmlNode root = lMgi.AppendChild(lMgi.CreateElement("MapsContainerData"));
 
-            // Declared outside the loop, so a type with no case here, such as Buildings3D, reuses
-            // the previous map's text. A first map of such a type gets null, which gives an empty
-            // map_type.
+            // Declared outside the loop, so a type with no case here reuses the previous map's
+            // text. A first map of such a type gets null, which gives an empty map_type.
             string str=null;
 
             int i = 0;
@@ -566,6 +569,7 @@ namespace MapEngine
                     case MapType.POI :      { str = "POI";          break; }
                     case MapType.Raster :   { str = "Raster";       break; }
                     case MapType.InternetData:{ str = "WebService"; break; }
+                    case MapType.Buildings3D: { str = "Buildings3D"; break; }
                 }
                 map_type_node = lMgi.CreateNode("element", "map_type" , "");
                 map_type_node.InnerText= str;
