@@ -88,7 +88,7 @@ internal partial class Module1
                     // Only when the two ranges are different objects and no side is bound yet;
                     // equal text on both sides cannot tell them apart.
                     if (*leftInfo != right && *side == Side.Undefined
-                        && CompareStrings(*stringComparator, leftValue, rightValue, SearchCompMode.Exact) == 0)
+                        && CompareStrings(*stringComparator, leftValue, rightValue, SearchCompMode.Exact) != 0)
                         *side = Side.Left;
                     continue;
                 }
