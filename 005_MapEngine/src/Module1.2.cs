@@ -836,11 +836,11 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Root and sentinel links are read from the head node at offsets 8 and 4.
+	/// Root and sentinel links are both read from the head node at offset 4.
 	/// </summary>
 	internal unsafe static MapTree._Node** GetMapRootLink(MapNative* map)
 	{
-		return (MapTree._Node**)(*(int*)((int)map + 4) + 8);
+		return (MapTree._Node**)(*(int*)((int)map + 4) + 4);
 	}
 
 	internal unsafe static MapTree._Node** GetMapSentinelLink(MapNative* map)
@@ -969,7 +969,7 @@ internal partial class Module1
 
 	internal unsafe static sbyte* GetNodeIsNilPtr(MapTree._Node* _Pnode)
 	{
-		return (sbyte*)(void*)((int)_Pnode + 32);
+		return (sbyte*)(void*)((int)_Pnode + 33);
 	}
 
 	internal unsafe static MapTree._Node** GetNodeParentLink(MapTree._Node* _Pnode)
