@@ -260,7 +260,7 @@ internal partial class Module1
 		}
 		if (*(int*)((byte*)p2 + 64) == 0)
 		{
-			return true;
+			return false;
 		}
 		return CompareText((NativeBindings.NativeHandle*)((byte*)p1 + 4), GetText((NativeBindings.FieldPointer*)((byte*)p2 + 4))) < 0;
 	}
@@ -832,8 +832,9 @@ internal partial class Module1
 		uint groupsAddress = (uint)(*(int*)((byte*)a + 12));
 		if (groupsAddress != 0u)
 		{
-			// The group's first word is the record pointer; see MakeAddressGroup.
-			return (CAttrDBRecGroup*)(*(int*)GetGroupAt((AddressSearcherImpl.AddressGroupsVec*)groupsAddress, (uint)(*(int*)a)));
+			// The group's first word is the record pointer; see MakeAddressGroup. GetGroupAt returns
+			// the group after pos, so the index is passed less one.
+			return (CAttrDBRecGroup*)(*(int*)GetGroupAt((AddressSearcherImpl.AddressGroupsVec*)groupsAddress, (uint)(*(int*)a) - 1u));
 		}
 		return null;
 	}
@@ -843,7 +844,8 @@ internal partial class Module1
 		uint groupsAddress = (uint)(*(int*)((byte*)a + 12));
 		if (groupsAddress != 0u)
 		{
-			AddressGroup* group = GetGroupAt((AddressSearcherImpl.AddressGroupsVec*)groupsAddress, (uint)(*(int*)a));
+			// GetGroupAt returns the group after pos, so the index is passed less one.
+			AddressGroup* group = GetGroupAt((AddressSearcherImpl.AddressGroupsVec*)groupsAddress, (uint)(*(int*)a) - 1u);
 			return (LayersGroup*)(*(int*)((byte*)group + 4));
 		}
 		return null;
