@@ -316,8 +316,8 @@ namespace MapEngine
 
         protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // Both branches free the native line; the pointer is not nulled, so it must not be
-            // disposed twice.
+            // Both branches free the native line; the pointer is then nulled, so a second
+            // dispose does nothing.
             bool flag = disposing;
             if (flag)
             {
@@ -333,6 +333,7 @@ namespace MapEngine
             {
                 this.ReleaseNative();
             }
+            lineNative = null;
         }
 
         public void Dispose()
