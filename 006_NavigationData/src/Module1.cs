@@ -511,7 +511,7 @@ internal partial class Module1
         if (mt != 0)
         {
             ip = new IntPtr(mt);
-            return (ValueType)GCHandle.FromIntPtr(ip);
+            return (ValueType)GCHandle.FromIntPtr(ip).Target;
 
         }
 
