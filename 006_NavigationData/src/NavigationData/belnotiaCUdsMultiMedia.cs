@@ -56,7 +56,7 @@ namespace NavigationData
         {
             bool functionReturnValue = false;
 
-            if (this.NativePointer == null)
+            if (this.NativePointer == null || Module1.belnotiaGetUDSPtr((belnotiaBCObject*)this.NativePointer) == null)
                 functionReturnValue = false;
 
             else
