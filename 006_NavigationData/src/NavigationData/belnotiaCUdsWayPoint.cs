@@ -85,7 +85,7 @@ namespace NavigationData
 		/// </summary>
 		public unsafe bool IsDeleted()
 		{
-			bool flag = this.m_pT == null;
+			bool flag = this.m_pT == null || Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)this.m_pT) == null;
 			bool result;
 			if (flag)
 			{
