@@ -41,6 +41,7 @@ namespace RAPIWrapper
 				if (this.aString.ToPointer() != null)
 				{
 					Marshal.FreeCoTaskMem(this.aString);
+					this.aString = IntPtr.Zero;
 				}
 				return;
 			}
