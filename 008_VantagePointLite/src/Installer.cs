@@ -237,7 +237,7 @@ namespace VantagePointLite
 			{
 				string vpInstallPath = "";
 				Microsoft.Win32.RegistryKey registryEntry = Microsoft.Win32.Registry.LocalMachine
-					.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\{1D21ED4F-3C5E-45C3-9795-8C8CB2AB31DC}", true);
+					.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\{1D21ED4F-3C5E-45C3-9795-8C8CB2AB31DC}", false);
 
 				if (registryEntry != null)
 				{
