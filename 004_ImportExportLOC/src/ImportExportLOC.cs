@@ -67,7 +67,7 @@ namespace ImportExportLOC
       if( geoCache == null) return false;
 
       // <waypoint>
-      XmlNode waypointNode = doc.CreateElement("element", "waypoint", "");
+      XmlNode waypointNode = doc.CreateNode("element", "waypoint", "");
       locNode.AppendChild(waypointNode);
 
       //		<name> <![CDATA[DS-0690P2 ]]> </name>
@@ -75,7 +75,7 @@ namespace ImportExportLOC
       //		<type>Geocache</type>
       //		<link text="Cache Details">http://www.geocaching.com/seek/cache_details.aspx?wp=DS-0690P2</link>
 
-      XmlNode namefonode = doc.CreateElement("element", "name", "");
+      XmlNode namefonode = doc.CreateNode("element", "name", "");
       // The waypoint name becomes the id attribute, while the cache name goes into a CDATA section
       // as the element text.
       XmlAttribute attr = doc.CreateAttribute("id");
@@ -87,7 +87,7 @@ namespace ImportExportLOC
       waypointNode.AppendChild(namefonode);
 
       // PunktWert
-      XmlNode pointnode = doc.CreateElement("element", "coord", "");
+      XmlNode pointnode = doc.CreateNode("element", "coord", "");
       XmlAttribute pointattr = doc.CreateAttribute("lat");
       XmlAttribute pointattr3 = doc.CreateAttribute("lon");
 
@@ -101,7 +101,7 @@ namespace ImportExportLOC
       waypointNode.AppendChild(pointnode);
 
       // Typ
-      XmlNode typenode = doc.CreateElement("element", "type", "");
+      XmlNode typenode = doc.CreateNode("element", "type", "");
       typenode.InnerText = "Geocache";
       waypointNode.AppendChild(typenode);
 
@@ -111,7 +111,7 @@ namespace ImportExportLOC
         // to "Cache Details".
         if (! geoCache.WayPoint.URL.IsNull())
         {
-          XmlNode urlanode = doc.CreateElement("element", "link", "");
+          XmlNode urlanode = doc.CreateNode("element", "link", "");
           XmlAttribute urlattr = doc.CreateAttribute("text");
           if (! geoCache.WayPoint.UrlName.IsNull())
           {
