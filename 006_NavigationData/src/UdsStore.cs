@@ -468,11 +468,11 @@ internal partial class Module1
     return (int)Record(rec).Oid;
   }
 
-  /// <summary>A written record that the store no longer holds.</summary>
+  /// <summary>A written record that the store no longer holds; an object that holds no record is not deleted.</summary>
   internal static unsafe bool belnotiaCUDSRecord_isDeleted(belnotiaCUDSRecord* rec)
   {
-    UdsRecord record = Record(rec);
-    return record.Oid != 0 && !record.Store.Data.Rows.ContainsKey(record.Oid) && !record.Store.Pending.ContainsKey(record.Oid);
+    UdsRecord record = (UdsRecord)Target(rec);
+    return record != null && record.Oid != 0 && !record.Store.Data.Rows.ContainsKey(record.Oid) && !record.Store.Pending.ContainsKey(record.Oid);
   }
 
   /// <summary>An object that holds no record, such as an unset link.</summary>
