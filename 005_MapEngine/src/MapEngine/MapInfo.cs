@@ -1,144 +1,153 @@
-using System.Runtime.InteropServices;
-
-#pragma warning disable 1591
+using System;
+using System.Collections.Generic;
+using MapInfoAccess;
 
 namespace MapEngine
 {
-    public class ManGroupInfo
+    /// <summary>
+    /// One map of a map set: its file, type, state and extent, the visibility kept for its POI
+    /// categories and layers, and the identity read from its cvg_map.msf.
+    /// </summary>
+    public class MapInfo
     {
+        public string map_name;
+        public string map_path;
+        public MapType map_type = MapType.Unknown;
+        public MapSubtype map_subtype;
+        public bool active;
+        public MWorldRect map_bbox;
+        public Dictionary<string, string> tags;
+        public List<POICat> POIVisData;
+        public List<Layer> layer_vis_data;
+        public int regions_qty = 1;
+        public List<string> msf_info_titles = new List<string>();
+        public List<string> msf_info_values = new List<string>();
+        public string imported_date = "";
 
-        private bool is_poi_group;
-        private bool is_addr_info_present;
-        private uint[] ind_lays;
-        private string name;
-        private uint rec_type_ind;
-        private uint records_qty;
-	    	
-	    public bool IsPOIGroup {
-		    [return: MarshalAs(UnmanagedType.U1)]
-		    get { return this.is_poi_group; }
-	    }
-	    public bool IsAddrInfoPresent {
-		    [return: MarshalAs(UnmanagedType.U1)]
-		    get { return this.is_addr_info_present; }
-	    }
+        public MapInfo()
+        {
+        }
 
-	    public string Name {
-		    get { return this.name; }
-	    }
+        /// <summary>
+        /// A vector map file: a base map unless is_detailed, inactive, with its identity read.
+        /// </summary>
+        public MapInfo(string name, string path, bool is_detailed)
+        {
+            map_name = name;
+            map_path = path;
+            map_type = is_detailed ? MapType.Detailed : MapType.Base;
+            map_subtype = GetMapSubtype(map_type, path);
+            map_bbox = GetBBox(path, map_type);
+            ReadInfoFromMSF();
+        }
 
-	    public uint RecTypeInd {
-		    get { return this.rec_type_ind; }
-	    }
+        /// <summary>
+        /// A web service has no file: its path is the name of a service the engine lists.
+        /// </summary>
+        public unsafe bool IsWebService()
+        {
+            uint number = Module1.GetWebServicesCount();
+            for (uint i = 0; i < number; ++i)
+            {
+                if (new string(Module1.GetWebServiceName(Module1.GetWebServiceAt(i))) == map_path)
+                    return true;
+            }
+            return false;
+        }
 
-	    public uint RecordsQty {
-		    get { return this.records_qty; }
-	    }
+        /// <summary>
+        /// Reads the titles and values of the map's cvg_map.msf; false when it has none.
+        /// </summary>
+        public bool ReadInfoFromMSF()
+        {
+            Dictionary<string, string> msf = ImageManager.GetParsedMSFFile(map_path);
+            msf_info_titles.Clear();
+            msf_info_values.Clear();
+            if (msf == null || msf.Count == 0)
+                return false;
+            foreach (KeyValuePair<string, string> entry in msf)
+            {
+                msf_info_titles.Add(entry.Key);
+                msf_info_values.Add(entry.Value);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The map's logo is drawn by the engine, which is not here; nothing is read.
+        /// </summary>
+        public void ReadLogoPicture()
+        {
+        }
+
+        /// <summary>
+        /// The map's copyright is shown by the engine, which is not here; nothing is read.
+        /// </summary>
+        public void ReadCopyright()
+        {
+        }
+
+        /// <summary>
+        /// Orders the categories, and the subcategories of each, by their order in the map.
+        /// </summary>
+        public void SortPOIVisData()
+        {
+            if (POIVisData == null)
+                return;
+            POIVisData.Sort((a, b) => a.catOrd.CompareTo(b.catOrd));
+            foreach (POICat cat in POIVisData)
+            {
+                if (cat.subcats != null)
+                    cat.subcats.Sort((a, b) => a.subcatOrd.CompareTo(b.subcatOrd));
+            }
+        }
+
+        /// <summary>
+        /// The extent is read from the map data by the engine, which is not here: the box is
+        /// invalid, and MapsContainer.Load takes the stored one.
+        /// </summary>
+        public static MWorldRect GetBBox(string path, MapType type)
+        {
+            MWorldRect bbox = new MWorldRect();
+            bbox.Invalidate();
+            return bbox;
+        }
+
+        /// <summary>
+        /// Marine and lake charts are told apart by the engine, which is not here: every map is
+        /// of the Other subtype.
+        /// </summary>
+        public static MapSubtype GetMapSubtype(MapType type, string path)
+        {
+            return MapSubtype.Other;
+        }
     }
 
-    public class ManPoiInMapInfo
+    /// <summary>
+    /// The visibility of a POI category of a map, with its subcategories.
+    /// </summary>
+    public class POICat
     {
-        /// <summary>
-        /// EMT_BASE is pinned to 0; EMT_DET and EMT_POI take 1 and 2 from declaration order, so
-        /// reordering them changes their values.
-        /// </summary>
-        public enum EMapType
-        {
-            EMT_BASE = 0,
-            EMT_DET,
-            EMT_POI
-        }
+        public int catOrd;
+        public string name;
+        public bool isVisible;
+        public List<POISubcat> subcats;
+    }
 
-        private EMapType m_type;
+    public class POISubcat
+    {
+        public int subcatOrd;
+        public string name;
+        public bool isVisible;
+    }
 
-        internal ManPoiInMapInfo(uint map_id, string[] cats_names, string[][] subcat_names)
-        {
-            m_map_id = map_id;
-            m_cats_names = cats_names;
-            m_subcat_names = subcat_names;
-        }
-
-        private uint m_map_id;
-        private uint m_poi_map_id;
-        private uint m_poi_group_num;
-        private uint m_cats_qty;
-        private string[] m_cats_names;
-        private uint[] m_cats_mnemonics; 
-        private uint[]  m_cats_rec_inds;
-        private string[][] m_subcat_names;
-        private uint[][] m_subcat_mnemonics;
-	
-	public uint MapId {
-		get { return this.m_map_id; }
-	}
-	public uint POIMapId {
-		get { return this.m_poi_map_id; }
-	}
-
-	public uint POIGroupNumber {
-		get { return this.m_poi_group_num; }
-	}
-
-        public uint POICatsQty {
-            // A null name array is reported as zero categories, so callers can loop on this count
-            // without checking for null.
-            get { return this.m_cats_names == null? 0 : (uint)this.m_cats_names.Length; }
-        }
-
-        public string GetPOICatName(uint index) 
-        {
-            // uint.MaxValue means "no category" and yields null; any other index must be within
-            // the name array or the indexer throws.
-            if (index==uint.MaxValue) 
-                return null;
-            return this.m_cats_names[(int)index];
-        }
-
-        public uint GetPOICatMnemonic(uint index) 
-        {
-            // Index uint.MaxValue is the "no category" value and maps to uint.MaxValue; an index
-            // past the end of the mnemonics array, or a null array, also yields uint.MaxValue
-            // instead of throwing.
-            return index == uint.MaxValue ? uint.MaxValue : this.m_cats_mnemonics != null && m_cats_mnemonics.Length > (int)index ? this.m_cats_mnemonics[(int)index] : uint.MaxValue;
-        }
-        
-        public uint GetPOICatRecTypeInd(uint index) 
-        {
-            // Unlike the mnemonic getter this does no length check, so an index past the end of a
-            // non-null array throws IndexOutOfRangeException.
-            return index == uint.MaxValue ? uint.MaxValue : (this.m_cats_rec_inds == null ? uint.MaxValue : m_cats_rec_inds[(int)index]);
-        }
-
-        public uint GetSubcatsQty(uint cat_index)
-        {
-            // A null outer array or a null entry for the category counts as zero subcategories;
-            // cat_index itself is not range-checked.
-            return this.m_subcat_names == null || this.m_subcat_names[(int)cat_index] == null ? 0 : (uint)this.m_subcat_names[(int)cat_index].Length;
-        }
-
-        public string GetPOISubcatName(uint cat_index, uint subcat_index) 
-        {
-            // Either index equal to uint.MaxValue, or a missing name table for the category,
-            // returns null; subcat_index is not range-checked against the inner array.
-            return cat_index == uint.MaxValue || subcat_index == uint.MaxValue ? null : this.m_subcat_names != null && this.m_subcat_names[(int)cat_index] != null? this.m_subcat_names[(int)cat_index][(int)subcat_index] : null;
-        }
-
-        public uint GetPOISubcatMnemonic(uint cat_index, uint subcat_index)
-        {
-            // Both indices must be real; the uint.MaxValue sentinel on either one falls through to
-            // the uint.MaxValue result.
-            if (cat_index!=uint.MaxValue && subcat_index!=uint.MaxValue) 
-            {
-                uint[][] national_mnemonics = this.m_subcat_mnemonics;
-                if (national_mnemonics != null  && (national_mnemonics[(int)cat_index]!=null))
-                {
-                    uint[] cat_mnemonics = national_mnemonics[(int)cat_index];
-                    if (cat_mnemonics.Length>(int)subcat_index)
-                        return cat_mnemonics[(int)subcat_index];
-                }
-            }
-            return uint.MaxValue;
-        }
+    /// <summary>
+    /// The visibility of a layer of a map; layer_id -1 marks a layer to skip.
+    /// </summary>
+    public class Layer
+    {
+        public string name;
+        public int layer_id;
+        public bool isVisible;
     }
 }
-#pragma warning restore
