@@ -1013,11 +1013,10 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// True when CompareNativeHandle returns nonzero, so it reports that the strings differ;
-	/// StringsEqual is its exact negation.
+	/// True when CompareNativeHandle returns nonzero; StringsEqual is its exact negation.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool StringsMatch(NativeBindings.NativeHandle* str1, sbyte* psz2)
+	internal unsafe static bool StringsDiffer(NativeBindings.NativeHandle* str1, sbyte* psz2)
 	{
 		return CompareNativeHandle(str1, psz2) != 0;
 	}

@@ -674,11 +674,11 @@ internal partial class Module1
             return false;
         if (Module1.CompareNative((NativeBindings.NativeHandle*)((byte*)address + 12), Module1.NodeData((NativeBindings.FieldPointer*)((byte*)other + 12))) != 0)
             return false;
-        if (Module1.StringEquals((NativeBindings.NativeHandle*)((byte*)address + 16), (NativeBindings.NativeHandle*)((byte*)other + 16)))
+        if (Module1.StringsDiffer((NativeBindings.NativeHandle*)((byte*)address + 16), (NativeBindings.NativeHandle*)((byte*)other + 16)))
             return false;
-        if (Module1.StringEquals((NativeBindings.NativeHandle*)((byte*)address + 20), (NativeBindings.NativeHandle*)((byte*)other + 20)))
+        if (Module1.StringsDiffer((NativeBindings.NativeHandle*)((byte*)address + 20), (NativeBindings.NativeHandle*)((byte*)other + 20)))
             return false;
-        if (Module1.StringEquals((NativeBindings.NativeHandle*)((byte*)address + 24), (NativeBindings.NativeHandle*)((byte*)other + 24)))
+        if (Module1.StringsDiffer((NativeBindings.NativeHandle*)((byte*)address + 24), (NativeBindings.NativeHandle*)((byte*)other + 24)))
             return false;
         return *(int*)((byte*)address + 32) == *(int*)((byte*)other + 32);
     }
