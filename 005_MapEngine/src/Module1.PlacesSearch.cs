@@ -188,10 +188,8 @@ return true;
 return false;
 }
 internal static unsafe bool StringsDiffer(NativeBindings.NativeHandle* str1, NativeBindings.NativeHandle* str2) {
-int a;
 // ghm returning 0 is taken as equality, so the result is true when the strings differ.
-a = ((uint)ghm((NativeBindings.NativeHandle*)str1, ghq((NativeBindings.FieldPointer*)(void*)str2)) == 0 ? 0 : 1);
-return (byte)a != 0;
+return ghm(str1, ghq((NativeBindings.FieldPointer*)(void*)str2)) != 0;
 }
 internal static unsafe void ClearPlaces(StandardLib.PlaceVector* a) {
 FreePlaces((StandardLib.PlaceVector*)(void*)a);
