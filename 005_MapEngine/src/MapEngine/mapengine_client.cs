@@ -231,9 +231,8 @@ namespace MapEngine
 			// leaves the route empty rather than holding stale maneuvers.
 			this.Clear();
 			ERoutingCalcResult result = this.Connect(segment);
-			bool flag = result != ERoutingCalcResult.ERCR_NO_ERRORS;
 			ERoutingCalcResult result2;
-			if (flag)
+			if (result != ERoutingCalcResult.ERCR_NO_ERRORS)
 			{
 				result2 = result;
 			}
@@ -360,9 +359,8 @@ namespace MapEngine
 			// The last maneuver has no following road, so it and any index past it return an empty
 			// string; with zero maneuvers the count minus one is -1, which cast to uint makes
 			// every index return an empty string.
-			bool flag = man_index >= Module1.GetElementCount(man_list) - 1;
 			string result;
-			if (flag)
+			if (man_index >= Module1.GetElementCount(man_list) - 1)
 			{
 				result = "";
 			}
@@ -385,8 +383,7 @@ namespace MapEngine
 			// point".
 			MPoint result = new MPoint(-1.0, -1.0);
 			CManeuversList* man_list = this.m_man_list;
-			bool flag = man_index < Module1.GetElementCount(man_list);
-			if (flag)
+			if (man_index < Module1.GetElementCount(man_list))
 			{
 				// The point is two doubles at offsets 48 and 56 of the maneuver record: x first,
 				// then y.
@@ -403,9 +400,8 @@ namespace MapEngine
 		public unsafe EManeuverNo GetManeuverNo(uint man_index)
 		{
 			CManeuversList* man_list = this.m_man_list;
-			bool flag = man_index < Module1.GetElementCount(man_list);
 			EManeuverNo result;
-			if (flag)
+			if (man_index < Module1.GetElementCount(man_list))
 			{
 				result = (EManeuverNo)(*(int*)((byte*)Module1.hca(man_list, man_index) + 68));
 			}
@@ -432,9 +428,8 @@ namespace MapEngine
 		public unsafe float GetManeuverLength(uint man_index)
 		{
 			CManeuversList* man_list = this.m_man_list;
-			bool flag = man_index < Module1.GetElementCount(man_list);
 			float result;
-			if (flag)
+			if (man_index < Module1.GetElementCount(man_list))
 			{
 				// -1 marks an out-of-range index; the length is a float at offset 108 of the
 				// maneuver record.
@@ -454,9 +449,8 @@ namespace MapEngine
 		public unsafe float GetManeuverTime(uint man_index)
 		{
 			CManeuversList* man_list = this.m_man_list;
-			bool flag = man_index < Module1.GetElementCount(man_list);
 			float result;
-			if (flag)
+			if (man_index < Module1.GetElementCount(man_list))
 			{
 				// The time is a float at offset 112 of the maneuver record; -1 marks an
 				// out-of-range index.
@@ -557,8 +551,7 @@ namespace MapEngine
 			uint arg;
 			// Above 1073741823 entries, times 4 bytes would overflow 32 bits, so uint.MaxValue is
 			// requested instead.
-			bool flag2 = (uint)mansQty <= 1073741823u;
-			if (flag2)
+			if ((uint)mansQty <= 1073741823u)
 			{
 				arg = (uint)(mansQty * 4);
 			}
@@ -576,8 +569,7 @@ namespace MapEngine
 					// Only maneuvers of type 25 get a via point number, counted from 0 in maneuver
 					// order; every other maneuver maps to -1. Example: types [x, 25, x, 25] give
 					// [-1, 0, -1, 1].
-					bool flag4 = *(int*)((byte*)Module1.hca(this.m_man_list, (uint)manIndex) + 68) == 25;
-					if (flag4)
+					if (*(int*)((byte*)Module1.hca(this.m_man_list, (uint)manIndex) + 68) == 25)
 					{
 						*(int*)((byte*)this.m_man_to_ip_accordance + manIndex * 4) = viaPointNo;
 						viaPointNo++;
@@ -725,8 +717,7 @@ namespace MapEngine
 			// Copying to a local first means a concurrent remove between the null check and the
 			// call cannot leave a null delegate to invoke.
 			RMPCreator.RMPProgressChanged progressChanged = RMPCreator.ProgressChanged_delegate;
-			bool flag = progressChanged != null;
-			if (flag)
+			if (progressChanged != null)
 			{
 				progressChanged(value0);
 			}

@@ -41,13 +41,11 @@ namespace MapEngine
             IDirect3DDevice9* d = Module1.gnl();
             // The model is loaded only on the first call, or after Clear dropped the original
             // mesh; later calls only move and rotate it.
-            bool flag = this.orig == null;
-            if (flag)
+            if (this.orig == null)
             {
                 this.isVisible = false;
                 this.Clear();
-                bool flag2 = this.Load(d);
-                if (flag2)
+                if (this.Load(d))
                 {
                     this.StoreCloned(d);
                 }
@@ -94,9 +92,8 @@ namespace MapEngine
         {
             this.isVisible = false;
             this.Clear();
-            bool flag = !this.Load(device);
             bool result;
-            if (flag)
+            if (!this.Load(device))
             {
                 result = false;
             }
@@ -159,8 +156,7 @@ namespace MapEngine
             uint num2;
             // Four bytes per index; above 1073741823 entries the byte count would overflow 32
             // bits, so uint.MaxValue is requested instead.
-            bool flag = num <= 1073741823u;
-            if (flag)
+            if (num <= 1073741823u)
             {
                 num2 = num * 4u;
             }
@@ -170,8 +166,7 @@ namespace MapEngine
             }
             uint* ptr = (uint*)Module1.gmu(num2);
             uint num3 = 0u;
-            bool flag2 = num3 < num;
-            if (flag2)
+            if (num3 < num)
             {
                 do
                 {
@@ -228,8 +223,7 @@ namespace MapEngine
         {
             MemoryLineNative* ptr = lineNative;
             // A null native line is skipped.
-            bool flag = ptr != null;
-            if (flag)
+            if (ptr != null)
             {
                 Module1.DestroyMemoryLine(ptr);
                 Module1.delete(ptr);
@@ -247,8 +241,7 @@ namespace MapEngine
             int num;
             // Above 1073741823 entries count*4 would overflow int, so -1 is passed, which becomes
             // uint.MaxValue when cast.
-            bool flag = count <= 1073741823;
-            if (flag)
+            if (count <= 1073741823)
             {
                 num = count * 4;
             }
@@ -258,8 +251,7 @@ namespace MapEngine
             }
             int* ptr = (int*)Module1.gmu((uint)num);
             int num2 = 0;
-            bool flag2 = num2 < count;
-            if (flag2)
+            if (num2 < count)
             {
                 do
                 {
@@ -276,8 +268,7 @@ namespace MapEngine
         {
             uint num = (uint)points.Count;
             uint num2;
-            bool flag = num <= 1073741823u;
-            if (flag)
+            if (num <= 1073741823u)
             {
                 num2 = num * 4u;
             }
@@ -287,8 +278,7 @@ namespace MapEngine
             }
             uint* ptr = (uint*)Module1.gmu(num2);
             uint num3 = 0u;
-            bool flag2 = num3 < num;
-            if (flag2)
+            if (num3 < num)
             {
                 do
                 {
@@ -318,12 +308,10 @@ namespace MapEngine
         {
             // Both branches free the native line; the pointer is then nulled, so a second
             // dispose does nothing.
-            bool flag = disposing;
-            if (flag)
+            if (disposing)
             {
                 MemoryLineNative* ptr = lineNative;
-                bool flag2 = ptr != null;
-                if (flag2)
+                if (ptr != null)
                 {
                     Module1.DestroyMemoryLine(ptr);
                     Module1.delete(ptr);

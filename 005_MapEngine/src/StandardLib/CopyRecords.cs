@@ -17,8 +17,7 @@ namespace StandardLib
 			// The buffer is 16 bytes; the word at offset 4 holds the allocation, and it is
 			// released only when nonzero.
 			uint num = (uint)(*(int*)((byte*)buffer + 4));
-			bool flag = num != 0;
-			if (flag)
+			if (num != 0)
 			{
 				// Offsets 4, 8 and 12 are zeroed next, so a second FreeBuffer call on the same
 				// buffer finds zero and deletes nothing.

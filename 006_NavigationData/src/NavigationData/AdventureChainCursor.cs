@@ -14,8 +14,7 @@ namespace NavigationData
 		/// </summary>
 		private unsafe void OnFinalize()
 		{
-			bool flag = this.m_pColl != null;
-			if (flag)
+			if (this.m_pColl != null)
 			{
 				ed* pColl = this.m_pColl;
 				void* ptr = (pColl != null) ? Module1.DestroyEdObject(pColl, 1U) : null;
@@ -43,8 +42,7 @@ namespace NavigationData
 		public unsafe bool Next()
 		{
 			int num = Module1.belnotiaBCUdsCollectionRW_Next((belnotiaBCUdsCollectionRW*)this.m_pColl);
-			bool flag = num < 0;
-			if (flag)
+			if (num < 0)
 			{
 				Module1.manageUDSException(num);
 			}

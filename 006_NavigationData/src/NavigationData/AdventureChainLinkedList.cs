@@ -17,8 +17,7 @@ namespace NavigationData
 		/// </summary>
 		private unsafe void OnFinalize()
 		{
-			bool flag = this.m_pList != null;
-			if (flag)
+			if (this.m_pList != null)
 			{
 				AdventureChainList* pList = this.m_pList;
 				void* ptr = (pList != null) ? Module1.DestroyEfObject(pList, 1U) : null;
@@ -32,8 +31,7 @@ namespace NavigationData
 		public virtual unsafe bool MoveNext()
 		{
 			int num = Module1.CompareChainListNode(this.m_pList, null);
-			bool flag = num < 0;
-			if (flag)
+			if (num < 0)
 			{
 				Module1.manageUDSException(num);
 			}
@@ -49,8 +47,7 @@ namespace NavigationData
 		public unsafe void Insert(belnotiaCUdsAdventureChain obj)
 		{
 			int num = Module1.FindChainListEntry(this.m_pList, obj.UDS());
-			bool flag = num < 0;
-			if (flag)
+			if (num < 0)
 			{
 				Module1.manageUDSException(num);
 			}
@@ -61,8 +58,7 @@ namespace NavigationData
 		public unsafe void Delete()
 		{
 			int num = Module1.CountChainListEntries(this.m_pList);
-			bool flag = num < 0;
-			if (flag)
+			if (num < 0)
 			{
 				Module1.manageUDSException(num);
 			}
@@ -74,8 +70,7 @@ namespace NavigationData
 		public unsafe bool MoveUp(int N)
 		{
 			int num = Module1.ResizeChainList(this.m_pList, N);
-			bool flag = num < 0;
-			if (flag)
+			if (num < 0)
 			{
 				Module1.manageUDSException(num);
 			}
@@ -100,8 +95,7 @@ namespace NavigationData
 		public unsafe void PushBack(belnotiaCUdsAdventureChain obj)
 		{
 			int num = Module1.InsertChainListEntry(this.m_pList, obj.UDS(), true);
-			bool flag = num < 0;
-			if (flag)
+			if (num < 0)
 			{
 				Module1.manageUDSException(num);
 			}
@@ -112,8 +106,7 @@ namespace NavigationData
 		public unsafe void PushFront(belnotiaCUdsAdventureChain obj)
 		{
 			int num = Module1.RemoveChainListEntry(this.m_pList, obj.UDS());
-			bool flag = num < 0;
-			if (flag)
+			if (num < 0)
 			{
 				Module1.manageUDSException(num);
 			}
@@ -135,8 +128,7 @@ namespace NavigationData
 		public unsafe void Confirm()
 		{
 			int num = Module1.ClearChainList(this.m_pList);
-			bool flag = num < 0;
-			if (flag)
+			if (num < 0)
 			{
 				Module1.manageUDSException(num);
 			}
@@ -148,8 +140,7 @@ namespace NavigationData
 		public unsafe void Revert()
 		{
 			int num = Module1.GetChainListLength(this.m_pList);
-			bool flag = num < 0;
-			if (flag)
+			if (num < 0)
 			{
 				Module1.manageUDSException(num);
 			}

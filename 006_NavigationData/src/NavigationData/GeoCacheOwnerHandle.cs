@@ -41,8 +41,7 @@ namespace NavigationData
 		/// </summary>
 		private unsafe void OnFinalize()
 		{
-			bool flag = Module1.GetThreadPriority(Module1.GetCurrentThread()) != 2;
-			if (flag)
+			if (Module1.GetThreadPriority(Module1.GetCurrentThread()) != 2)
 			{
 				this.m_dwFinThreadID = Module1.GetCurrentThreadId();
 			}
@@ -54,8 +53,7 @@ namespace NavigationData
 		/// </summary>
 		public unsafe void Destroy()
 		{
-			bool flag = this.m_pT != null;
-			if (flag)
+			if (this.m_pT != null)
 			{
 				global::belnotiaCUdsGeoCacheOwner* pT = this.m_pT;
 				void* ptr = (pT != null) ? Module1.DestroyGeoCacheOwner(pT, 1U) : null;
@@ -72,9 +70,8 @@ namespace NavigationData
 		/// </summary>
 		public unsafe bool IsNull()
 		{
-			bool flag = this.m_pT == null;
 			bool result;
-			if (flag)
+			if (this.m_pT == null)
 			{
 				result = true;
 			}

@@ -68,9 +68,8 @@ namespace NavigationData
 		/// </summary>
 		public unsafe uint GetOID()
 		{
-			bool flag = Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)this.m_pT) == null;
 			uint result;
-			if (flag)
+			if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)this.m_pT) == null)
 			{
 				result = 0U;
 			}
@@ -85,9 +84,8 @@ namespace NavigationData
 		/// </summary>
 		public unsafe bool IsDeleted()
 		{
-			bool flag = this.m_pT == null;
 			bool result;
-			if (flag)
+			if (this.m_pT == null)
 			{
 				result = false;
 			}
@@ -110,22 +108,19 @@ namespace NavigationData
 			}
 			else
 			{
-				bool flag = (object)obj1 == null || (object)obj2 == null;
-				if (flag)
+				if ((object)obj1 == null || (object)obj2 == null)
 				{
 					result = false;
 				}
 				else
 				{
-					bool flag2 = Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj1.m_pT) == null && Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj2.m_pT) == null;
-					if (flag2)
+					if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj1.m_pT) == null && Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj2.m_pT) == null)
 					{
 						result = true;
 					}
 					else
 					{
-						bool flag3 = Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj1.m_pT) == null || Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj2.m_pT) == null;
-						if (flag3)
+						if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj1.m_pT) == null || Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj2.m_pT) == null)
 						{
 							result = false;
 						}
@@ -133,8 +128,7 @@ namespace NavigationData
 						{
 							// Unsaved records all have OID 0, so only the native address separates
 							// them.
-							bool flag4 = Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj1.m_pT)) == 0 && Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj2.m_pT)) == 0;
-							if (flag4)
+							if (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj1.m_pT)) == 0 && Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj2.m_pT)) == 0)
 							{
 								result = ((void*)Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj1.m_pT) == (void*)Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj2.m_pT));
 							}
