@@ -76,7 +76,7 @@ return (uint)*(int*)((int)(void*)a + 24);
 internal static unsafe CSlotAddr* InitSlotAddress(CSlotAddr* a) {
 *(int*)((int)(void*)a + 0) = 0;
 *(int*)((int)(void*)a + 4) = 0;
-return (CSlotAddr*)(void*)a;
+return (CSlotAddr*)a;
 }
 internal static unsafe void ResetSlotAddress(CSlotAddr* a) {
 }
@@ -189,10 +189,10 @@ return false;
 }
 internal static unsafe bool StringsDiffer(NativeBindings.NativeHandle* str1, NativeBindings.NativeHandle* str2) {
 // ghm returning 0 is taken as equality, so the result is true when the strings differ.
-return ghm(str1, ghq((NativeBindings.FieldPointer*)(void*)str2)) != 0;
+return ghm(str1, ghq((NativeBindings.FieldPointer*)str2)) != 0;
 }
 internal static unsafe void ClearPlaces(StandardLib.PlaceVector* a) {
-FreePlaces((StandardLib.PlaceVector*)(void*)a);
+FreePlaces((StandardLib.PlaceVector*)a);
 }
 internal static unsafe StandardLib.PlaceIterator* GetBeginIterator(StandardLib.PlaceVector* a, StandardLib.PlaceIterator* b) {
 AddressSearcherImpl.PlacesInfo* c; c = (AddressSearcherImpl.PlacesInfo*)*(int*)((int)(void*)a + 4);
@@ -204,7 +204,7 @@ _invalid_parameter_noinfo();
 }
 *(int*)((int)(void*)b + 0) = (int)(void*)a;
 *(int*)((int)(void*)b + 4) = (int)(void*)c;
-return (StandardLib.PlaceIterator*)(void*)b;
+return (StandardLib.PlaceIterator*)b;
 }
 internal static unsafe StandardLib.PlaceIterator* GetEndIterator(StandardLib.PlaceVector* a, StandardLib.PlaceIterator* b) {
 AddressSearcherImpl.PlacesInfo* c; c = (AddressSearcherImpl.PlacesInfo*)*(int*)((int)(void*)a + 8);
@@ -214,7 +214,7 @@ _invalid_parameter_noinfo();
 }
 *(int*)((int)(void*)b + 0) = (int)(void*)a;
 *(int*)((int)(void*)b + 4) = (int)(void*)c;
-return (StandardLib.PlaceIterator*)(void*)b;
+return (StandardLib.PlaceIterator*)b;
 }
 internal static unsafe uint GetPlacesCount(StandardLib.PlaceVector* a) {
 uint b = (uint)*(int*)((int)(void*)a + 4);
@@ -247,7 +247,7 @@ return (NearestObject*)((int)pos * 96 + *(int*)((int)(void*)a + 0));
 internal static unsafe StandardLib.IteratorBox* InitPtrIterator(StandardLib.IteratorBox* a) {
 *(int*)((int)(void*)a + 0) = 0;
 *(int*)((int)(void*)a + 4) = 0;
-return (StandardLib.IteratorBox*)(void*)a;
+return (StandardLib.IteratorBox*)a;
 }
 internal static unsafe bool IsPairEqual(StandardLib.PairIterator* a, StandardLib.PairIterator* _Right) {
 uint b;
@@ -269,7 +269,7 @@ return (byte)((byte)(*(int*)((int)(void*)a + 4) == *(int*)((int)(void*)_Right + 
 }
 internal static unsafe MapObjectRef* SetMapObjectRef(MapObjectRef* a, CMapObject* ptr) {
 *(int*)((int)(void*)a + 0) = (int)(void*)ptr;
-return (MapObjectRef*)(void*)a;
+return (MapObjectRef*)a;
 }
 internal static unsafe CMapObject* GetMapObjectRef(MapObjectRef* a) {
 return (CMapObject*)*(int*)((int)(void*)a + 0);
@@ -282,7 +282,7 @@ _invalid_parameter_noinfo();
 }
 *(int*)((int)(void*)b + 0) = (int)(void*)a;
 *(int*)((int)(void*)b + 4) = (int)(void*)c;
-return (StandardLib.PairIterator*)(void*)b;
+return (StandardLib.PairIterator*)b;
 }
 internal static unsafe StandardLib.PairIterator* GetPairEnd(StandardLib.InsertSink* a, StandardLib.PairIterator* b) {
 NativeBindings.NativeHandle* c; c = (NativeBindings.NativeHandle*)*(int*)((int)(void*)a + 8);
@@ -292,7 +292,7 @@ _invalid_parameter_noinfo();
 }
 *(int*)((int)(void*)b + 0) = (int)(void*)a;
 *(int*)((int)(void*)b + 4) = (int)(void*)c;
-return (StandardLib.PairIterator*)(void*)b;
+return (StandardLib.PairIterator*)b;
 }
 internal static unsafe uint GetPlacesCapacity(StandardLib.PlaceVector* a) {
 uint b = (uint)*(int*)((int)(void*)a + 4);
@@ -319,7 +319,7 @@ return false;
 if ((uint)67108863 < (uint)_Capacity) {
 fki();
 }
-b = fkk((StandardLib.PlaceAllocator*)(void*)a, _Capacity);
+b = fkk((StandardLib.PlaceAllocator*)a, _Capacity);
 *(int*)((int)(void*)a + 4) = (int)(void*)b;
 *(int*)((int)(void*)a + 8) = (int)(void*)b;
 *(int*)((int)(void*)a + 12) = (int)_Capacity * 64 + (int)(void*)b;
@@ -336,7 +336,7 @@ b = (AddressSearcherImpl.PlacesInfo*)e;
 if ((int)(void*)b != (int)(void*)c) {
 do {
 fin(b);
-b = (AddressSearcherImpl.PlacesInfo*)(void*)((int)(void*)b + 64);
+b = (AddressSearcherImpl.PlacesInfo*)((int)(void*)b + 64);
 } while ((int)(void*)b != (int)(void*)c);
 }
 delete((void*)*(int*)((int)(void*)a + 4));
@@ -346,14 +346,14 @@ delete((void*)*(int*)((int)(void*)a + 4));
 *(int*)((int)(void*)a + 12) = 0;
 }
 internal static unsafe StandardLib.AllocatorRef* BindAllocator(StandardLib.AllocatorRef* a, StandardLib.PlaceAllocator* _Al) {
-return (StandardLib.AllocatorRef*)(void*)a;
+return (StandardLib.AllocatorRef*)a;
 }
 internal static unsafe StandardLib.PlaceAllocator* GetAllocator(StandardLib.PlaceAllocator* a) {
-return (StandardLib.PlaceAllocator*)(void*)a;
+return (StandardLib.PlaceAllocator*)a;
 }
 [System.Runtime.CompilerServices.SpecialName]
 internal static unsafe StandardLib.PlaceAllocator* CopyAllocator(StandardLib.PlaceAllocator* a, StandardLib.PlaceAllocator* b) {
-return (StandardLib.PlaceAllocator*)(void*)a;
+return (StandardLib.PlaceAllocator*)a;
 }
 internal static unsafe StandardLib.PlaceIterator* MakePlaceIterator(StandardLib.PlaceIterator* a, AddressSearcherImpl.PlacesInfo* _Ptr, StandardLib._Container_base* _Pvector) {
 *(int*)((int)(void*)a + 0) = 0;
@@ -364,16 +364,16 @@ _invalid_parameter_noinfo();
 }
 *(int*)((int)(void*)a + 0) = (int)(void*)_Pvector;
 *(int*)((int)(void*)a + 4) = (int)(void*)_Ptr;
-return (StandardLib.PlaceIterator*)(void*)a;
+return (StandardLib.PlaceIterator*)a;
 }
 internal static unsafe StandardLib.PairIterator* InitPairIterator(StandardLib.PairIterator* a) {
 *(int*)((int)(void*)a + 0) = 0;
 *(int*)((int)(void*)a + 4) = 0;
-return (StandardLib.PairIterator*)(void*)a;
+return (StandardLib.PairIterator*)a;
 }
 internal static unsafe MapObjectPtr* SetMapObjectPtr(MapObjectPtr* a, CMapObject* ptr) {
 *(int*)((int)(void*)a + 0) = (int)(void*)ptr;
-return (MapObjectPtr*)(void*)a;
+return (MapObjectPtr*)a;
 }
 internal static unsafe StandardLib.ConstPlaceIterator* GetConstBeginIterator(StandardLib.PlaceVector* a, StandardLib.ConstPlaceIterator* b) {
 AddressSearcherImpl.PlacesInfo* c; c = (AddressSearcherImpl.PlacesInfo*)*(int*)((int)(void*)a + 4);
@@ -383,7 +383,7 @@ _invalid_parameter_noinfo();
 }
 *(int*)((int)(void*)b + 0) = (int)(void*)a;
 *(int*)((int)(void*)b + 4) = (int)(void*)c;
-return (StandardLib.ConstPlaceIterator*)(void*)b;
+return (StandardLib.ConstPlaceIterator*)b;
 }
 internal static unsafe StandardLib.ConstPlaceIterator* GetConstEndIterator(StandardLib.PlaceVector* a, StandardLib.ConstPlaceIterator* b) {
 AddressSearcherImpl.PlacesInfo* c; c = (AddressSearcherImpl.PlacesInfo*)*(int*)((int)(void*)a + 8);
@@ -393,18 +393,18 @@ _invalid_parameter_noinfo();
 }
 *(int*)((int)(void*)b + 0) = (int)(void*)a;
 *(int*)((int)(void*)b + 4) = (int)(void*)c;
-return (StandardLib.ConstPlaceIterator*)(void*)b;
+return (StandardLib.ConstPlaceIterator*)b;
 }
 internal static unsafe uint GetMaxPlaces(StandardLib.PlaceVector* a) {
 return 67108863u;
 }
 internal static unsafe void DestroyPlaceSpan(StandardLib.PlaceVector* a, AddressSearcherImpl.PlacesInfo* _First, AddressSearcherImpl.PlacesInfo* _Last) {
 AddressSearcherImpl.PlacesInfo* b;
-b = (AddressSearcherImpl.PlacesInfo*)(void*)_First;
+b = (AddressSearcherImpl.PlacesInfo*)_First;
 if ((int)(void*)_First != (int)(void*)_Last) {
 do {
 fin(b);
-b = (AddressSearcherImpl.PlacesInfo*)(void*)((int)(void*)b + 64);
+b = (AddressSearcherImpl.PlacesInfo*)((int)(void*)b + 64);
 } while ((int)(void*)b != (int)(void*)_Last);
 }
 }
@@ -427,11 +427,11 @@ _invalid_parameter_noinfo();
 }
 *(int*)((int)(void*)a + 0) = (int)(void*)_Pvector;
 *(int*)((int)(void*)a + 4) = (int)(void*)_Ptr;
-return (StandardLib.ConstPlaceIterator*)(void*)a;
+return (StandardLib.ConstPlaceIterator*)a;
 }
 internal static unsafe StandardLib.AllocatorTag* InitAllocatorTag(StandardLib.AllocatorTag* a) {
 *(int*)((int)(void*)a + 0) = 0;
-return (StandardLib.AllocatorTag*)(void*)a;
+return (StandardLib.AllocatorTag*)a;
 }
 internal static unsafe uint GetMaxAllocCount(StandardLib.PlaceAllocator* a) {
 return 67108863u;
@@ -452,7 +452,7 @@ _invalid_parameter_noinfo();
 }
 *(int*)((int)(void*)b + 0) = (int)(void*)a;
 *(int*)((int)(void*)b + 4) = (int)(void*)c;
-return (StandardLib.DescrIterator*)(void*)b;
+return (StandardLib.DescrIterator*)b;
 }
 internal static unsafe void FreeRawBuffer(RawBuffer* a) {
 uint b; b = (uint)*(int*)((int)(void*)a + 0);
@@ -464,45 +464,45 @@ custom_heap_free((uint)b);
 *(int*)((int)(void*)a + 8) = 0;
 }
 internal static unsafe void ClearNearestList(NearestList* a) {
-DestroyNearestObjects((NearestList*)(void*)a);
+DestroyNearestObjects((NearestList*)a);
 }
 internal static unsafe StandardLib.InsertSink* InitPairRange(StandardLib.InsertSink* a, NativeBindings.NativeHandle* _First, NativeBindings.NativeHandle* _Last) {
 StandardLib.input_iterator_tag b = default(StandardLib.input_iterator_tag);
-flo((StandardLib.InsertSink*)(void*)a, (NativeBindings.NativeHandle*)(void*)_First, (NativeBindings.NativeHandle*)(void*)_Last, b);
-return (StandardLib.InsertSink*)(void*)a;
+flo((StandardLib.InsertSink*)a, (NativeBindings.NativeHandle*)_First, (NativeBindings.NativeHandle*)_Last, b);
+return (StandardLib.InsertSink*)a;
 }
 internal static unsafe NativeBindings.NativeHandle* CopyCharRefs(NativeBindings.NativeHandle* _First, NativeBindings.NativeHandle* _Last, NativeBindings.NativeHandle* _Dest) {
 NativeBindings.NativeHandle* a;
 // Handles are 4 bytes each; the returned pointer is the destination just past the last copied
 // handle.
 int b; NativeBindings.NativeHandle* c; c = (NativeBindings.NativeHandle*)((((int)(void*)_Last - (int)(void*)_First >> 2) * 4 + (int)(void*)_Dest));
-a = (NativeBindings.NativeHandle*)(void*)_First;
+a = (NativeBindings.NativeHandle*)_First;
 if ((int)(void*)_First != (int)(void*)_Last) {
 b = (int)(void*)_Dest - (int)(void*)_First;
 do {
-ggw((NativeBindings.NativeHandle*)((int)b + (int)(void*)a), (NativeBindings.NativeHandle*)(void*)a);
-a = (NativeBindings.NativeHandle*)(void*)((int)(void*)a + 4);
+ggw((NativeBindings.NativeHandle*)((int)b + (int)(void*)a), (NativeBindings.NativeHandle*)a);
+a = (NativeBindings.NativeHandle*)((int)(void*)a + 4);
 } while ((int)(void*)a != (int)(void*)_Last);
 }
 return c;
 }
 internal static unsafe void DestroyPlaceRange(AddressSearcherImpl.PlacesInfo* _First, AddressSearcherImpl.PlacesInfo* _Last, StandardLib.PlaceAllocator* _Al) {
 AddressSearcherImpl.PlacesInfo* a;
-a = (AddressSearcherImpl.PlacesInfo*)(void*)_First;
+a = (AddressSearcherImpl.PlacesInfo*)_First;
 if ((int)(void*)_First != (int)(void*)_Last) {
 do {
 fin(a);
-a = (AddressSearcherImpl.PlacesInfo*)(void*)((int)(void*)a + 64);
+a = (AddressSearcherImpl.PlacesInfo*)((int)(void*)a + 64);
 } while ((int)(void*)a != (int)(void*)_Last);
 }
 }
 internal static unsafe void FillPlaces(AddressSearcherImpl.PlacesInfo* _First, AddressSearcherImpl.PlacesInfo* _Last, AddressSearcherImpl.PlacesInfo* _Val) {
 AddressSearcherImpl.PlacesInfo* a;
-a = (AddressSearcherImpl.PlacesInfo*)(void*)_First;
+a = (AddressSearcherImpl.PlacesInfo*)_First;
 if ((int)(void*)_First != (int)(void*)_Last) {
 do {
-AssignPlaceInfo((AddressSearcherImpl.PlacesInfo*)(void*)a, (AddressSearcherImpl.PlacesInfo*)(void*)_Val);
-a = (AddressSearcherImpl.PlacesInfo*)(void*)((int)(void*)a + 64);
+AssignPlaceInfo((AddressSearcherImpl.PlacesInfo*)a, (AddressSearcherImpl.PlacesInfo*)_Val);
+a = (AddressSearcherImpl.PlacesInfo*)((int)(void*)a + 64);
 } while ((int)(void*)a != (int)(void*)_Last);
 }
 }
@@ -511,12 +511,12 @@ AddressSearcherImpl.PlacesInfo* a;
 // Copies from the back so that overlapping ranges moving toward higher addresses are not
 // overwritten before they are read. The result is the new first destination element.
 int b; AddressSearcherImpl.PlacesInfo* c; c = (AddressSearcherImpl.PlacesInfo*)((int)(void*)_Dest - (((int)(void*)_Last - (int)(void*)_First >> 6) * 64));
-a = (AddressSearcherImpl.PlacesInfo*)(void*)_Last;
+a = (AddressSearcherImpl.PlacesInfo*)_Last;
 if ((int)(void*)_First != (int)(void*)_Last) {
 b = (int)(void*)_Dest - (int)(void*)_Last;
 do {
 a = (AddressSearcherImpl.PlacesInfo*)((int)(void*)a - 64);
-AssignPlaceInfo((AddressSearcherImpl.PlacesInfo*)((int)b + (int)(void*)a), (AddressSearcherImpl.PlacesInfo*)(void*)a);
+AssignPlaceInfo((AddressSearcherImpl.PlacesInfo*)((int)b + (int)(void*)a), (AddressSearcherImpl.PlacesInfo*)a);
 } while ((int)(void*)a != (int)(void*)_First);
 }
 return c;
@@ -553,7 +553,7 @@ internal static unsafe AddressSearcherImpl.PlacesInfo* GetIteratorPlace(Standard
 return (AddressSearcherImpl.PlacesInfo*)*(int*)((int)(void*)_It + 4);
 }
 internal static unsafe StandardLib.random_access_iterator_tag* ToRandomAccessTag(StandardLib.random_access_iterator_tag* a, NativeBindings.NativeHandle** b) {
-return (StandardLib.random_access_iterator_tag*)(void*)a;
+return (StandardLib.random_access_iterator_tag*)a;
 }
 internal static unsafe NativeBindings.NativeHandle* GetIteratorRef(StandardLib.IteratorBox* _It) {
 return (NativeBindings.NativeHandle*)*(int*)((int)(void*)_It + 4);
@@ -562,7 +562,7 @@ internal static unsafe AddressSearcherImpl.PlacesInfo* DerefPlace(AddressSearche
 return (AddressSearcherImpl.PlacesInfo*)*(int*)_It;
 }
 internal static unsafe StandardLib.random_access_iterator_tag* ToRandomAccess(StandardLib.random_access_iterator_tag* a, AddressSearcherImpl.PlacesInfo** b, AddressSearcherImpl.PlacesInfo** c) {
-return (StandardLib.random_access_iterator_tag*)(void*)a;
+return (StandardLib.random_access_iterator_tag*)a;
 }
 internal static unsafe StandardLib._Nonscalar_ptr_iterator_tag DefaultPtrTag(AddressSearcherImpl.PlacesInfo** a, AddressSearcherImpl.PlacesInfo** b) {
 StandardLib._Nonscalar_ptr_iterator_tag c = default(StandardLib._Nonscalar_ptr_iterator_tag);
@@ -571,12 +571,12 @@ return c;
 internal static unsafe NativeBindings.NativeHandle* CopyCharRefsTagged(NativeBindings.NativeHandle* _First, NativeBindings.NativeHandle* _Last, NativeBindings.NativeHandle* _Dest, StandardLib.random_access_iterator_tag __unnamed003, StandardLib._Nonscalar_ptr_iterator_tag __unnamed004, StandardLib._Range_checked_iterator_tag __unnamed005) {
 NativeBindings.NativeHandle* a;
 int b; NativeBindings.NativeHandle* c; c = (NativeBindings.NativeHandle*)((((int)(void*)_Last - (int)(void*)_First >> 2) * 4 + (int)(void*)_Dest));
-a = (NativeBindings.NativeHandle*)(void*)_First;
+a = (NativeBindings.NativeHandle*)_First;
 if ((int)(void*)_First != (int)(void*)_Last) {
 b = (int)(void*)_Dest - (int)(void*)_First;
 do {
-ggw((NativeBindings.NativeHandle*)((int)b + (int)(void*)a), (NativeBindings.NativeHandle*)(void*)a);
-a = (NativeBindings.NativeHandle*)(void*)((int)(void*)a + 4);
+ggw((NativeBindings.NativeHandle*)((int)b + (int)(void*)a), (NativeBindings.NativeHandle*)a);
+a = (NativeBindings.NativeHandle*)((int)(void*)a + 4);
 } while ((int)(void*)a != (int)(void*)_Last);
 }
 return c;
@@ -584,16 +584,16 @@ return c;
 internal static unsafe void DestroyPlaceRange(AddressSearcherImpl.PlacesInfo* _First, AddressSearcherImpl.PlacesInfo* _Last, StandardLib.PlaceAllocator* _Al, StandardLib._Nonscalar_ptr_iterator_tag __unnamed003) {
 if ((int)(void*)_First != (int)(void*)_Last) {
 do {
-fin((AddressSearcherImpl.PlacesInfo*)(void*)_First);
-_First = (AddressSearcherImpl.PlacesInfo*)(void*)((int)(void*)_First + 64);
+fin((AddressSearcherImpl.PlacesInfo*)_First);
+_First = (AddressSearcherImpl.PlacesInfo*)((int)(void*)_First + 64);
 } while ((int)(void*)_First != (int)(void*)_Last);
 }
 }
 internal static unsafe void FillPlaceRange(AddressSearcherImpl.PlacesInfo* _First, AddressSearcherImpl.PlacesInfo* _Last, AddressSearcherImpl.PlacesInfo* _Val) {
 if ((int)(void*)_First != (int)(void*)_Last) {
 do {
-AssignPlaceInfo((AddressSearcherImpl.PlacesInfo*)(void*)_First, (AddressSearcherImpl.PlacesInfo*)(void*)_Val);
-_First = (AddressSearcherImpl.PlacesInfo*)(void*)((int)(void*)_First + 64);
+AssignPlaceInfo((AddressSearcherImpl.PlacesInfo*)_First, (AddressSearcherImpl.PlacesInfo*)_Val);
+_First = (AddressSearcherImpl.PlacesInfo*)((int)(void*)_First + 64);
 } while ((int)(void*)_First != (int)(void*)_Last);
 }
 }
@@ -604,18 +604,18 @@ return b;
 internal static unsafe AddressSearcherImpl.PlacesInfo* MovePlacesBackward(AddressSearcherImpl.PlacesInfo* _First, AddressSearcherImpl.PlacesInfo* _Last, AddressSearcherImpl.PlacesInfo* _Dest, StandardLib.random_access_iterator_tag _First_dest_cat, StandardLib._Undefined_move_tag __unnamed004, StandardLib._Range_checked_iterator_tag __unnamed005) {
 AddressSearcherImpl.PlacesInfo* a;
 int b; AddressSearcherImpl.PlacesInfo* c; c = (AddressSearcherImpl.PlacesInfo*)((int)(void*)_Dest - (((int)(void*)_Last - (int)(void*)_First >> 6) * 64));
-a = (AddressSearcherImpl.PlacesInfo*)(void*)_Last;
+a = (AddressSearcherImpl.PlacesInfo*)_Last;
 if ((int)(void*)_First != (int)(void*)_Last) {
 b = (int)(void*)_Dest - (int)(void*)_Last;
 do {
 a = (AddressSearcherImpl.PlacesInfo*)((int)(void*)a - 64);
-AssignPlaceInfo((AddressSearcherImpl.PlacesInfo*)((int)b + (int)(void*)a), (AddressSearcherImpl.PlacesInfo*)(void*)a);
+AssignPlaceInfo((AddressSearcherImpl.PlacesInfo*)((int)b + (int)(void*)a), (AddressSearcherImpl.PlacesInfo*)a);
 } while ((int)(void*)a != (int)(void*)_First);
 }
 return c;
 }
 internal static unsafe void* DestroyNearestObject(NearestObject* a, uint b) {
-fmf((NearestObject*)(void*)a);
+fmf((NearestObject*)a);
 // Bit 0 of b selects whether the memory is deleted as well as destroyed.
 if ((b & 1) != 0) {
 delete((void*)a);
@@ -627,7 +627,7 @@ return (void*)a;
 /// ints from +28 to +44, and the description vector at +48.
 /// </summary>
 internal static unsafe AddressSearcherImpl.PlacesInfo* AssignPlaceInfo(AddressSearcherImpl.PlacesInfo* a, AddressSearcherImpl.PlacesInfo* b) {
-ggw((NativeBindings.NativeHandle*)(void*)a, (NativeBindings.NativeHandle*)(void*)b);
+ggw((NativeBindings.NativeHandle*)a, (NativeBindings.NativeHandle*)b);
 ggw((NativeBindings.NativeHandle*)((int)(void*)a + 4), (NativeBindings.NativeHandle*)((int)(void*)b + 4));
 ggw((NativeBindings.NativeHandle*)((int)(void*)a + 8), (NativeBindings.NativeHandle*)((int)(void*)b + 8));
 AssignPairVector((StandardLib.InsertSink*)((int)(void*)a + 12), (StandardLib.InsertSink*)((int)(void*)b + 12));
@@ -637,7 +637,7 @@ AssignPairVector((StandardLib.InsertSink*)((int)(void*)a + 12), (StandardLib.Ins
 *(int*)((int)(void*)a + 40) = *(int*)((int)(void*)b + 40);
 *(int*)((int)(void*)a + 44) = *(int*)((int)(void*)b + 44);
 AssignFullDescriptionVec((StandardLib.DescrVector*)((int)(void*)a + 48), (StandardLib.DescrVector*)((int)(void*)b + 48));
-return (AddressSearcherImpl.PlacesInfo*)(void*)a;
+return (AddressSearcherImpl.PlacesInfo*)a;
 }
 internal static unsafe StandardLib.InsertSink* AssignPairVector(StandardLib.InsertSink* a, StandardLib.InsertSink* _Right) {
 // Self-assignment is skipped, which would otherwise destroy the source while copying it.
@@ -664,11 +664,11 @@ k = *(int*)((int)(void*)a + 8) - (int)b >> 2;
 if ((uint)i <= (uint)k) {
 NativeBindings.NativeHandle* n; n = CopyCharRefs((NativeBindings.NativeHandle*)e, (NativeBindings.NativeHandle*)j, (NativeBindings.NativeHandle*)b);
 NativeBindings.NativeHandle* o; o = (NativeBindings.NativeHandle*)*(int*)((int)(void*)a + 8);
-g = (NativeBindings.NativeHandle*)(void*)n;
+g = (NativeBindings.NativeHandle*)n;
 if ((int)(void*)g != (int)(void*)o) {
 do {
-ghs((NativeBindings.NativeHandle*)(void*)g);
-g = (NativeBindings.NativeHandle*)(void*)((int)(void*)g + 4);
+ghs((NativeBindings.NativeHandle*)g);
+g = (NativeBindings.NativeHandle*)((int)(void*)g + 4);
 } while ((int)(void*)g != (int)(void*)o);
 }
 uint p; p = (uint)*(int*)((int)(void*)_Right + 4);
@@ -687,9 +687,9 @@ m = *(int*)((int)(void*)a + 12) - (int)b >> 2;
 // Fits within capacity but exceeds the size: overwrite the existing handles, then construct the
 // rest in the uninitialised space past end through fne.
 if ((uint)i <= (uint)m) {
-NativeBindings.NativeHandle* n; n = (NativeBindings.NativeHandle*)((int)GetPointQueueCount((StandardLib.InsertSink*)(void*)a) * 4 + (int)e);
-CopyCharRefs((NativeBindings.NativeHandle*)e, (NativeBindings.NativeHandle*)(void*)n, (NativeBindings.NativeHandle*)b);
-*(int*)((int)(void*)a + 8) = (int)(void*)fne((StandardLib.InsertSink*)(void*)a, (NativeBindings.NativeHandle*)(void*)n, (NativeBindings.NativeHandle*)*(int*)((int)(void*)_Right + 8), (NativeBindings.NativeHandle*)*(int*)((int)(void*)a + 8));
+NativeBindings.NativeHandle* n; n = (NativeBindings.NativeHandle*)((int)GetPointQueueCount((StandardLib.InsertSink*)a) * 4 + (int)e);
+CopyCharRefs((NativeBindings.NativeHandle*)e, (NativeBindings.NativeHandle*)n, (NativeBindings.NativeHandle*)b);
+*(int*)((int)(void*)a + 8) = (int)(void*)fne((StandardLib.InsertSink*)a, (NativeBindings.NativeHandle*)n, (NativeBindings.NativeHandle*)*(int*)((int)(void*)_Right + 8), (NativeBindings.NativeHandle*)*(int*)((int)(void*)a + 8));
 } else {
 // Exceeds capacity: release every handle and the old block, then allocate the source's count and
 // construct all handles fresh.
@@ -698,29 +698,29 @@ NativeBindings.NativeHandle* n; n = (NativeBindings.NativeHandle*)*(int*)((int)(
 c = (NativeBindings.NativeHandle*)b;
 if ((int)(void*)c != (int)(void*)n) {
 do {
-ghs((NativeBindings.NativeHandle*)(void*)c);
+ghs((NativeBindings.NativeHandle*)c);
 c = (NativeBindings.NativeHandle*)((int)(void*)c + 4);
 } while ((int)(void*)c != (int)(void*)n);
 }
 delete((void*)*(int*)((int)(void*)a + 4));
 }
-if (fcl((StandardLib.InsertSink*)(void*)a, (uint)GetPointQueueCount((StandardLib.InsertSink*)(void*)_Right))) {
-*(int*)((int)(void*)a + 8) = (int)(void*)fne((StandardLib.InsertSink*)(void*)a, (NativeBindings.NativeHandle*)*(int*)((int)(void*)_Right + 4), (NativeBindings.NativeHandle*)*(int*)((int)(void*)_Right + 8), (NativeBindings.NativeHandle*)*(int*)((int)(void*)a + 4));
+if (fcl((StandardLib.InsertSink*)a, (uint)GetPointQueueCount((StandardLib.InsertSink*)_Right))) {
+*(int*)((int)(void*)a + 8) = (int)(void*)fne((StandardLib.InsertSink*)a, (NativeBindings.NativeHandle*)*(int*)((int)(void*)_Right + 4), (NativeBindings.NativeHandle*)*(int*)((int)(void*)_Right + 8), (NativeBindings.NativeHandle*)*(int*)((int)(void*)a + 4));
 }
 }
 }
 }
 }
-return (StandardLib.InsertSink*)(void*)a;
+return (StandardLib.InsertSink*)a;
 }
 internal static unsafe void ConstructPlace(StandardLib.PlaceAllocator* a, AddressSearcherImpl.PlacesInfo* _Ptr, AddressSearcherImpl.PlacesInfo* _Val) {
 AddressSearcherImpl.PlacesInfo* b;
-void* c; b = (AddressSearcherImpl.PlacesInfo*)(void*)_Ptr;
+void* c; b = (AddressSearcherImpl.PlacesInfo*)_Ptr;
 c = (void*)_Ptr;
 bool e = false;
 try {
 if ((int)(void*)_Ptr != 0) {
-fim((AddressSearcherImpl.PlacesInfo*)(void*)_Ptr, (AddressSearcherImpl.PlacesInfo*)(void*)_Val);
+fim((AddressSearcherImpl.PlacesInfo*)_Ptr, (AddressSearcherImpl.PlacesInfo*)_Val);
 }
 e = true;
 } finally {
@@ -730,7 +730,7 @@ delete((void*)b, c);
 }
 }
 internal static unsafe void DestroyPlace(StandardLib.PlaceAllocator* a, AddressSearcherImpl.PlacesInfo* _Ptr) {
-fin((AddressSearcherImpl.PlacesInfo*)(void*)_Ptr);
+fin((AddressSearcherImpl.PlacesInfo*)_Ptr);
 }
 internal static unsafe AddressSearcherImpl.PlacesInfo* GetDifferentPlace(StandardLib.PlaceIterator* _It, StandardLib._Different_checked_iterator_base_type_tag __unnamed001) {
 return (AddressSearcherImpl.PlacesInfo*)*(int*)((int)(void*)_It + 4);

@@ -752,12 +752,12 @@ internal partial class Module1
 
 	internal unsafe static sbyte* GetNodeColorFlag(MapTree._Node* _Pnode)
 	{
-		return (sbyte*)(void*)((int)_Pnode + 33);
+		return (sbyte*)((int)_Pnode + 33);
 	}
 
 	internal unsafe static NativeBindings.NativeHandle* GetNodeValuePtr(MapTree._Node* _Pnode)
 	{
-		return (NativeBindings.NativeHandle*)(void*)((int)_Pnode + 12);
+		return (NativeBindings.NativeHandle*)((int)_Pnode + 12);
 	}
 
 	/// <summary>
@@ -766,12 +766,12 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static MapTree._Node** GetNodeLeftLink(MapTree._Node* _Pnode)
 	{
-		return (MapTree._Node**)(void*)_Pnode;
+		return (MapTree._Node**)_Pnode;
 	}
 
 	internal unsafe static MapTree._Node** GetNodeRightLink(MapTree._Node* _Pnode)
 	{
-		return (MapTree._Node**)(void*)((int)_Pnode + 8);
+		return (MapTree._Node**)((int)_Pnode + 8);
 	}
 
 	/// <summary>
@@ -969,12 +969,12 @@ internal partial class Module1
 
 	internal unsafe static sbyte* GetNodeIsNilPtr(MapTree._Node* _Pnode)
 	{
-		return (sbyte*)(void*)((int)_Pnode + 33);
+		return (sbyte*)((int)_Pnode + 33);
 	}
 
 	internal unsafe static MapTree._Node** GetNodeParentLink(MapTree._Node* _Pnode)
 	{
-		return (MapTree._Node**)(void*)((int)_Pnode + 4);
+		return (MapTree._Node**)((int)_Pnode + 4);
 	}
 
 	internal unsafe static MapNodeValue* GetNodeValueAddress(MapTree._Node* _Pnode)

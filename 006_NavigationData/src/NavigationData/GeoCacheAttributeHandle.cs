@@ -77,13 +77,13 @@ namespace NavigationData
 			}
 			else
 			{
-				result = Module1.IsObjectNull((belnotiaBCObject*)(void*)this.m_pT);
+				result = Module1.IsObjectNull((belnotiaBCObject*)this.m_pT);
 			}
 			return result;
 		}
 		public override unsafe belnotiaCUDSRecord* GetRecord()
 		{
-			belnotiaCUDSRecord* result = Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)this.m_pT);
+			belnotiaCUDSRecord* result = Module1.belnotiaGetUDSPtr((belnotiaBCObject*)this.m_pT);
 			return result;
 		}
 		public unsafe global::belnotiaCUdsGeoCacheAttribute* UDS()

@@ -77,13 +77,13 @@ namespace NavigationData
 			}
 			else
 			{
-				result = Module1.IsObjectNull((belnotiaBCObject*)(void*)this.NativeHandle);
+				result = Module1.IsObjectNull((belnotiaBCObject*)this.NativeHandle);
 			}
 			return result;
 		}
 		public override unsafe belnotiaCUDSRecord* GetRecord()
 		{
-			belnotiaCUDSRecord* result = Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)this.NativeHandle);
+			belnotiaCUDSRecord* result = Module1.belnotiaGetUDSPtr((belnotiaBCObject*)this.NativeHandle);
 			return result;
 		}
 		public unsafe global::belnotiaCUdsGeoPoint* UDS()

@@ -68,13 +68,13 @@ namespace NavigationData
 		public unsafe uint GetOID()
 		{
 			uint result;
-			if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)this.NativePointer) == null)
+			if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)this.NativePointer) == null)
 			{
 				result = 0U;
 			}
 			else
 			{
-				result = (uint)Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)this.NativePointer));
+				result = (uint)Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)this.NativePointer));
 			}
 			return result;
 		}
@@ -90,7 +90,7 @@ namespace NavigationData
 			}
 			else
 			{
-				result = Module1.belnotiaCUDSRecord_isDeleted(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)this.NativePointer));
+				result = Module1.belnotiaCUDSRecord_isDeleted(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)this.NativePointer));
 			}
 			return result;
 		}
@@ -113,13 +113,13 @@ namespace NavigationData
 				}
 				else
 				{
-					if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj1.NativePointer) == null && Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj2.NativePointer) == null)
+					if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer) == null && Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer) == null)
 					{
 						result = true;
 					}
 					else
 					{
-						if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj1.NativePointer) == null || Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj2.NativePointer) == null)
+						if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer) == null || Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer) == null)
 						{
 							result = false;
 						}
@@ -127,13 +127,13 @@ namespace NavigationData
 						{
 							// OID 0 alone cannot tell two unsaved records apart, so native
 							// addresses decide.
-							if (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj1.NativePointer)) == 0 && Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj2.NativePointer)) == 0)
+							if (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer)) == 0 && Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer)) == 0)
 							{
-								result = ((void*)Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj1.NativePointer) == (void*)Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj2.NativePointer));
+								result = ((void*)Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer) == (void*)Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer));
 							}
 							else
 							{
-								result = (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj1.NativePointer)) == Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj2.NativePointer)));
+								result = (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.NativePointer)) == Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.NativePointer)));
 							}
 						}
 					}

@@ -69,13 +69,13 @@ namespace NavigationData
 		public unsafe uint GetOID()
 		{
 			uint result;
-			if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)this.m_pT) == null)
+			if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)this.m_pT) == null)
 			{
 				result = 0U;
 			}
 			else
 			{
-				result = (uint)Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)this.m_pT));
+				result = (uint)Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)this.m_pT));
 			}
 			return result;
 		}
@@ -85,13 +85,13 @@ namespace NavigationData
 		public unsafe bool IsDeleted()
 		{
 			bool result;
-			if (this.m_pT == null || Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)this.m_pT) == null)
+			if (this.m_pT == null || Module1.belnotiaGetUDSPtr((belnotiaBCObject*)this.m_pT) == null)
 			{
 				result = false;
 			}
 			else
 			{
-				result = Module1.belnotiaCUDSRecord_isDeleted(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)this.m_pT));
+				result = Module1.belnotiaCUDSRecord_isDeleted(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)this.m_pT));
 			}
 			return result;
 		}
@@ -114,13 +114,13 @@ namespace NavigationData
 				}
 				else
 				{
-					if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj1.m_pT) == null && Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj2.m_pT) == null)
+					if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.m_pT) == null && Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.m_pT) == null)
 					{
 						result = true;
 					}
 					else
 					{
-						if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj1.m_pT) == null || Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj2.m_pT) == null)
+						if (Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.m_pT) == null || Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.m_pT) == null)
 						{
 							result = false;
 						}
@@ -128,13 +128,13 @@ namespace NavigationData
 						{
 							// Unsaved records all have OID 0, so only the native address separates
 							// them.
-							if (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj1.m_pT)) == 0 && Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj2.m_pT)) == 0)
+							if (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.m_pT)) == 0 && Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.m_pT)) == 0)
 							{
-								result = ((void*)Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj1.m_pT) == (void*)Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj2.m_pT));
+								result = ((void*)Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.m_pT) == (void*)Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.m_pT));
 							}
 							else
 							{
-								result = (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj1.m_pT)) == Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)(void*)obj2.m_pT)));
+								result = (Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj1.m_pT)) == Module1.belnotiaCUDSRecord_GetOID(Module1.belnotiaGetUDSPtr((belnotiaBCObject*)obj2.m_pT)));
 							}
 						}
 					}
