@@ -543,8 +543,7 @@ namespace MapEngine
 		{
 			// The table has one int per maneuver; any previous table is freed before reallocating.
 			int mansQty = (int)Module1.GetElementCount(this.m_man_list);
-			bool flag = this.m_man_to_ip_accordance != null;
-			if (flag)
+			if (this.m_man_to_ip_accordance != null)
 			{
 				Module1.delete(this.m_man_to_ip_accordance);
 			}

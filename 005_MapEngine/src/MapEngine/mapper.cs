@@ -99,8 +99,7 @@ namespace MapEngine
             }
             else
             {
-                bool flag2 = this.StoreCloned(device);
-                result = flag2;
+                result = this.StoreCloned(device);
             }
             return result;
         }

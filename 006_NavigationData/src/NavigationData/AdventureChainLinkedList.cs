@@ -82,8 +82,7 @@ namespace NavigationData
 		public unsafe bool MoveDown(int N)
 		{
 			int num = Module1.TrimChainList(this.m_pList, N);
-			bool flag = num < 0;
-			if (flag)
+			if (num < 0)
 			{
 				Module1.manageUDSException(num);
 			}
