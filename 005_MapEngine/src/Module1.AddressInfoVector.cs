@@ -698,13 +698,12 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Returns the group after pos, wrapping to the first one past the end. Example: with 3 groups,
-	/// pos 2 becomes 3, which is out of range, so group 0 is returned. An empty vector still hits
-	/// the invalid parameter check.
+	/// Returns the group at pos, wrapping to the first one past the end. Example: with 3 groups,
+	/// pos 3 is out of range, so group 0 is returned. An empty vector still hits the invalid
+	/// parameter check.
 	/// </summary>
 	internal unsafe static AddressGroup* GetGroupAt(AddressSearcherImpl.AddressGroupsVec* a, uint pos)
 	{
-		pos = pos + 1u;
 		uint num = (uint)(*(int*)((byte*)a + 4));
 		// The groups are 8-byte records, so the count is the byte span shifted right by 3.
 		if (num == 0u || pos >= (uint)((*(int*)((byte*)a + 8) - (int)num) >> 3))
@@ -832,9 +831,8 @@ internal partial class Module1
 		uint groupsAddress = (uint)(*(int*)((byte*)a + 12));
 		if (groupsAddress != 0u)
 		{
-			// The group's first word is the record pointer; see MakeAddressGroup. GetGroupAt returns
-			// the group after pos, so the index is passed less one.
-			return (CAttrDBRecGroup*)(*(int*)GetGroupAt((AddressSearcherImpl.AddressGroupsVec*)groupsAddress, (uint)(*(int*)a) - 1u));
+			// The group's first word is the record pointer; see MakeAddressGroup.
+			return (CAttrDBRecGroup*)(*(int*)GetGroupAt((AddressSearcherImpl.AddressGroupsVec*)groupsAddress, (uint)(*(int*)a)));
 		}
 		return null;
 	}
@@ -844,8 +842,7 @@ internal partial class Module1
 		uint groupsAddress = (uint)(*(int*)((byte*)a + 12));
 		if (groupsAddress != 0u)
 		{
-			// GetGroupAt returns the group after pos, so the index is passed less one.
-			AddressGroup* group = GetGroupAt((AddressSearcherImpl.AddressGroupsVec*)groupsAddress, (uint)(*(int*)a) - 1u);
+			AddressGroup* group = GetGroupAt((AddressSearcherImpl.AddressGroupsVec*)groupsAddress, (uint)(*(int*)a));
 			return (LayersGroup*)(*(int*)((byte*)group + 4));
 		}
 		return null;

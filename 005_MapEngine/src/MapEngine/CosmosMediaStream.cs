@@ -123,7 +123,6 @@ namespace MapEngine
             int result;
             fixed (byte* bytes = new byte[count])
             {
-                m_stream->Seek(0, CMediaStream.SEEK_TYPE.SEEK_CUR);
                 result = (int)m_stream->Read(bytes, (uint)count);
                 IntPtr buffer = new IntPtr(bytes);
                 // A result of zero or less copies nothing, so buf keeps its earlier contents.
