@@ -960,9 +960,9 @@ internal unsafe partial class Module1
     {
         tag_GPOINT* ptr;
 
-        ptr = *(tag_GPOINT**)((byte*)pThis + 8);
+        ptr = *(tag_GPOINT**)((byte*)pThis + 4);
         *(int*)a = 0;
-        if ((uint)(*(int*)((byte*)pThis + 4)) > (uint)ptr)
+        if ((uint)ptr > (uint)(*(int*)((byte*)pThis + 8)))
         {
             _invalid_parameter_noinfo();
         }
@@ -1042,9 +1042,9 @@ internal unsafe partial class Module1
     {
         tag_GPOINT* ptr;
 
-        ptr = *(tag_GPOINT**)((byte*)pThis + 4);
+        ptr = *(tag_GPOINT**)((byte*)pThis + 8);
         *(int*)a = 0;
-        if ((uint)ptr > (uint)(*(int*)((byte*)pThis + 8)))
+        if ((uint)(*(int*)((byte*)pThis + 4)) > (uint)ptr)
         {
             _invalid_parameter_noinfo();
         }
