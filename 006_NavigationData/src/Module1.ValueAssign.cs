@@ -49,8 +49,9 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool SetStringField(StringField* b, VariantPtr* pVal)
 	{
-		// The string member sits 12 bytes into the field, after its header; the variant's text is
-		// appended, not assigned.
+		// The string member sits 12 bytes into the field, after its header; the variant's text
+		// replaces what it held.
+		UdsString((mgnstring_t*)((nint)b + 12)).Clear();
 		AppendString((mgnstring_t*)((nint)b + 12), GetVariantStringValue(pVal));
 		// Always reports success; a failed append is not reflected here.
 		bool result = true;
