@@ -14,6 +14,9 @@ public class RAPIWrapperTests
             Assert.NotEqual(0, rapi.RapiInitEx());
             Assert.NotEqual(5u, rapi.GetLastError());
             Assert.Equal(tnCRemoteAPIWrapper.invalid_nandle_value, rapi.CreateFileA(@"\HDD\MAP_DATA\BM_NA_MX.mgi", FileAccess.Read, FileShare.ReadWrite, FileMode.Open, FileOptions.None));
+            uint error = 0;
+            Assert.Equal(0u, rapi.OpenConnection("", ref error));
+            Assert.NotEqual(0u, error);
         }
         Environment.SetEnvironmentVariable("RAPI_UNIT_DIR", null);
     }

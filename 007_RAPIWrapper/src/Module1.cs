@@ -22,13 +22,15 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Returns 1 when a session with the unit is open, 0 when none could be opened.
+    /// Returns 1 when a session with the unit is open, 0 when none could be opened; p_error gets
+    /// the remote API's error, 0 when the session is open.
     /// </summary>
-    internal static unsafe uint mgnCRemoteAPI_OpenConnection(mgnCCommAPI* pThis, sbyte* p_lpszConnectionString, uint p_error)
+    internal static unsafe uint mgnCRemoteAPI_OpenConnection(mgnCCommAPI* pThis, sbyte* p_lpszConnectionString, uint* p_error)
     {
+        *p_error = 0;
         if (pThis->m_connected == 0)
         {
-            mgnCRemoteAPI_Initialize(pThis, p_lpszConnectionString);
+            *p_error = (uint)mgnCRemoteAPI_Initialize(pThis, p_lpszConnectionString);
         }
         return (uint)pThis->m_connected;
     }

@@ -52,7 +52,10 @@ namespace RAPIWrapper
 			{
 				return 0U;
 			}
-			return Module1.mgnCRemoteAPI_OpenConnection((mgnCCommAPI*)this.m_pRapi, this.m_conversion.ConvertStringTomgnS08_t(p_lpszConnectionString), Convert.ToUInt32(p_error));
+			fixed (uint* error = &p_error)
+			{
+				return Module1.mgnCRemoteAPI_OpenConnection((mgnCCommAPI*)this.m_pRapi, this.m_conversion.ConvertStringTomgnS08_t(p_lpszConnectionString), error);
+			}
 		}
 
 		public unsafe void CloseConnection()
