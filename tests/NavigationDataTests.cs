@@ -149,6 +149,7 @@ namespace NavigationDataTests
             {
                 Assert.Equal(category.GetOID(), read.Category.GetOID());
                 Assert.True(read.SubCategory.IsNull());
+                Assert.False(read.SubCategory.IsDeleted());
             }
         }
 
